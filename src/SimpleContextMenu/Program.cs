@@ -1,0 +1,286 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Diagnostics;
+using System.ComponentModel;
+using Microsoft.Win32;
+
+namespace SimpleContextMenu
+{
+    internal static class FileShellExtension
+    {
+        private static RegistryKey rkReg = Registry.ClassesRoot;
+        private static string strKeyOLD = @"AllFilesystemObjects\shellex\ContextMenuHandlers\Open With Fast Photo Renamer";
+        private static string strKeyIcon = "HKEY_CLASSES_ROOT\\Directory\\shell\\Open With Fast Photo Renamer";
+        private static string strClSID = "{C2FBB630-2971-11D1-A18C-00C04FD75D13}";
+
+        internal static void CreateContextMenuEntry()
+        {
+            const string path = "Directory\\shell\\Open With Fast Photo Renamer";
+
+            // This key only checks that Directory\shell opens for writing. If it is null, nothing
+            // is created. If it is not null, it is replaced by the verb key on the next line.
+            var key = Registry.ClassesRoot.OpenSubKey("Directory\\shell\\", true);
+            if (key != null)
+                try
+                {
+                    {
+                        key = rkReg.CreateSubKey(path);
+                        key.CreateSubKey("Icon");
+                        // These values are written on the verb key itself, under the names "Icon"
+                        // and "command". The text "[TARGETDIR]" is stored exactly as written.
+                        key.SetValue("Icon", @"[TARGETDIR]" + System.IO.Path.GetFileName(Application.ExecutablePath.ToString()));
+                        key.CreateSubKey("command");
+                        // The %V placeholder is replaced by the shell with the folder that was
+                        // clicked. The quotes keep a path that contains spaces together as one
+                        // argument.
+                        key.SetValue("command", @"[TARGETDIR]" + System.IO.Path.GetFileName(Application.ExecutablePath.ToString()) + @" " + @"""%V""");
+                    }
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    MessageBox.Show("Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            else { }
+        }
+
+        internal static void RemoveContextMenuEntry()
+        {
+            RegistryKey key;
+            key = Registry.CurrentUser.OpenSubKey(strKeyOLD, true);
+            // The tree under ClassesRoot is deleted only when the path cannot be opened under
+            // CurrentUser. If it can be opened there, nothing is removed.
+            if (key == null)
+            {
+                try
+                {
+                    rkReg.DeleteSubKeyTree(strKeyOLD);
+                }
+                catch (UnauthorizedAccessException)
+                {
+                    MessageBox.Show("Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            else { }
+        }
+
+        public static bool IsLink(string shortcutFilename)
+        {
+            // Determine if a file is a shortcut.
+            string pathToRes = Path.GetDirectoryName(shortcutFilename);
+            string resName = Path.GetFileName(shortcutFilename);
+            Shell32.Shell shell = new Shell32.ShellClass();
+            Shell32.Folder resFolder = shell.NameSpace(pathToRes);
+            // ParseName returns null when no item of that name exists in the folder, so a missing
+            // file counts as "not a link".
+            Shell32.FolderItem res = resFolder.ParseName(resName);
+
+            if (res != null)
+                return res.IsLink;
+            return false;
+        }
+
+        public static string GetShortcutTarget(string shortcutFilename)
+        {
+            //https://stackoverflow.com/questions/1143679/read-the-target-path-from-a-shortcut-file-of-lnk-file-format
+            string pathToRes = Path.GetDirectoryName(shortcutFilename);
+            string resName = Path.GetFileName(shortcutFilename);
+            Shell32.Shell shell = new Shell32.ShellClass();
+            Shell32.Folder resFolder = shell.NameSpace(pathToRes);
+            Shell32.FolderItem res = resFolder.ParseName(resName);
+
+            // The result depends on the item: a shortcut gives its target path, any other item
+            // gives the input unchanged, and a missing item gives an empty string.
+            if (res != null)
+                if (res.IsLink)
+                {
+                    // Shortcut found
+                    Shell32.ShellLinkObject link = (Shell32.ShellLinkObject)res.GetLink;
+                    return link.Path;
+                }
+                else return shortcutFilename;
+            else return "";
+        }
+
+        internal static void CreateSendToShortcut()
+        {
+            object desktopFolder = "Desktop";
+            // Note: This assumes Type 'WshShell' is a registered COM object type
+            IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShell();
+            // Create, exists and remove must all build this same path. For a process named
+            // "Renamer", the path is %APPDATA%\Microsoft\Windows\SendTo\Renamer.lnk.
+            string shortcutAddress = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Microsoft\Windows\SendTo\" + Process.GetCurrentProcess().ProcessName + ".lnk";
+            IWshRuntimeLibrary.IWshShortcut shortcut = (IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(shortcutAddress);
+            shortcut.Description = "Open with Fast Photo Renamer";
+            shortcut.TargetPath = Application.ExecutablePath.ToString();
+            shortcut.Save();
+
+        }
+
+        /// <summary>
+        /// This only looks in the current user's SendTo folder.
+        /// </summary>
+        internal static bool SendToShortcutExists()
+        {
+            //Note: Only for current User and NOT if administrator installs for all users
+            IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShell();
+            string shortcutAddress = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Microsoft\Windows\SendTo\" + Process.GetCurrentProcess().ProcessName + ".lnk";
+            // A file that exists at this path but is not a shortcut gives false.
+            if (IsLink(shortcutAddress))
+            {
+                return true;
+            }
+            return false;
+        }
+
+        internal static void RemoveSendToShortcut()
+        {
+            string shortcutAddress = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Microsoft\Windows\SendTo\" + Process.GetCurrentProcess().ProcessName + ".lnk";
+            // The file is deleted only when the shell reports it as a shortcut. This means a plain
+            // file with the same name is left in place.
+            if (IsLink(shortcutAddress))
+            {
+                System.IO.File.Delete(shortcutAddress);
+            }
+        }
+
+        internal static void CreateShortcutNotepad()
+        {
+            object desktopFolder = "Desktop";
+            // Note: This assumes Type 'WshShell' is a registered COM object type
+            IWshRuntimeLibrary.WshShell shell = new IWshRuntimeLibrary.WshShell();
+            string shortcutAddress = (string)shell.SpecialFolders.Item(ref desktopFolder) + @"\Notepad.lnk";
+            IWshRuntimeLibrary.IWshShortcut shortcut = (IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(shortcutAddress);
+            shortcut.Description = "New shortcut for a Notepad";
+            shortcut.Hotkey = "Ctrl+Shift+N";
+            shortcut.TargetPath = Environment.GetFolderPath(Environment.SpecialFolder.System) + @"\notepad.exe";
+            shortcut.Save();
+
+        }
+
+        /// <summary>
+        /// For fileType "Directory" and shellKeyName "Go", the menu text goes in the default value
+        /// of Directory\shell\Go, and the command goes in Directory\shell\Go\command.
+        /// </summary>
+        public static void Register(string fileType,
+        string shellKeyName, string menuText, string menuCommand)
+        {
+            // This check runs only in debug builds. Release builds pass empty arguments straight
+            // into the key path.
+            Debug.Assert(!String.IsNullOrEmpty(fileType) &&
+                !String.IsNullOrEmpty(shellKeyName) &&
+                !String.IsNullOrEmpty(menuText) &&
+                !String.IsNullOrEmpty(menuCommand));
+
+            string keyPath = String.Format(@"{0}\shell\{1}",
+                fileType, shellKeyName);
+
+            using (var key = Registry.ClassesRoot.CreateSubKey(keyPath))
+            {
+                // A null name sets the key's default value. The shell shows that value as the menu
+                // text.
+                key.SetValue(null, menuText);
+            }
+
+            using (var key = Registry.ClassesRoot.CreateSubKey(
+                String.Format(@"{0}\command", keyPath)))
+            {
+                key.SetValue(null, menuCommand);
+            }
+        }
+
+        public static void Unregister(string fileType, string shellKeyName)
+        {
+            Debug.Assert(!String.IsNullOrEmpty(fileType) &&
+                !String.IsNullOrEmpty(shellKeyName));
+
+            string keyPath = String.Format(@"{0}\shell\{1}",
+                fileType, shellKeyName);
+
+            // DeleteSubKeyTree throws if the key does not exist, so calling this twice fails the
+            // second time.
+            Registry.ClassesRoot.DeleteSubKeyTree(keyPath);
+        }
+    }
+}
+namespace DateTimePickerWithBackColor
+{
+    internal class BCDateTimePicker : DateTimePicker
+    {
+        private Color _backDisabledColor;
+        [Browsable(true)]
+        private Color foreColor;
+        [Browsable(true)]
+        private Color foreColorDisabled;
+
+        public BCDateTimePicker()
+        {
+            // UserPaint is needed, otherwise the control draws itself natively and OnPaint below
+            // is not used for its face.
+            this.SetStyle(ControlStyles.UserPaint, true);
+            // While disabled, the background defaults to the system Control colour until
+            // BackDisabledColor is set.
+            _backDisabledColor = Color.FromKnownColor(KnownColor.Control);
+        }
+
+        [Browsable(true)]
+        public override Color BackColor
+        {
+            get { return base.BackColor; }
+            set { base.BackColor = value; }
+        }
+
+        /// <summary>
+        /// The colour is kept in a local field and does not reach base.ForeColor. Only the custom
+        /// painting below uses it.
+        /// </summary>
+        public override Color ForeColor { get { return foreColor; } set { foreColor = value; } }
+
+        public Color ForeColorDisabled { get { return foreColorDisabled; } set { foreColorDisabled = value; } }
+
+        [Category("Appearance")]
+        [Description("The background color of the component when disabled")]
+        [Browsable(true)]
+        public Color BackDisabledColor { get { return _backDisabledColor; } set { _backDisabledColor = value; } }
+
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            Graphics grfx = this.CreateGraphics();
+
+            // This places a 17x16 button at the right edge. For a 120-pixel-wide control, the
+            // button spans x 103 to 120.
+            Rectangle dropDownRect = new Rectangle(this.ClientRectangle.Width - 17, 0, 17, 16);
+
+            Brush backBrush;
+            Brush foreBrush;
+            System.Windows.Forms.VisualStyles.ComboBoxState state;
+            // The disabled state uses its own brushes and the Disabled button style, so both
+            // colour pairs must be set for the control to look right in either state.
+            if (this.Enabled)
+            {
+                backBrush = new SolidBrush(BackColor);
+                foreBrush = new SolidBrush(foreColor);
+                state = System.Windows.Forms.VisualStyles.ComboBoxState.Normal;
+            }
+            else
+            {
+                backBrush = new SolidBrush(_backDisabledColor);
+                foreBrush = new SolidBrush(foreColorDisabled);
+                state = System.Windows.Forms.VisualStyles.ComboBoxState.Disabled;
+            }
+
+            grfx.FillRectangle(backBrush, 0, 0, this.ClientRectangle.Width, this.ClientRectangle.Height);
+            // The text starts at (0,2) and is not clipped, so long text can run under the
+            // drop-down button.
+            grfx.DrawString(this.Text, Font, foreBrush, 0, 2);
+
+            ComboBoxRenderer.DrawDropDownButton(grfx, dropDownRect, state);
+            // The Graphics and both brushes are created in this method, so they are released here
+            // on every paint.
+            grfx.Dispose();
+            backBrush.Dispose();
+            foreBrush.Dispose();
+        }
+    }
+}
