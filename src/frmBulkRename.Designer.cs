@@ -74,6 +74,7 @@ namespace FastPhotoRenamer
             this.btnChangeFolder.TabIndex = 210;
             this.btnChangeFolder.Text = "...";
             this.btnChangeFolder.UseVisualStyleBackColor = true;
+            this.btnChangeFolder.Click += new System.EventHandler(this.btnChangeFolder_Click);
             // 
             // lblLastSelectedPath
             // 

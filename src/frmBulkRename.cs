@@ -99,6 +99,7 @@ namespace FastPhotoRenamer
             // unless the main form is applying them.
             cbUseLosslessCompression.Checked = Settings.Default.UseLosslessCompression;
             setReplaceText();
+            lblLastSelectedPath.Text = basePath;
         }
 
         private void setInterfaceColour()
@@ -479,7 +480,23 @@ namespace FastPhotoRenamer
 
         private void btnDelReplace_Click(object sender, EventArgs e)
         {
+            replaceTextItems.Remove((ReplaceTextItem)olvReplaceText.SelectedObject);
             LoadLists(false, true);
+        }
+
+        private void btnChangeFolder_Click(object sender, EventArgs e)
+        {
+            var browser = new FolderBrowserDialog()
+            {
+                SelectedPath = basePath
+            };
+            if (browser.ShowDialog() == DialogResult.OK)
+            {
+                basePath = browser.SelectedPath;
+                lblLastSelectedPath.Text = basePath;
+                LoadLists(true, true);
+            }
+            browser.Dispose();
         }
 
         #region Compression

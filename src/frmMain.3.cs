@@ -16,8 +16,8 @@ namespace FastPhotoRenamer
                 case Keys.Up:
                     if (txtNewFilename.Focused)
                     {
-                        // A true result stops the move, leaving focus and the selection unchanged.
-                        if (CheckFormChangedProceed()) return;
+                        // A false result stops the move, leaving focus and the selection unchanged.
+                        if (!CheckFormChangedProceed()) return;
                     }
                     // Focus leaves the name box before the selection moves.
                     treeView1.Focus();
@@ -28,7 +28,7 @@ namespace FastPhotoRenamer
                 case Keys.Down:
                     if (txtNewFilename.Focused)
                     {
-                        if (CheckFormChangedProceed()) return;
+                        if (!CheckFormChangedProceed()) return;
                     }
                     treeView1.Focus();
                     MoveToNext();

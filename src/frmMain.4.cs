@@ -1,7 +1,6 @@
 using FastPhotoRenamer.Common;
 using FastPhotoRenamer.Objects;
 using FastPhotoRenamer.Properties;
-using GoogleMaps.LocationServices;
 using ImageMagick;
 using MetadataExtractor;
 using Microsoft.VisualBasic.FileIO;
@@ -19,11 +18,9 @@ using System.Security.Permissions;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using Windows.Devices.Geolocation;
 using Directory = System.IO.Directory;
 using Encoding = System.Text.Encoding;
 using File = System.IO.File;
-using Location = GoogleMaps.LocationServices.Location;
 using MsgBox = System.Windows.Forms.MessageBox;
 using Objects = FastPhotoRenamer.Objects;
 using Path = System.IO.Path;
@@ -110,6 +107,20 @@ namespace FastPhotoRenamer
                 
                 cmTree.Show(treeView1, e.Location);
             }
+        }
+
+        private void setReadOnlyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            File.SetAttributes(Settings.Default.LastSelectedFile, File.GetAttributes(Settings.Default.LastSelectedFile) | FileAttributes.ReadOnly);
+            treeView1.SelectedNode.ToolTipText = GetFileInfo(Settings.Default.LastSelectedFile);
+            AddResult(true, "Read-Only set: " + FileFunctions.getFilename(Settings.Default.LastSelectedFile, true));
+        }
+
+        private void disableReadOnlyToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            File.SetAttributes(Settings.Default.LastSelectedFile, File.GetAttributes(Settings.Default.LastSelectedFile) & ~FileAttributes.ReadOnly);
+            treeView1.SelectedNode.ToolTipText = GetFileInfo(Settings.Default.LastSelectedFile);
+            AddResult(true, "Read-Only removed: " + FileFunctions.getFilename(Settings.Default.LastSelectedFile, true));
         }
 
 
@@ -357,10 +368,33 @@ namespace FastPhotoRenamer
             var s = txtNewFilename.SelectionStart;
             var text = parseFilename(vFilePath, Settings.Default.DoUseTemplate, Settings.Default.DoTitleText, Settings.Default.DoRemoveUnderscores, Settings.Default.NamingTemplate, Settings.Default.DetectDate, vCountNum);
             txtNewFilename.Text = text;
+            suggestedFilename = text;
             txtNewFilename.SelectionStart = s;
 
             //Restore the applying settings to its previous state
             applyingSettings = r;
+        }
+
+        /// <summary>
+        /// Follows the new-name box, after each refill and on each edit. Outside applyingSettings,
+        /// the form counts as changed exactly when the box differs from the suggested name.
+        /// </summary>
+        private void ProcessTextChanged()
+        {
+            if (applyingSettings) return;
+            formChanged = txtNewFilename.Text != suggestedFilename;
+        }
+
+        private void txtNewFilename_TextChanged(object sender, EventArgs e)
+        {
+            ProcessTextChanged();
+        }
+
+        private void btnResetFilename_Click(object sender, EventArgs e)
+        {
+            // Puts the suggested name back in the box.
+            doParseFilename(Settings.Default.LastSelectedFile);
+            ProcessTextChanged();
         }
 
         private void btnDelete_Click(object sender, EventArgs e)
@@ -384,6 +418,11 @@ namespace FastPhotoRenamer
         }
 
         private void btnChangeFolder_Click(object sender, EventArgs e)
+        {
+            SelectFolder(Settings.Default.LastSelectedPath);
+        }
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
         {
             SelectFolder(Settings.Default.LastSelectedPath);
         }
@@ -872,9 +911,9 @@ namespace FastPhotoRenamer
                 }
                 var vfStart = ImageMagickExt.LosslessCompression(vPath);
                 // This ratio is the value from LosslessCompression divided by the original size,
-                // shown rounded to two places with a "%" sign.
+                // shown as a percentage rounded to two places.
                 var vRatio = (float)vfStart / (float)vfBefore;
-                AddResult(vfStart > 0, "Lossless Compression saved " + Math.Round(vRatio, 2).ToString() + "% (" + string.Format("{0:n}", SizeBytesToMB(vfStart)) + " MB) " + FileFunctions.getFilename(vPath, true));
+                AddResult(vfStart > 0, "Lossless Compression saved " + Math.Round(vRatio * 100, 2).ToString() + "% (" + string.Format("{0:n}", SizeBytesToMB(vfStart)) + " MB) " + FileFunctions.getFilename(vPath, true));
                 return true;
             }
             catch (Exception)
@@ -887,6 +926,11 @@ namespace FastPhotoRenamer
                 // started, so an outer caller's indicator stays visible.
                 if (!bVisible) HideWorking();
             }
+        }
+
+        private void losslessCompressionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LosslessCompress(Settings.Default.LastSelectedFile);
         }
 
     }

@@ -1,4 +1,3 @@
-using GoogleMaps.LocationServices;
 using ImageMagick;
 using System;
 using System.ComponentModel;
@@ -59,9 +58,10 @@ namespace FastPhotoRenamer
                                                    160, 160);
                 AddResult(currentImage != null, "Thumbnail saved: " + FileFunctions.getFilename(fph.Default.LastSelectedFile, true));
             }
-            // The name is reparsed before the target name is built from txtNewFilename, so a
-            // template result is already in the box when it is read.
-            doParseFilename(fph.Default.LastSelectedFile, -1);
+            // In template mode the name is reparsed before the target name is built from
+            // txtNewFilename, so a template result is already in the box when it is read.
+            // Otherwise the box is read as the user left it.
+            if (fph.Default.DoUseTemplate) doParseFilename(fph.Default.LastSelectedFile, -1);
 
             //Make sure we didn't cancel saving...
             string savedTemplate = $"{StringFunctions.ReplaceExcessSpaces(txtNewFilename.Text, " ")}{lblExtension.Text}";
@@ -224,6 +224,32 @@ namespace FastPhotoRenamer
             }
 
             return sempty;
+        }
+
+        /// <summary>
+        /// Renames the selected file back to the name its logged rename came from, logs that and
+        /// marks the entry undone, so the same rename is not offered again.
+        /// </summary>
+        private void undoRenameToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            LogEntry entry = Log.FindLog(fph.Default.LastSelectedFile, true, false);
+            if (entry == null) return;
+
+            bool success = FileFunctions.RenameFile(entry.NewPath, entry.OldPath) == FileFunctions.RenameResult.Success;
+            if (fph.Default.UseLog)
+                Log.AddLog(false, DateTime.Now, entry.NewPath, entry.OldPath, success, true, "Undo");
+            if (success) entry.Undone = true;
+            Log.WriteLogFile();
+            AddResult(success, "Undo Rename: " + entry.NewPath + " => " + entry.OldPath);
+
+            // As after a save, the node takes the restored path before the selection is reloaded.
+            if (success)
+            {
+                fph.Default.LastSelectedFile = entry.OldPath;
+                treeView1.SelectedNode.Text = FileFunctions.getFilename(entry.OldPath, true);
+                treeView1.SelectedNode.Name = entry.OldPath;
+                updateSelected();
+            }
         }
 
         //used to set the state of the template
@@ -819,8 +845,7 @@ namespace FastPhotoRenamer
                         }
                         else
                         {
-                            // KeepLongitude fills the box with the kept latitude value.
-                            numLongitude.Value = fph.Default.KeepLatitudeValue;
+                            numLongitude.Value = fph.Default.KeepLongitudeValue;
                             numLongitude.BackColor = colourDark;
                         }
                     }
@@ -921,6 +946,11 @@ namespace FastPhotoRenamer
         /// <param name="sender"> Source of the event. </param>
         /// <param name="e">      Event information. </param>
         private void btnTemplate_Click(object sender, EventArgs e)
+        {
+            openTemplateForm();
+        }
+
+        private void editTemplateToolStripMenuItem_Click(object sender, EventArgs e)
         {
             openTemplateForm();
         }

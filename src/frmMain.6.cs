@@ -18,9 +18,7 @@ using Colours = System.Windows.Media.Colors;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Data;
-using DORSARIO.Infrastructure;
 using Newtonsoft.Json.Linq;
-using static ObjectListView.ListViewItemComparer;
 
 namespace FastPhotoRenamer
 {
@@ -134,11 +132,9 @@ namespace FastPhotoRenamer
                     newFilename = newFilename.Replace("<<Folder>>", "[" + parentFolderName + "]");
                     // addText is the bracketed folder text, for example "[Holiday]".
                     addText = "[" + parentFolderName + "]";
-                    // Split on a char array splits at every one of those characters, not at the
-                    // whole string. With "[Holiday]" the count includes every '[' , ']' and letter
-                    // that matches, so more than one piece boundary usually removes the inserted
-                    // text.
-                    if (newFilename.Split(addText.ToString().ToCharArray()).Length - 1 > 1) { newFilename = newFilename.Replace(addText, ""); }
+                    // Whole copies of the bracketed text are counted. More than one means the name
+                    // already held it, and then every copy is removed.
+                    if (newFilename.Split(new string[] { addText }, StringSplitOptions.None).Length - 1 > 1) { newFilename = newFilename.Replace(addText, ""); }
                 }
             }
             // The resolution tag is dropped when the path already matches the resolution pattern,
@@ -153,9 +149,9 @@ namespace FastPhotoRenamer
                     System.Drawing.Size size = ImageHelper.GetDimensions(vFilePath);
                     // The result is shaped like "[4000X3000]", with a capital X.
                     addText = "[" + size.Width + "X" + size.Height + "]";
-                    // This uses the same character-split count as the folder step. Any earlier
+                    // This uses the same whole-copy count as the folder step. More than one earlier
                     // copy of the size text is removed before the tag is replaced.
-                    if (newFilename.Split(addText.ToCharArray()).Length - 1 > 1) { newFilename = newFilename.Replace(addText, ""); }
+                    if (newFilename.Split(new string[] { addText }, StringSplitOptions.None).Length - 1 > 1) { newFilename = newFilename.Replace(addText, ""); }
                     newFilename = newFilename.Replace("<<Resolution>>", addText);
                     
                 }
@@ -186,9 +182,9 @@ namespace FastPhotoRenamer
                 newFilename = newFilename.Replace("<<Meta_Comment>>", exif_comment);
                 string exif_author = MetadataMain.GetImageMetaData(vFilePath, "exif", "author");
                 newFilename = newFilename.Replace("<<Meta_Author>>", exif_author);
-                // The location is always looked up for the fixed coordinates -35.14, 138.52 and
-                // not for this file's GPS data.
-                FastPhotoRenamer.Objects.Location.RootLocationObject location = FastPhotoRenamer.Objects.Location.getAddress(-35.14, 138.52);
+                // The location is looked up for this file's own GPS position.
+                MetadataMain.GPSData gps = MetadataMain.ExtractGPSData(vFilePath);
+                FastPhotoRenamer.Objects.Location.RootLocationObject location = FastPhotoRenamer.Objects.Location.getAddress(gps.latitudeDecimal, gps.longitudeDecimal);
                 string exif_location = location.display_name + "  " + location.address;
                 newFilename = newFilename.Replace("<<Meta_Location>>", exif_location);
             }
@@ -244,6 +240,10 @@ namespace FastPhotoRenamer
             updateSelected();
         }
         private void btnMeta_Click(object sender, EventArgs e)
+        {
+            showMetadata();
+        }
+        private void viewMetadataToolStripMenuItem_Click(object sender, EventArgs e)
         {
             showMetadata();
         }
@@ -333,6 +333,53 @@ namespace FastPhotoRenamer
         {
             if (applyingSettings) return;
             Settings.Default.KeepRatingNum = starRatingControl1.SelectedStar;
+            Settings.Default.Save();
+            formChanged = true;
+        }
+        private void txtCopyright_TextChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepCopyrightText = txtCopyright.Text;
+            Settings.Default.Save();
+            formChanged = true;
+        }
+        /// <summary>
+        /// Each date picker and its time picker keep one value: the date part of the one and the
+        /// time part of the other.
+        /// </summary>
+        private void dtpDateOriginal_ValueChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepDateOriginalValue = dtpDateOriginal.Value.Date + dtpTimeOriginal.Value.TimeOfDay;
+            Settings.Default.Save();
+            formChanged = true;
+        }
+        private void dtpTimeOriginal_ValueChanged(object sender, EventArgs e)
+        {
+            dtpDateOriginal_ValueChanged(sender, e);
+        }
+        private void dtpDateDigitized_ValueChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepDateDateDigitizedValue = dtpDateDigitized.Value.Date + dtpTimeDigitized.Value.TimeOfDay;
+            Settings.Default.Save();
+            formChanged = true;
+        }
+        private void dtpTimeDigitized_ValueChanged(object sender, EventArgs e)
+        {
+            dtpDateDigitized_ValueChanged(sender, e);
+        }
+        private void numLatitude_ValueChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepLatitudeValue = numLatitude.Value;
+            Settings.Default.Save();
+            formChanged = true;
+        }
+        private void numLongitude_ValueChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepLongitudeValue = numLongitude.Value;
             Settings.Default.Save();
             formChanged = true;
         }
@@ -462,11 +509,11 @@ namespace FastPhotoRenamer
                 // Selecting the matched node would otherwise run the settings and change handlers.
                 applyingSettings = true;
                 TreeNode nodeMatch = CurrentNodeMatches[LastNodeMatchIndex];
-                // The index is bumped before use. If it passes the end it wraps to 0, and the
-                // first match is shown instead of the one just fetched.
+                // The index moves on to the next match, and after the last one it wraps to 0, so
+                // repeated searches step through every match.
                 LastNodeMatchIndex++;
                 //It will reach the end, start again at 0
-                if (LastNodeMatchIndex >= CurrentNodeMatches.Count) { LastNodeMatchIndex = 0; nodeMatch = CurrentNodeMatches[LastNodeMatchIndex]; }
+                if (LastNodeMatchIndex >= CurrentNodeMatches.Count) { LastNodeMatchIndex = 0; }
                 treeView1.SelectedNode = nodeMatch;
                 treeView1.SelectedNode.Expand();
                 treeView1.Select();
@@ -562,6 +609,15 @@ namespace FastPhotoRenamer
             rebuildCommonLocationMenus();
             return true;
         }
+        /// <summary>
+        /// The first common location within vMargin of both coordinates, or null when there is
+        /// none.
+        /// </summary>
+        private GPSLocations getAddressFromCommon(double vLatitude, double vLongitude, double vMargin)
+        {
+            return CommonLocations.Find(a => CommonFunctions.DoubleInRange(vLatitude, a.Latitude - vMargin, a.Latitude + vMargin)
+                && CommonFunctions.DoubleInRange(vLongitude, a.Longitude - vMargin, a.Longitude + vMargin));
+        }
         internal bool SaveCommonLocations()
         {
 
@@ -625,11 +681,12 @@ namespace FastPhotoRenamer
             double MB = 0;
             string drive = string.Empty;
             
-            // The last path segment is cut off so TreeNode.FullPath can be joined on. The root
-            // node's text is expected to equal that segment.
-            drive = Settings.Default.LastSelectedPath.Split(new char[] { '\\' }).Last();
+            // The last path segment is cut off so TreeNode.FullPath, with the tree's separators
+            // made the system's, can be joined on. The root node's text is expected to equal that
+            // segment.
+            drive = Path.GetFileName(Settings.Default.LastSelectedPath);
             string completeFilePath = Settings.Default.LastSelectedPath.Substring(0, Settings.Default.LastSelectedPath.Length - drive.Length);
-            completeFilePath += treeNode.FullPath;
+            completeFilePath += treeNode.FullPath.Replace(treeView1.PathSeparator, Path.DirectorySeparatorChar.ToString());
             
             if (File.Exists(completeFilePath) && isJPG(completeFilePath))
             {
@@ -641,10 +698,9 @@ namespace FastPhotoRenamer
                 MB =  FileFunctions.ConvertBytesToKilobytes(fileSize);
                 if (MB >= Settings.Default.MinSizeFileKBForThumbnail)
                 {
-                    ImageMagickExt.CreateThumbnail(completeFilePath, 160, 160);
-                    // Success is judged by currentImage and not by the thumbnail call, so this log
-                    // entry does not show whether the thumbnail was written.
-                    AddResult(currentImage != null, "Thumbnail saved: " + FileFunctions.getFilename(completeFilePath, true));
+                    // Success is judged by the image the thumbnail call returns.
+                    using (var thumb = ImageMagickExt.CreateThumbnail(completeFilePath, 160, 160))
+                        AddResult(thumb != null, "Thumbnail saved: " + FileFunctions.getFilename(completeFilePath, true));
                     vProcessedCount++;
                 }
             }
@@ -656,6 +712,33 @@ namespace FastPhotoRenamer
                 CreateThumbnailsRecursive(tn, ref vTotalCount, ref vProcessedCount);
             }
         }
+
+        private void addThumbnailsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            // The progress bar shows only during the run, as in startBulkRename, and the working
+            // label gets back the text the per-file messages replace.
+            string workingText = tslWorking.Text;
+            ShowWorking();
+            toolStripProgressBar1.Visible = true;
+            CreateThumbnailsCallRecursive(treeView1);
+            toolStripProgressBar1.Visible = false;
+            toolStripProgressBar1.Value = 0;
+            tslWorking.Text = workingText;
+            HideWorking();
+        }
+
+        /// <summary>
+        /// The thumbnail is made from the file itself, since currentImage is not loaded while
+        /// ShowImage is off. The returned image becomes currentImage, as on a save.
+        /// </summary>
+        private void addThumbnailToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ShowWorking();
+            if (currentImage != null) currentImage.Dispose();
+            currentImage = ImageMagickExt.CreateThumbnail(Settings.Default.LastSelectedFile, 160, 160);
+            AddResult(currentImage != null, "Thumbnail saved: " + FileFunctions.getFilename(Settings.Default.LastSelectedFile, true));
+            HideWorking();
+        }
         private void btnClearSearch_Click(object sender, EventArgs e)
         {
             txtSearch.Text = string.Empty;
@@ -665,12 +748,26 @@ namespace FastPhotoRenamer
         {
             SetPath(Settings.Default.LastSelectedPath);
         }
+        private void btnReloadTree_Click(object sender, EventArgs e)
+        {
+            SetPath(Settings.Default.LastSelectedPath);
+        }
         private void cbShowImage_CheckedChanged(object sender, EventArgs e)
         {
             if (applyingSettings) return;
             Settings.Default.ShowImage = cbShowImage.Checked;
             Settings.Default.Save();
             setImageAndVisibility();
+        }
+        /// <summary>
+        /// The location label and map icons are set with the metadata controls.
+        /// </summary>
+        private void cbUsePhotoLocation_CheckedChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.UsePhotoLocation = cbUsePhotoLocation.Checked;
+            Settings.Default.Save();
+            setMetaTagControls();
         }
         private void setImageAndVisibility()
         {
@@ -717,6 +814,48 @@ namespace FastPhotoRenamer
         {
             if (applyingSettings) return;
             Settings.Default.KeepAuthor = cbKeepAuthor.Checked;
+            Settings.Default.Save();
+            setMetaTagControls();
+        }
+        private void cbKeepTags_CheckedChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepKeywords = cbKeepTags.Checked;
+            Settings.Default.Save();
+            setMetaTagControls();
+        }
+        private void cbKeepCopyright_CheckedChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepCopyright = cbKeepCopyright.Checked;
+            Settings.Default.Save();
+            setMetaTagControls();
+        }
+        private void cbKeepDateOriginal_CheckedChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepDateOriginal = cbKeepDateOriginal.Checked;
+            Settings.Default.Save();
+            setMetaTagControls();
+        }
+        private void cbKeepDateDigitized_CheckedChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepDateDigitized = cbKeepDateDigitized.Checked;
+            Settings.Default.Save();
+            setMetaTagControls();
+        }
+        private void cbKeepLatitude_CheckedChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepLatitude = cbKeepLatitude.Checked;
+            Settings.Default.Save();
+            setMetaTagControls();
+        }
+        private void cbKeepLongitude_CheckedChanged(object sender, EventArgs e)
+        {
+            if (applyingSettings) return;
+            Settings.Default.KeepLongitude = cbKeepLongitude.Checked;
             Settings.Default.Save();
             setMetaTagControls();
         }
@@ -838,11 +977,60 @@ namespace FastPhotoRenamer
         {
             frmAbout.OpenAppURL();
         }
+        /// <summary>
+        /// Pages open through explorer.exe, which hands them to the default browser.
+        /// </summary>
+        private void guideToNamingPhotosToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Process.Start("explorer.exe", AppURL + "/guide");
+        }
+        private void checkForUpdatesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Process.Start("explorer.exe", AppURL + "/updates");
+        }
         private void settingsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             formSettings.ShowDialog();
         }
+        private void pbSettings_Click(object sender, EventArgs e)
+        {
+            formSettings.ShowDialog();
+        }
+        /// <summary>
+        /// Every setting goes back to its default, after confirmation, and is applied again as
+        /// Initialise and the settings dialog apply them.
+        /// </summary>
+        private void resetSettingsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (MessageBox.Show("Reset all settings to their defaults?", Properties.Resources.Title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes) return;
+            Settings.Default.Reset();
+            applyingSettings = true;
+            SetPriority();
+            SetInterfaceColour();
+            setFormValues();
+            setHelpProvider();
+            FileFunctions.setSendToShortcut(Settings.Default.UseSendToShortcut);
+            applyingSettings = false;
+        }
+        internal void showLog()
+        {
+            // The list is refilled first, so renames made since it was last shown appear.
+            formLog.setFormValues();
+            formLog.ShowDialog();
+        }
+        private void logToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            showLog();
+        }
+        private void pbLog_Click(object sender, EventArgs e)
+        {
+            showLog();
+        }
         private void btnBulkRename_Click(object sender, EventArgs e)
+        {
+            startBulkRename();
+        }
+        private void bulkRenameToolStripMenuItem_Click(object sender, EventArgs e)
         {
             startBulkRename();
         }
@@ -869,8 +1057,31 @@ namespace FastPhotoRenamer
             if (!lblLoading.Visible)
             { if (FileFunctions.ConvertBytesToMegabytes(fileSize) > LargeFileMB) lblWorking.Visible = true; }
             else { lblWorking.Visible = false; }
+            tslWorking.Visible = true;
             setButtons();
             this.Refresh();
+        }
+        internal void HideWorking()
+        {
+            Cursor.Current = System.Windows.Forms.Cursors.Default;
+            lblWorking.Visible = false;
+            tslWorking.Visible = false;
+            setButtons();
+        }
+        /// <summary>
+        /// While work shows, the buttons that start other work are off, since BuildTree lets
+        /// clicks through with Application.DoEvents. Save and Delete also need a file selected.
+        /// Previous and Next are left to setPrevNextButtons.
+        /// </summary>
+        private void setButtons()
+        {
+            bool idle = !tslWorking.Visible;
+            bool isFile = idle && File.Exists(Settings.Default.LastSelectedFile);
+            btnSave.Enabled = isFile;
+            btnDelete.Enabled = isFile;
+            btnChangeFolder.Enabled = idle;
+            btnReloadTree.Enabled = idle;
+            btnBulkRename.Enabled = idle;
         }
     }
 }

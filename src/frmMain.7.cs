@@ -5,7 +5,6 @@ using System.Net.Http;
 using System.Windows.Forms;
 using System.Windows;
 using ImageMagick;
-using GoogleMaps.LocationServices;
 using System.Diagnostics.Eventing.Reader;
 using System.CodeDom;
 using System.Runtime.Remoting.Messaging;
@@ -37,6 +36,10 @@ namespace FastPhotoRenamer
         /// Size in bytes of each read, 4096 here.
         /// </summary>
         internal static int bufferSize = 4096;
+        /// <summary>
+        /// The program's web page; the guide and the update news are pages below it.
+        /// </summary>
+        internal static string AppURL = "https://example.com/fastphotorenamer";
 
         #endregion
 

@@ -39,6 +39,11 @@ namespace FastPhotoRenamer
     private Color normalColor = Color.Transparent;
 
     internal bool formChanged = false;
+    /// <summary>
+    /// The name doParseFilename last put in the new-name box; the box differs from it only after
+    /// a user edit.
+    /// </summary>
+    private string suggestedFilename = string.Empty;
     private bool rightMouseButtonDown = false;
     internal bool applyingSettings = false;
     /// <summary>
@@ -56,11 +61,6 @@ namespace FastPhotoRenamer
     /// </summary>
     private List<TreeNode> CurrentNodeMatches = new List<TreeNode>();
     private int LastNodeMatchIndex = 0;
-
-    internal static string AppPathName;
-    internal static int bufferSize;
-
-    internal static ArrayList ImageFileTypes;
 
     internal Color colourDarkest;
     internal Color colourDarker;
@@ -344,6 +344,42 @@ namespace FastPhotoRenamer
       this.Show();
     }
 
+    /// <summary>
+    /// Saves the window position, the log and the settings, then ends the program, or restarts it
+    /// when vRestart is true. formClosing is set first: from the constructor, where no window
+    /// exists yet, that is all, and Program.Main then skips Application.Run. A call made while
+    /// already closing (FormClosing after Application.Exit, or a Windows shutdown) only saves.
+    /// </summary>
+    internal void Quit(bool vRestart)
+    {
+      bool closing = this.formClosing;
+      this.formClosing = true;
+      if (!this.IsHandleCreated)
+        return;
+
+      this.SaveScreenPosition();
+      if (this.Log != null)
+        this.Log.WriteLogFile();
+      Properties.Settings.Default.Save();
+      if (closing)
+        return;
+
+      // Whoever called Quit has already asked about unsaved changes, so the FormClosing that
+      // Application.Exit raises does not ask again.
+      this.formChanged = false;
+      this.restarting = vRestart;
+      if (vRestart)
+        Application.Restart();
+      else
+        Application.Exit();
+    }
+
+    private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      if (this.CheckFormChangedProceed())
+        this.Quit(false);
+    }
+
     internal void SetPriority()
     {
       Process.GetCurrentProcess().PriorityBoostEnabled = true;
@@ -358,10 +394,12 @@ namespace FastPhotoRenamer
       this.applyingSettings = true;
       this.BringToFront();
       this.Focus();
-      // The welcome runs before the read warning. Both set FirstRunDone, so on a first run either
-      // one marks the first run as done.
+      // The welcome runs before the read warning. Each saves its own flag once accepted. A
+      // declined warning quits, and nothing more is prepared.
       doWelcome();
       doReadWarning();
+      if (this.formClosing)
+        return;
       this.ShowWorking();
       this.setOSInfo();
 
@@ -382,8 +420,7 @@ namespace FastPhotoRenamer
 
     private void doReadWarning()
     {
-      // This check reads ReadWarning, but on acceptance it saves FirstRunDone rather than
-      // ReadWarning.
+      // Acceptance is saved in ReadWarning, so the warning shows only until it is accepted.
       if (Properties.Settings.Default.ReadWarning == false)
       {
         DialogResult result = MessageBox.Show("Please be aware of the following limitation in the current version:" + Environment.NewLine + Environment.NewLine +
@@ -396,7 +433,7 @@ namespace FastPhotoRenamer
         }
         else
         {
-          Properties.Settings.Default.FirstRunDone = true;
+          Properties.Settings.Default.ReadWarning = true;
           Properties.Settings.Default.Save();
         }
       }
@@ -473,11 +510,13 @@ namespace FastPhotoRenamer
       cbKeepCopyright.Checked = Properties.Settings.Default.KeepCopyright;
       cbKeepDateOriginal.Checked = Properties.Settings.Default.KeepDateOriginal;
       cbKeepDateDigitized.Checked = Properties.Settings.Default.KeepDateDigitized;
+      cbKeepLatitude.Checked = Properties.Settings.Default.KeepLatitude;
+      cbKeepLongitude.Checked = Properties.Settings.Default.KeepLongitude;
 
       if (Properties.Settings.Default.KeepAuthor)
         txtAuthor.Text = Properties.Settings.Default.KeepAuthorText;
       if (Properties.Settings.Default.KeepComments)
-        txtComments.Text = Properties.Settings.Default.KeepAuthorText;
+        txtComments.Text = Properties.Settings.Default.KeepCommentsText;
       if (Properties.Settings.Default.KeepRating)
         starRatingControl1.SelectedStar = Properties.Settings.Default.KeepRatingNum;
       if (Properties.Settings.Default.KeepSubject)
@@ -520,7 +559,7 @@ namespace FastPhotoRenamer
         this.formSettings = new frmSettings(this);
         this.formLog = new frmLog(this);
         this.formTemplate = new frmTemplate(this);
-        this.formShowInfo = new frmShowText(this);
+        this.formShowInfo = new frmShowText();
         this.SetInterfaceColour();
       }
       catch (Exception)
@@ -589,9 +628,21 @@ namespace FastPhotoRenamer
       rtbResults.Location = Point.Empty;
     }
 
+    private void clearResultsToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      // Back to the text createObjects starts with; the label leaves the alert colour and hides
+      // until the next result.
+      this.resultMessage = " " + Environment.NewLine;
+      rtbResults.Text = this.resultMessage;
+      pnlResults.Visible = false;
+      lblResults.Visible = false;
+      lblResults.BackColor = colourAlertGreen;
+    }
+
     private void rebuildCommonLocationMenus()
     {
       setFromCommonLocationsToolStripMenuItem.DropDownItems.Clear();
+      toolStripMenuItem6.DropDownItems.Clear();
 
       // Each common location adds an item with the same text to both the location menu and the
       // lat/lon menu. The click handlers find the location again by this text, so entries with
@@ -678,6 +729,35 @@ namespace FastPhotoRenamer
         setMetaTagControls();
         HideWorking();
       }
+    }
+
+    /// <summary>
+    /// Geotags the current file with the coordinates in numLatitude and numLongitude, the way
+    /// LocationEntry_Click does with a common location.
+    /// </summary>
+    private void addGPSDataToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      if ((numLatitude.Value != 0) && (numLongitude.Value != 0))
+      {
+        ShowWorking();
+        currentImage = MetadataMain.Geotag((double)numLatitude.Value, (double)numLongitude.Value, Properties.Settings.Default.LastSelectedFile);
+        currentImage = ImageFunctions.LoadImage(Properties.Settings.Default.LastSelectedFile, bufferSize);
+        this.AddResult(true, "Added Metadata: " + FileFunctions.getFilename(Properties.Settings.Default.LastSelectedFile, true));
+
+        setMetaTagControls();
+        HideWorking();
+      }
+    }
+
+    /// <summary>
+    /// Shows the GPS position read when the location menu opened on a map page. Pages open
+    /// through explorer.exe, as the file location does.
+    /// </summary>
+    private void openMapToolStripMenuItem_Click(object sender, EventArgs e)
+    {
+      string url = "https://www.openstreetmap.org/?mlat=" + gpsCoords.latitudeDecimal.ToString(System.Globalization.CultureInfo.InvariantCulture) +
+        "&mlon=" + gpsCoords.longitudeDecimal.ToString(System.Globalization.CultureInfo.InvariantCulture);
+      Process.Start("explorer.exe", url);
     }
 
     private void FrmMain_ResizeEnd(object sender, EventArgs e)

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using FastPhotoRenamer.Common;
-using temp = FastPhotoRenamer.Common.HelperFunctions;
 
 namespace FastPhotoRenamer
 {

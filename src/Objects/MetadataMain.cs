@@ -767,6 +767,8 @@ namespace FastPhotoRenamer.Objects
                         {
                             strMetaData = strMetaData + tag.Name + " = " + tag.Description + "\n";
                         }
+                        if (tag.Name == "GPS Latitude") strLatitue = tag.Description;
+                        if (tag.Name == "GPS Longitude") strLongitude = tag.Description;
 
                     }
                 }
@@ -780,8 +782,8 @@ namespace FastPhotoRenamer.Objects
                 Location.RootLocationObject rloLocation = null;
                 try
                 {
-                    Location.DegreesStringToDouble(strLatitue);
-                    Location.DegreesStringToDouble(strLongitude);
+                    decLatitude = Location.DegreesStringToDouble(strLatitue);
+                    decLongitude = Location.DegreesStringToDouble(strLongitude);
                     rloLocation = Location.getAddress(decLatitude, decLongitude);
 
                 }

@@ -275,7 +275,9 @@ namespace DateTimePickerWithBackColor
             // drop-down button.
             grfx.DrawString(this.Text, Font, foreBrush, 0, 2);
 
-            ComboBoxRenderer.DrawDropDownButton(grfx, dropDownRect, state);
+            // Without visual styles (Mono) the renderer throws, so the classic button is drawn.
+            if (ComboBoxRenderer.IsSupported) ComboBoxRenderer.DrawDropDownButton(grfx, dropDownRect, state);
+            else ControlPaint.DrawComboButton(grfx, dropDownRect, this.Enabled ? ButtonState.Normal : ButtonState.Inactive);
             // The Graphics and both brushes are created in this method, so they are released here
             // on every paint.
             grfx.Dispose();

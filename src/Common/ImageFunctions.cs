@@ -1,0 +1,170 @@
+using ImageMagick;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+
+namespace FastPhotoRenamer.Common
+{
+    internal static class ImageFunctions
+    {
+        /// <summary>
+        /// Every EXIF tag Magick.NET names, by its number.
+        /// </summary>
+        private static readonly Dictionary<int, PropertyInfo> ExifTags = typeof(ExifTag)
+            .GetProperties(BindingFlags.Public | BindingFlags.Static)
+            .Where(p => p.PropertyType.IsGenericType)
+            .ToDictionary(p => (int)(ushort)(ExifTag)p.GetValue(null));
+
+        /// <summary>
+        /// Takes a file name, a path or an extension. The list holds upper-case types with no dot,
+        /// so the extension is stripped of its dot and upper-cased before the lookup.
+        /// </summary>
+        internal static bool IsFileTypeOK(string vNameOrExtension, ArrayList vFileTypes)
+        {
+            return vFileTypes.Contains(Path.GetExtension(vNameOrExtension).TrimStart('.').ToUpperInvariant());
+        }
+
+        /// <summary>
+        /// Loads the image without keeping the file open, with its EXIF property items (GPS,
+        /// thumbnail). The file is read in chunks of vBufferSize bytes.
+        /// </summary>
+        internal static Bitmap LoadImage(string vPath, int vBufferSize)
+        {
+            var vStream = new MemoryStream();
+            using (var vFile = new FileStream(vPath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite, vBufferSize))
+            {
+                vFile.CopyTo(vStream, vBufferSize);
+            }
+            // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
+            var vBitmap = new Bitmap(vStream);
+            // libgdiplus gives property items only to an image loaded from a path (with '/').
+            if (vBitmap.PropertyIdList.Length == 0)
+            {
+                using (var vPathImage = new Bitmap(vPath.Replace('\\', '/')))
+                {
+                    foreach (PropertyItem vItem in vPathImage.PropertyItems) vBitmap.SetPropertyItem(vItem);
+                }
+            }
+            return vBitmap;
+        }
+
+        internal static Image LoadImageByteStream(string vPath)
+        {
+            return Image.FromStream(new MemoryStream(File.ReadAllBytes(vPath)));
+        }
+
+        /// <summary>
+        /// Writes the image to vPath as a JPEG at full quality, with its property items.
+        /// </summary>
+        internal static void SaveImage(Image vImage, string vPath)
+        {
+            var vParams = new EncoderParameters(1);
+            vParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, 100L);
+            using (var vStream = new MemoryStream())
+            {
+                // Encoding to memory first lets vPath be the file the image came from.
+                vImage.Save(vStream, ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid), vParams);
+                File.WriteAllBytes(vPath, vStream.ToArray());
+            }
+            if (vImage.PropertyIdList.Length == 0) return;
+
+            // libgdiplus writes no EXIF when it saves a JPEG: then the items Magick.NET can name
+            // are written with it.
+            string vMagickPath = vPath.Replace('\\', '/');
+            using (var vMagick = new MagickImage(vMagickPath))
+            {
+                if (vMagick.GetExifProfile() != null) return;
+                var vProfile = new ExifProfile();
+                MethodInfo vSetValue = typeof(ExifProfile).GetMethod("SetValue");
+                foreach (PropertyItem vItem in vImage.PropertyItems)
+                {
+                    if (!ExifTags.TryGetValue(vItem.Id, out PropertyInfo vTag)) continue;
+                    Type vType = vTag.PropertyType.GetGenericArguments()[0];
+                    object vValue = ToExifValue(vItem, vType);
+                    if (vValue != null) vSetValue.MakeGenericMethod(vType).Invoke(vProfile, new[] { vTag.GetValue(null), vValue });
+                }
+                vMagick.SetProfile(vProfile);
+                // Magick.NET writes orientation and resolution from the image, not the profile.
+                if (vImage.PropertyIdList.Contains(0x112)) vMagick.Orientation = (Orientation)BitConverter.ToUInt16(vImage.GetPropertyItem(0x112).Value, 0);
+                vMagick.Density = new Density(vImage.HorizontalResolution, vImage.VerticalResolution, DensityUnit.PixelsPerInch);
+                vMagick.Write(vMagickPath);
+            }
+        }
+
+        /// <summary>
+        /// The property item's bytes as the value type Magick.NET uses for the tag; null when
+        /// there is no value.
+        /// </summary>
+        private static object ToExifValue(PropertyItem vItem, Type vType)
+        {
+            byte[] v = vItem.Value;
+            if (vType == typeof(string)) return Encoding.UTF8.GetString(v).TrimEnd('\0');
+            if (vType == typeof(byte[])) return v;
+            Type e = vType.IsArray ? vType.GetElementType() : vType;
+            // EXIF type 3 is a 2-byte short; a Number may be stored either way.
+            int vSize = e == typeof(byte) ? 1 : e == typeof(ushort) || e == typeof(short) || (e == typeof(Number) && vItem.Type == 3) ? 2 : e == typeof(uint) || e == typeof(Number) ? 4 : 8;
+            Array a = Array.CreateInstance(e, v.Length / vSize);
+            for (int i = 0, o = 0; i < a.Length; i++, o += vSize)
+            {
+                a.SetValue(e == typeof(byte) ? v[o]
+                    : e == typeof(ushort) ? BitConverter.ToUInt16(v, o)
+                    : e == typeof(short) ? BitConverter.ToInt16(v, o)
+                    : e == typeof(uint) ? BitConverter.ToUInt32(v, o)
+                    : e == typeof(Number) ? new Number(vSize == 2 ? BitConverter.ToUInt16(v, o) : BitConverter.ToUInt32(v, o))
+                    : e == typeof(Rational) ? new Rational(BitConverter.ToUInt32(v, o), BitConverter.ToUInt32(v, o + 4))
+                    : e == typeof(SignedRational) ? new SignedRational(BitConverter.ToInt32(v, o), BitConverter.ToInt32(v, o + 4))
+                    : (object)BitConverter.ToDouble(v, o), i);
+            }
+            return vType.IsArray ? a : a.Length > 0 ? a.GetValue(0) : null;
+        }
+
+        internal static byte[] ImageToByte(Image vImage)
+        {
+            return (byte[])new ImageConverter().ConvertTo(vImage, typeof(byte[]));
+        }
+
+        /// <summary>
+        /// Fits the image inside vBounds, keeping its aspect ratio: vBounds becomes the fitted
+        /// rectangle, centred in the old one, and the scale factor is returned.
+        /// </summary>
+        internal static double MaintainAspectRatioRectangle(Image vImage, ref Rectangle vBounds)
+        {
+            return MaintainAspectRatioRectangle(vImage, ref vBounds, 1f, 1f);
+        }
+
+        /// <summary>
+        /// As above, using only the given fraction of the bounds' width and height.
+        /// </summary>
+        internal static double MaintainAspectRatioRectangle(Image vImage, ref Rectangle vBounds, float vWidthFraction, float vHeightFraction)
+        {
+            double vRatio = Math.Min(vBounds.Width * vWidthFraction / vImage.Width, vBounds.Height * vHeightFraction / vImage.Height);
+            int vWidth = (int)(vImage.Width * vRatio);
+            int vHeight = (int)(vImage.Height * vRatio);
+            vBounds = new Rectangle(vBounds.X + (vBounds.Width - vWidth) / 2, vBounds.Y + (vBounds.Height - vHeight) / 2, vWidth, vHeight);
+            return vRatio;
+        }
+
+        internal static Bitmap ResizeBitmap(Bitmap vBitmap, float vScale, InterpolationMode vMode)
+        {
+            return ResizeBitmap(vBitmap, (int)(vBitmap.Width * vScale), (int)(vBitmap.Height * vScale), vMode);
+        }
+
+        internal static Bitmap ResizeBitmap(Bitmap vBitmap, int vWidth, int vHeight, InterpolationMode vMode)
+        {
+            var vResult = new Bitmap(vWidth, vHeight);
+            using (Graphics g = Graphics.FromImage(vResult))
+            {
+                g.InterpolationMode = vMode;
+                g.DrawImage(vBitmap, 0, 0, vWidth, vHeight);
+            }
+            return vResult;
+        }
+    }
+}

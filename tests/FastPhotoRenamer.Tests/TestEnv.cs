@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using ImageMagick;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FastPhotoRenamer.Tests
+{
+    /// <summary>
+    /// Keeps every test's settings, log and shell records in a temporary home, starts the main
+    /// form as Program does, and makes the image files the tests work on.
+    /// </summary>
+    internal static class TestEnv
+    {
+        internal static readonly string Home = Path.Combine(Path.GetTempPath(), "fpr-tests-" + Guid.NewGuid().ToString("N"));
+        internal static readonly string ExplorerLog = Path.Combine(Home, "explorer.log");
+
+        static TestEnv()
+        {
+            Directory.CreateDirectory(Home);
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Home, "data"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, "config"));
+            Environment.SetEnvironmentVariable("EXPLORER_LOG", ExplorerLog);
+            Program.LoadNativeLibraries();
+            // An exception in a window message would otherwise make Mono close every form.
+            Application.ThreadException += (s, e) => System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.Exception).Throw();
+        }
+
+        /// <summary>Fresh settings with the first-run dialogs already answered.</summary>
+        internal static Properties.Settings Settings()
+        {
+            Properties.Settings s = Properties.Settings.Default;
+            s.Reset();
+            s.FirstRunDone = true;
+            s.ReadWarning = true;
+            s.UpgradeRequired = false;
+            s.Save();
+            return s;
+        }
+
+        internal static string NewFolder()
+        {
+            string dir = Path.Combine(Home, Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(dir);
+            return dir;
+        }
+
+        /// <summary>A small JPEG; the EXIF action adds tags.</summary>
+        internal static string Jpeg(string vDir, string vName, Action<ExifProfile> vExif = null)
+        {
+            string path = Path.Combine(vDir, vName);
+            using (var image = new MagickImage(MagickColors.SkyBlue, 64, 48))
+            {
+                if (vExif != null)
+                {
+                    var exif = new ExifProfile();
+                    vExif(exif);
+                    image.SetProfile(exif);
+                }
+                image.Write(path, MagickFormat.Jpeg);
+            }
+            return path;
+        }
+
+        /// <summary>Starts the main form on a folder or file as Program.Main does, and shows it.</summary>
+        internal static frmMain Start(string vArgument)
+        {
+            var form = new frmMain(new[] { vArgument });
+            form.Show();
+            Application.DoEvents();
+            return form;
+        }
+
+        internal static T Get<T>(object vObject, string vField)
+        {
+            return (T)vObject.GetType().GetField(vField, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(vObject);
+        }
+
+        internal static object Call(object vObject, string vMethod, params object[] vArgs)
+        {
+            try
+            {
+                return vObject.GetType().GetMethod(vMethod, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(vObject, vArgs);
+            }
+            catch (TargetInvocationException ex)
+            {
+                System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(ex.InnerException).Throw(); throw;
+            }
+        }
+
+        /// <summary>Runs a menu item's or button's Click handler as a click would.</summary>
+        internal static void Click(object vForm, string vControl)
+        {
+            object control = vForm.GetType().GetField(vControl, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(vForm);
+            if (control is ToolStripItem item) item.PerformClick();
+            else ((Button)control).PerformClick();
+            Application.DoEvents();
+        }
+    }
+}
