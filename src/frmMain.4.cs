@@ -741,6 +741,20 @@ namespace FastPhotoRenamer
 
                 }
             }
+            else
+            {
+                // The light palette is the system's, so the lines below never paint an empty colour.
+                colourDarkest = SystemColors.Window;
+                colourDarker = SystemColors.Control;
+                colourDark = SystemColors.ControlLight;
+                colourMedium = SystemColors.ControlDark;
+                colourLighter = SystemColors.GrayText;
+                colourLightest = SystemColors.WindowText;
+                colourAlert = Color.FromArgb(255, 255, 192, 192);
+                colourAlertGreen = Color.DarkGreen;
+                colourLink = SystemColors.HotTrack;
+                colourBorder = colourMedium;
+            }
             // These lines run whatever the DarkMode setting, using the current colour fields.
             lblLoading.BackColor = colourAlert;
             lblLoading.ForeColor = colourLightest;
