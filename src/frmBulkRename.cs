@@ -301,10 +301,11 @@ namespace FastPhotoRenamer
         {
             Cursor.Current = Cursors.WaitCursor;
             // Every call rescans the folder and rebuilds both lists, so rows dropped through
-            // Remove come back after any reload.
+            // Remove come back after any reload. The file list is refilled every time, so its
+            // rows stay the objects in files (Remove finds them) and match the results row by row.
             BuildFiles();
             
-            if(vFiles)fillFileList();
+            fillFileList();
             if(vResults)fillResultsList();
             if(cbReplaceText.Checked)fillReplaceTextList();
             Cursor.Current = Cursors.Default;

@@ -97,14 +97,14 @@ namespace FastPhotoRenamer
                 Size textSize = TextRenderer.MeasureText(groupMetaTags.Text, groupMetaTags.Font);
                 if (cbEditMeta.Enabled == true) { colourBorder = colourAlertGreen; } else { colourBorder = colourMedium; }
 
-                Rectangle borderRect = e.ClipRectangle;
+                Rectangle borderRect = groupMetaTags.ClientRectangle;
                 // The border starts half the caption height lower, so the caption sits on the top
                 // edge the way a standard group box draws it.
                 borderRect.Y += textSize.Height / 2;
                 borderRect.Height -= textSize.Height / 2 + 1;
                 ControlPaint.DrawBorder(e.Graphics, borderRect, colourBorder, ButtonBorderStyle.Solid);
 
-                Rectangle textRect = e.ClipRectangle;
+                Rectangle textRect = groupMetaTags.ClientRectangle;
                 textRect.X += fudge_Width;
                 textRect.Width = textSize.Width;
                 textRect.Height = textSize.Height;

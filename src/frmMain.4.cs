@@ -465,6 +465,8 @@ namespace FastPhotoRenamer
                 // so that setting SelectedNode inside BuildTree doesn't trigger AfterSelect.
                 treeView1.Nodes.Clear();
                 applyingSettings = true;
+                // Mono keeps the selected node of a cleared tree; the new tree starts with none.
+                treeView1.SelectedNode = null;
                 BuildTree(directoryInfo, treeView1.Nodes, ImageFileTypes);
                 if (treeView1.SelectedNode != null) treeView1.SelectedNode.Expand();
                 tslCount.Text = nodeCount.ToString(CultureInfo.InvariantCulture);
@@ -674,7 +676,8 @@ namespace FastPhotoRenamer
                 dtpDateOriginal.ForeColorDisabled = colourMedium;
 
                 dtpTimeOriginal.BackColor = colourDarkest;
-                dtpTimeOriginal.ForeColor = colourLightest;
+                // Mono paints a DateTimePicker's face white whatever its BackColor, so its text stays dark.
+                dtpTimeOriginal.ForeColor = SystemColors.WindowText;
                 dtpTimeOriginal.CalendarForeColor = colourLightest;
                 dtpTimeOriginal.CalendarTitleBackColor = colourDarker;
                 dtpTimeOriginal.CalendarTitleForeColor = colourLightest;
@@ -692,7 +695,7 @@ namespace FastPhotoRenamer
                 dtpDateDigitized.ForeColorDisabled = colourMedium;
 
                 dtpTimeDigitized.BackColor = colourDarkest;
-                dtpTimeDigitized.ForeColor = colourLightest;
+                dtpTimeDigitized.ForeColor = SystemColors.WindowText;
                 dtpTimeDigitized.CalendarForeColor = colourLightest;
                 dtpTimeDigitized.CalendarTitleBackColor = colourDarker;
                 dtpTimeDigitized.CalendarTitleForeColor = colourLightest;

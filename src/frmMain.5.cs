@@ -511,6 +511,7 @@ namespace FastPhotoRenamer
                                 treeView1.SelectedNode = treeView1.SelectedNode.FirstNode;
                             }
 
+                            setControls(true);
                             doSelectFromTree(treeView1.SelectedNode.Name);
                         }
                     }

@@ -221,7 +221,10 @@ namespace FastPhotoRenamer
                 ShowWorking();
                 //First save the file
                 saveCurrentFilename(true, Settings.Default.UseLosslessCompression);
-                
+                //update the name of the node
+                treeView1.SelectedNode.Text = FileFunctions.getFilename(Settings.Default.LastSelectedFile, true);
+                treeView1.SelectedNode.Name = Settings.Default.LastSelectedFile;
+
                 //Then move to previous file
                 MoveToPrevious();
                 updateSelected();

@@ -655,7 +655,6 @@ namespace FastPhotoRenamer
             this.treeView1.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
             | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.treeView1.HideSelection = false;
             this.treeView1.Location = new System.Drawing.Point(3, 61);
             this.treeView1.Name = "treeView1";
             this.treeView1.ShowNodeToolTips = true;

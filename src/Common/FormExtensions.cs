@@ -50,13 +50,18 @@ namespace FastPhotoRenamer.Common
         }
 
         /// <summary>
-        /// The control whose context menu holds the clicked item, at any submenu depth.
+        /// The control whose context menu holds the clicked item, at any submenu depth. A
+        /// NumericUpDown hands its menu to its edit box, so the outermost control holding the menu
+        /// is returned.
         /// </summary>
         internal static Control GetSourceControl(object vSender)
         {
             ToolStripItem vItem = (ToolStripItem)vSender;
             while (vItem.OwnerItem != null) vItem = vItem.OwnerItem;
-            return (vItem.Owner as ContextMenuStrip)?.SourceControl;
+            ContextMenuStrip vMenu = vItem.Owner as ContextMenuStrip;
+            Control vSource = vMenu?.SourceControl;
+            while (vSource?.Parent != null && vSource.Parent.ContextMenuStrip == vMenu) vSource = vSource.Parent;
+            return vSource;
         }
 
         /// <summary>

@@ -63,11 +63,12 @@ namespace FastPhotoRenamer.Objects
         /// <summary>
         /// Returns the latest entry that renamed a file to vNewPath with the given Success and
         /// Undone values, or null. (path, true, false) finds a rename that worked and can still
-        /// be undone.
+        /// be undone. Paths are compared in full form, so "dir\name" and "dir/name" match.
         /// </summary>
         public LogEntry FindLog(string vNewPath, bool vSuccess, bool vUndone)
         {
-            return Entries.LastOrDefault(e => e.NewPath == vNewPath && e.Success == vSuccess && e.Undone == vUndone);
+            string fullPath = Path.GetFullPath(vNewPath);
+            return Entries.LastOrDefault(e => Path.GetFullPath(e.NewPath) == fullPath && e.Success == vSuccess && e.Undone == vUndone);
         }
 
         public void WriteLogFile()

@@ -4,7 +4,9 @@
 Serves GET /reverse?format=json&lat=..&lon=.. on 127.0.0.1 and answers with the nearest place
 in places.json (beside this file) as {"display_name": ..., "address": {...}}. The display name
 is "[house number, ]road, suburb, city, state, postcode, country", the order in which
-MetadataMain.GetImageMetaData reads it. Point the ReverseGeocodeUrl setting at
+MetadataMain.GetImageMetaData reads it. Like the real service over open sea (e.g. at 0, 0, where
+a photo without GPS lands), a position with no listed place within 1000 km gets
+{"error": "Unable to geocode"}. Point the ReverseGeocodeUrl setting at
 http://127.0.0.1:<port>/reverse.
 
 Usage: python3 server.py [port]   (default port 8089)
@@ -40,6 +42,8 @@ class Handler(BaseHTTPRequestHandler):
         except (KeyError, ValueError):
             return self.send_json(400, {"error": "lat and lon are required"})
         place = min(PLACES, key=lambda p: distance(lat, lon, p["lat"], p["lon"]))
+        if distance(lat, lon, place["lat"], place["lon"]) * 6371 > 1000:
+            return self.send_json(200, {"error": "Unable to geocode"})
         address = {k: place[k] for k in PARTS if k in place}
         self.send_json(200, {"display_name": ", ".join(address[k] for k in PARTS if k in address),
                              "address": address})

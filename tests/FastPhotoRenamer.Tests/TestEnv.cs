@@ -99,5 +99,52 @@ namespace FastPhotoRenamer.Tests
             else ((Button)control).PerformClick();
             Application.DoEvents();
         }
+
+        /// <summary>
+        /// Runs the action on the next shown form of type T (a modal dialog the test opens next);
+        /// the action closes it, e.g. with its OK button. A failing action closes it too.
+        /// </summary>
+        internal static void OnDialog<T>(Action<T> vAction) where T : Form
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!(f is T dialog) || !f.Visible) continue;
+                    timer.Dispose();
+                    try { vAction(dialog); }
+                    catch { dialog.Close(); throw; }
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>
+        /// Runs vAction and answers every modal window it opens (a message box or a dialog) with
+        /// vResult; returns their titles.
+        /// </summary>
+        internal static System.Collections.Generic.List<string> Answer(DialogResult vResult, Action vAction)
+        {
+            var titles = new System.Collections.Generic.List<string>();
+            var answered = new System.Collections.Generic.List<Form>();
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!f.Modal || !f.Visible || answered.Contains(f)) continue;
+                    answered.Add(f);
+                    titles.Add(f.Text);
+                    f.DialogResult = vResult;
+                    return;
+                }
+            };
+            timer.Start();
+            try { vAction(); }
+            finally { timer.Dispose(); }
+            return titles;
+        }
     }
 }
