@@ -432,6 +432,7 @@ namespace FastPhotoRenamer.Common
             vPropDate.Type = 2;
             // The text follows the current culture's date format.
             vPropDate.Value = aEncoding.GetBytes(DateTime.Now.ToString());
+            vPropDate.Len = vPropDate.Value.Length;
             vThumbnailBitmap.SetPropertyItem(vPropDate);
 
             MagickImage vMagickImage = CreateMagickImageFromBitmap(vThumbnailBitmap);
