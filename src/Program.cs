@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using FastPhotoRenamer.Common;
 
 namespace FastPhotoRenamer
 {
@@ -17,6 +18,9 @@ namespace FastPhotoRenamer
             LoadNativeLibraries();
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
+            // An exception no handler catches is logged beside the rename log and shown, and the
+            // program goes on.
+            Application.ThreadException += (s, e) => frmMain.ProcessError(e.Exception, ErrorHandling.ErrorMessageType.General, ErrorHandling.ShowError.Show, ErrorHandling.ThrowError.NoThrow, string.Empty, Path.GetDirectoryName(FileFunctions.GetLogFullPath(frmMain.AppPathName)), null);
             frmMain mainForm = new frmMain(args);
             if (!mainForm.formClosing)
                 Application.Run(mainForm);

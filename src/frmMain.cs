@@ -410,6 +410,7 @@ namespace FastPhotoRenamer
       this.createForms();
       this.setFormValues();
       this.setHandlers();
+      this.setHelpProvider();
 
       // The Send To shortcut is made to match the setting on every start.
       FileFunctions.setSendToShortcut(Properties.Settings.Default.UseSendToShortcut);

@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -26,8 +28,40 @@ namespace FastPhotoRenamer.Tests
                 Assert.Equal(first, Properties.Settings.Default.LastSelectedFile);
                 Assert.NotNull(form.pbPreviewImage.Image);
                 Assert.Equal("a_first", TestEnv.Get<TextBox>(form, "txtNewFilename").Text);
+                Assert.NotEmpty(TestEnv.Get<ToolTip>(form, "toolTip1").GetToolTip(TestEnv.Get<CheckBox>(form, "cbEditMeta")));
             }
             finally { form.Close(); }
+        }
+
+        [Fact]
+        public void ErrorInAHandler_IsLoggedAndShown_AndTheProgramGoesOn()
+        {
+            var s = TestEnv.Settings();
+            s.DoUseTemplate = true;
+            s.NamingTemplate = "<<Date3>>"; // Load throws "Tag unprocessed" when it fills the name box
+            s.Save();
+            string dir = TestEnv.NewFolder();
+            TestEnv.Jpeg(dir, "a.jpg");
+            string log = Path.Combine(Path.GetDirectoryName(Common.FileFunctions.GetLogFullPath(frmMain.AppPathName)), "Errors.log");
+            File.Delete(log);
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (o, e) =>
+            {
+                frmMain main = Application.OpenForms.OfType<frmMain>().FirstOrDefault(f => f.Visible);
+                if (main == null || !File.Exists(log)) return;
+                timer.Dispose();
+                main.Close();
+            };
+            Application.ThreadException -= TestEnv.Rethrow;
+            try
+            {
+                Application.DoEvents(); // ends the quit that closing the last test's form posted
+                timer.Start();
+                typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { dir } });
+            }
+            finally { Application.ThreadException += TestEnv.Rethrow; }
+            Assert.Contains("Tag unprocessed", File.ReadAllText(log));
+            Assert.Contains("Tag unprocessed", TestEnv.Get<TextBox>(frmShowText.Instance, "txtText").Text);
         }
     }
 }

@@ -26,8 +26,10 @@ namespace FastPhotoRenamer.Tests
             Environment.SetEnvironmentVariable("EXPLORER_LOG", ExplorerLog);
             Program.LoadNativeLibraries();
             // An exception in a window message would otherwise make Mono close every form.
-            Application.ThreadException += (s, e) => System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.Exception).Throw();
+            Application.ThreadException += Rethrow;
         }
+
+        internal static void Rethrow(object sender, System.Threading.ThreadExceptionEventArgs e) => System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.Exception).Throw();
 
         /// <summary>Fresh settings with the first-run dialogs already answered.</summary>
         internal static Properties.Settings Settings()
