@@ -170,9 +170,10 @@ namespace FastPhotoRenamer
             // an empty target.
             string newFilenamePath = vNewFilenamePath;
 
-            // An empty target stops here before any file call is made, and the result is
-            // NotStarted. It returns the empty input, not the old name.
-            if (string.IsNullOrEmpty(newFilenamePath))
+            // A target whose name part is empty (only the folder and the extension) stops here
+            // before any file call is made, and the result is NotStarted. It returns the input,
+            // not the old name.
+            if (string.IsNullOrEmpty(FileFunctions.getFilename(newFilenamePath)))
             {
                 if (vShowMessages) MessageBox.Show("You cannot rename a file to be empty.");
 

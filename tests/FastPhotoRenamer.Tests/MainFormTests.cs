@@ -103,17 +103,19 @@ namespace FastPhotoRenamer.Tests
                 Assert.Equal(vExpected, form.parseFilename(path, true, false, false, vTemplate, false));
         }
 
-        [Fact]
-        public void InvalidName_ShowsTheMessageAndRenamesNothing()
+        [Theory]
+        [InlineData("bad/name")]
+        [InlineData("")]
+        public void InvalidOrEmptyName_ShowsTheMessageAndRenamesNothing(string vName)
         {
             TestEnv.Settings();
             string dir = TestEnv.NewFolder();
             string file = TestEnv.Jpeg(dir, "a.jpg");
             With(dir, form =>
             {
-                C<TextBox>(form, "txtNewFilename").Text = "bad/name";
+                C<TextBox>(form, "txtNewFilename").Text = vName;
                 var titles = TestEnv.Answer(DialogResult.OK, () => TestEnv.Click(form, "btnSave"));
-                Assert.Equal(new[] { Properties.Resources.Problem }, titles);
+                Assert.Equal(new[] { vName == "" ? "" : Properties.Resources.Problem }, titles);
                 Assert.Equal(new[] { file }, Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
                 Assert.DoesNotContain(form.Log.Entries, l => l.OldPath == file);
             });
