@@ -442,10 +442,14 @@ namespace FastPhotoRenamer
             if (result == DialogResult.OK)
             {
                 path = browser.SelectedPath;
+                // As a folder argument does, the new folder starts with no file selected, and
+                // updateSelected then loads its first file.
+                Settings.Default.LastSelectedFile = string.Empty;
                 Settings.Default.LastSelectedPath = path;
                 Settings.Default.Save();
                 SetPath(path);
                 lblLastSelectedPath.Text = path;
+                updateSelected();
             }
             browser.Dispose();
 
@@ -754,7 +758,7 @@ namespace FastPhotoRenamer
                 colourLighter = SystemColors.GrayText;
                 colourLightest = SystemColors.WindowText;
                 colourAlert = Color.FromArgb(255, 255, 192, 192);
-                colourAlertGreen = Color.DarkGreen;
+                colourAlertGreen = Color.FromArgb(255, 192, 255, 192);
                 colourLink = SystemColors.HotTrack;
                 colourBorder = colourMedium;
             }

@@ -500,18 +500,20 @@ namespace FastPhotoRenamer
                     else
                     {
                         // With no file selected, the first file is found by going down through the
-                        // first children from the root. This assumes every folder chain ends in a
-                        // file, because FirstNode can become null.
+                        // first children from the root. The walk stops where a folder chain has no
+                        // file (FirstNode is null), and then nothing is selected.
                         if (treeView1.Nodes.Count > 0)
                         {
                             treeView1.SelectedNode = treeView1.Nodes[0];
 
-                            while (treeView1.SelectedNode == null || string.IsNullOrEmpty(treeView1.SelectedNode.Name))
+                            while (treeView1.SelectedNode != null && string.IsNullOrEmpty(treeView1.SelectedNode.Name))
                             {
                                 treeView1.SelectedNode.Expand();
                                 treeView1.SelectedNode = treeView1.SelectedNode.FirstNode;
                             }
-
+                        }
+                        if (treeView1.SelectedNode != null)
+                        {
                             setControls(true);
                             doSelectFromTree(treeView1.SelectedNode.Name);
                         }

@@ -364,6 +364,24 @@ namespace FastPhotoRenamer.Tests
                 TestEnv.Answer(DialogResult.OK, () => TestEnv.Click(form, "openToolStripMenuItem"));
                 Assert.Equal("2 Entries", C<ToolStripStatusLabel>(form, "tslCount").Text);
                 Assert.Equal(other, C<Label>(form, "lblLastSelectedPath").Text);
+                // The new folder's first file is loaded, not the old folder's.
+                string selected = Properties.Settings.Default.LastSelectedFile;
+                Assert.Equal(other, Path.GetDirectoryName(selected));
+                Assert.Equal(Path.GetFileNameWithoutExtension(selected), C<TextBox>(form, "txtNewFilename").Text);
+            });
+        }
+
+        [Fact]
+        public void FolderWithNoImage_StartsAndMovesWithNothingSelected()
+        {
+            TestEnv.Settings();
+            string dir = TestEnv.NewFolder();
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            With(dir, form =>
+            {
+                Assert.Equal("0 Entries", C<ToolStripStatusLabel>(form, "tslCount").Text);
+                TestEnv.Click(form, "btnPrevious");
+                Assert.Null(C<TreeView>(form, "treeView1").SelectedNode);
             });
         }
 
