@@ -436,6 +436,10 @@ namespace FastPhotoRenamer
         private void btnTemplate_Click(object sender, EventArgs e)
         {
             parentForm.openTemplateForm();
+            // The new template is shown and proposed at once, as on open; Cancel keeps the lists.
+            if (parentForm.formTemplate.DialogResult != DialogResult.OK) return;
+            lblTemplateFormat.Text = Settings.Default.NamingTemplate;
+            LoadLists(false, true);
         }
 
         private void cbReplaceText_CheckedChanged(object sender, EventArgs e)

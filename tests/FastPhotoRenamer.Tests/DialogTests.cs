@@ -254,6 +254,35 @@ namespace FastPhotoRenamer.Tests
         }
 
         [Fact]
+        public void BulkRename_ChangeTemplate_ProposesAndRenamesWithIt()
+        {
+            var s = TestEnv.Settings();
+            s.NamingTemplate = "Trip <<Filename>>";
+            s.Save();
+            string dir = TestEnv.NewFolder();
+            TestEnv.Jpeg(dir, "a_one.jpg");
+            frmMain form = TestEnv.Start(dir);
+            frmBulkRename dlg = null;
+            try
+            {
+                TestEnv.Click(form, "btnBulkRename");
+                dlg = Application.OpenForms.OfType<frmBulkRename>().Single();
+                TestEnv.OnDialog<frmTemplate>(d =>
+                {
+                    d.txtTemplate.Text = "Tour <<Filename>>";
+                    TestEnv.Click(d, "btnOK");
+                });
+                TestEnv.Click(dlg, "btnTemplate");
+                Assert.Equal("Tour <<Filename>>", dlg.lblTemplateFormat.Text);
+                Assert.Equal(new[] { "Tour A One.jpg" }, Rows(Ctl<ObjectListView>(dlg, "olvResults")));
+
+                TestEnv.Click(dlg, "btnGo");
+                Assert.Equal(new[] { "Tour A One.jpg" }, Directory.GetFiles(dir).Select(Path.GetFileName));
+            }
+            finally { dlg?.Dispose(); form.Close(); }
+        }
+
+        [Fact]
         public void About_ShowsTitleAndVisitWebsiteOpensThePage()
         {
             TestEnv.Settings();
