@@ -553,6 +553,8 @@ namespace FastPhotoRenamer
                 // Only Error results are counted. NoChange is not a problem.
                 if (rr == FileFunctions.RenameResult.Error) problemCount++;
                 if (rr == FileFunctions.RenameResult.Error) success = false;
+                // The file is compressed where it now is, so only once it has its new name.
+                if (cbUseLosslessCompression.Checked && rr != FileFunctions.RenameResult.Error) parentForm.LosslessCompress(target);
                 
                 String note = "Success";
                 if (rr == FileFunctions.RenameResult.Error) note = "Error renaming file";

@@ -283,6 +283,36 @@ namespace FastPhotoRenamer.Tests
         }
 
         [Fact]
+        public void BulkRename_LosslessCompression_CompressesOnlyWhenTicked()
+        {
+            TestEnv.Settings();
+            string dir = TestEnv.NewFolder();
+            // Written without optimised Huffman tables, so lossless compression shrinks it.
+            using (var image = new MagickImage("plasma:", 64, 48))
+            {
+                image.Settings.SetDefine(MagickFormat.Jpeg, "optimize-coding", "false");
+                image.Write(Path.Combine(dir, "a_one.jpg"));
+            }
+            byte[] before = File.ReadAllBytes(Path.Combine(dir, "a_one.jpg"));
+            frmMain form = TestEnv.Start(dir);
+            try
+            {
+                foreach (bool ticked in new[] { false, true })
+                {
+                    TestEnv.Click(form, "btnBulkRename");
+                    var dlg = Application.OpenForms.OfType<frmBulkRename>().Single();
+                    Ctl<CheckBox>(dlg, "cbUseLosslessCompression").Checked = ticked;
+                    TestEnv.Click(dlg, "btnGo");
+                    dlg.Dispose();
+                    byte[] after = File.ReadAllBytes(Directory.GetFiles(dir).Single());
+                    if (ticked) Assert.True(after.Length < before.Length);
+                    else Assert.Equal(before, after);
+                }
+            }
+            finally { form.Close(); }
+        }
+
+        [Fact]
         public void About_ShowsTitleAndVisitWebsiteOpensThePage()
         {
             TestEnv.Settings();
