@@ -436,6 +436,10 @@ namespace FastPhotoRenamer
         private void btnTemplate_Click(object sender, EventArgs e)
         {
             parentForm.openTemplateForm();
+            // The new template is shown and proposed at once, as on open; Cancel keeps the lists.
+            if (parentForm.formTemplate.DialogResult != DialogResult.OK) return;
+            lblTemplateFormat.Text = Settings.Default.NamingTemplate;
+            LoadLists(false, true);
         }
 
         private void cbReplaceText_CheckedChanged(object sender, EventArgs e)
@@ -549,6 +553,8 @@ namespace FastPhotoRenamer
                 // Only Error results are counted. NoChange is not a problem.
                 if (rr == FileFunctions.RenameResult.Error) problemCount++;
                 if (rr == FileFunctions.RenameResult.Error) success = false;
+                // The file is compressed where it now is, so only once it has its new name.
+                if (cbUseLosslessCompression.Checked && rr != FileFunctions.RenameResult.Error) parentForm.LosslessCompress(target);
                 
                 String note = "Success";
                 if (rr == FileFunctions.RenameResult.Error) note = "Error renaming file";
