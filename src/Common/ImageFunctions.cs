@@ -44,15 +44,32 @@ namespace FastPhotoRenamer.Common
             }
             // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
             var vBitmap = new Bitmap(vStream);
-            // libgdiplus gives property items only to an image loaded from a path (with '/').
+            // libgdiplus gives property items only to an image loaded from a path (with '/'), and
+            // gives their values in the file's byte order: those of a big-endian ("MM") EXIF block
+            // are turned little-endian, as GDI+ on Windows gives them and BitConverter reads them.
             if (vBitmap.PropertyIdList.Length == 0)
             {
+                bool vBigEndian = Encoding.ASCII.GetString(vStream.GetBuffer(), 0, (int)Math.Min(vStream.Length, 0x10000)).Contains("Exif\0\0MM");
                 using (var vPathImage = new Bitmap(vPath.Replace('\\', '/')))
                 {
-                    foreach (PropertyItem vItem in vPathImage.PropertyItems) vBitmap.SetPropertyItem(vItem);
+                    foreach (PropertyItem vItem in vPathImage.PropertyItems) vBitmap.SetPropertyItem(vBigEndian ? LittleEndian(vItem) : vItem);
                 }
             }
             return vBitmap;
+        }
+
+        /// <summary>
+        /// The item with each of its values reversed from big-endian to little-endian: 2 bytes for
+        /// a SHORT, 8 for a DOUBLE, 4 for a LONG, FLOAT or either half of a RATIONAL. Bytes, text
+        /// and UNDEFINED stay as they are.
+        /// </summary>
+        private static PropertyItem LittleEndian(PropertyItem vItem)
+        {
+            int vSize = vItem.Type == 3 || vItem.Type == 8 ? 2 : vItem.Type == 12 ? 8 : vItem.Type == 4 || vItem.Type == 5 || vItem.Type >= 9 ? 4 : 1;
+            byte[] v = vItem.Value;
+            for (int o = 0; o + vSize <= v.Length; o += vSize) Array.Reverse(v, o, vSize);
+            vItem.Value = v;
+            return vItem;
         }
 
         internal static Image LoadImageByteStream(string vPath)

@@ -103,6 +103,29 @@ namespace FastPhotoRenamer.Tests
             Assert.Equal(vLongitude, gps.longitudeDecimal, 4);
         }
 
+        [Fact]
+        public void ExtractGPSData_ReadsBigAndLittleEndianExifAlike()
+        {
+            TestEnv.Settings();
+            // "Exif\0\0", a big-endian ("MM") TIFF header, IFD0 with the GPS IFD's offset, the GPS IFD
+            // (N, its offset, E, its offset) and its rationals: 48° 51' 30.24" N, 2° 17' 40.2" E.
+            string hex = "4578696600004D4D002A00000008" + "0001" + "88250004000000010000001A" + "00000000" +
+                "0004" + "00010002000000024E000000" + "000200050000000300000050" + "000300020000000245000000" + "000400050000000300000068" + "00000000" +
+                "00000030000000010000003300000001" + "00000BD000000064" + "00000002000000010000001100000001" + "00000FB400000064";
+            byte[] mm = Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
+            string dir = TestEnv.NewFolder();
+            var read = new[] { "mm.jpg", "ii.jpg" }.Select(name =>
+            {
+                var exif = new ExifProfile(mm);
+                // Once its values are read, Magick.NET writes the profile anew, little-endian.
+                if (name == "ii.jpg") _ = exif.Values;
+                using (var image = new MagickImage(MagickColors.SkyBlue, 64, 48)) { image.SetProfile(exif); image.Write(Path.Combine(dir, name), MagickFormat.Jpeg); }
+                MetadataMain.GPSData gps = MetadataMain.ExtractGPSData(Path.Combine(dir, name));
+                return (Math.Round(gps.latitudeDecimal, 4), Math.Round(gps.longitudeDecimal, 4));
+            });
+            Assert.Equal(new[] { (48.8584, 2.2945), (48.8584, 2.2945) }, read);
+        }
+
         [Theory]
         // A display name that starts with a house number shifts the parts one place.
         [InlineData("S", new uint[] { 35, 1, 8, 1, 24, 1 }, "E", new uint[] { 138, 1, 31, 1, 12, 1 },
