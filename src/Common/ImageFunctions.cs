@@ -99,20 +99,34 @@ namespace FastPhotoRenamer.Common
             {
                 if (vMagick.GetExifProfile() != null) return;
                 var vProfile = new ExifProfile();
-                MethodInfo vSetValue = typeof(ExifProfile).GetMethod("SetValue");
-                foreach (PropertyItem vItem in vImage.PropertyItems)
-                {
-                    if (!ExifTags.TryGetValue(vItem.Id, out PropertyInfo vTag)) continue;
-                    Type vType = vTag.PropertyType.GetGenericArguments()[0];
-                    object vValue = ToExifValue(vItem, vType);
-                    if (vValue != null) vSetValue.MakeGenericMethod(vType).Invoke(vProfile, new[] { vTag.GetValue(null), vValue });
-                }
-                vMagick.SetProfile(vProfile);
-                // Magick.NET writes orientation and resolution from the image, not the profile.
-                if (vImage.PropertyIdList.Contains(0x112)) vMagick.Orientation = (Orientation)BitConverter.ToUInt16(vImage.GetPropertyItem(0x112).Value, 0);
-                vMagick.Density = new Density(vImage.HorizontalResolution, vImage.VerticalResolution, DensityUnit.PixelsPerInch);
+                foreach (PropertyItem vItem in vImage.PropertyItems) SetExifValue(vProfile, vItem);
+                SetProfile(vMagick, vProfile, vImage);
                 vMagick.Write(vMagickPath);
             }
+        }
+
+        /// <summary>
+        /// Sets the profile on the Magick image with the profile's orientation and vImage's
+        /// resolution: Magick.NET writes those from the image, not the profile.
+        /// </summary>
+        internal static void SetProfile(MagickImage vMagick, IExifProfile vProfile, Image vImage)
+        {
+            vMagick.SetProfile(vProfile);
+            // Read once it is set: a profile whose values are read is written anew, without IFD1.
+            IExifValue<ushort> vOrientation = vProfile.GetValue(ExifTag.Orientation);
+            if (vOrientation != null) vMagick.Orientation = (Orientation)vOrientation.Value;
+            vMagick.Density = new Density(vImage.HorizontalResolution, vImage.VerticalResolution, DensityUnit.PixelsPerInch);
+        }
+
+        /// <summary>
+        /// Sets the property item on the profile when Magick.NET names its tag.
+        /// </summary>
+        internal static void SetExifValue(IExifProfile vProfile, PropertyItem vItem)
+        {
+            if (!ExifTags.TryGetValue(vItem.Id, out PropertyInfo vTag)) return;
+            Type vType = vTag.PropertyType.GetGenericArguments()[0];
+            object vValue = ToExifValue(vItem, vType);
+            if (vValue != null) typeof(IExifProfile).GetMethod("SetValue").MakeGenericMethod(vType).Invoke(vProfile, new[] { vTag.GetValue(null), vValue });
         }
 
         /// <summary>

@@ -193,8 +193,8 @@ namespace FastPhotoRenamer.Common
             // values without a null check.
             using (MemoryStream stream = new MemoryStream())
             {
-                //Load image with Magick
-                using (MagickImage img = new MagickImage(vPath))
+                //Load image with Magick, which opens the file itself: a '\\' in the path must be '/'
+                using (MagickImage img = new MagickImage(vPath.Replace('\\', '/')))
                 {
                     IExifProfile profile = img.GetExifProfile();
 
@@ -370,7 +370,7 @@ namespace FastPhotoRenamer.Common
 
         /// <summary>
         /// Takes ownership of vImage and disposes it. Callers must not use it afterwards. The file
-        /// at vPath is overwritten.
+        /// at vPath is overwritten; null is returned when it could not be.
         /// </summary>
         public static System.Drawing.Bitmap CreateThumbnail(System.Drawing.Bitmap vImage, string vPath, int vSizeX = 160, int vSizeY = 160)
         {
@@ -439,15 +439,17 @@ namespace FastPhotoRenamer.Common
             PropertyItem[] vPropArray = vThumbnailBitmap.PropertyItems;
             IExifProfile vProfile = vMagickImage.GetExifProfile();
 
+            // The BMP holds no EXIF, so the file's own profile is used.
             if (vProfile == null)
             {
-                vProfile = new ExifProfile();
+                vProfile = GetExifProfile(vPath);
             }
 
             foreach (PropertyItem vPropertyItem in vPropArray)
             {
                 try
                 {
+                    ImageFunctions.SetExifValue(vProfile, vPropertyItem);
                 }
                 catch (Exception ex)
                 {
@@ -455,18 +457,66 @@ namespace FastPhotoRenamer.Common
                 }
             }
 
-            vMagickImage.Write(vPath);
+            ImageFunctions.SetProfile(vMagickImage, AddThumbnail(vProfile, vThumbnailBitmap), vThumbnailBitmap);
+            try
+            {
+                vMagickImage.Write(vPath.Replace('\\', '/'));
+            }
+            catch (MagickException ex)
+            {
+                // Nothing was written, so there is no thumbnail to report.
+                Console.WriteLine(string.Format("Could not write {0}: {1}", vPath, ex.Message));
+                return null;
+            }
 
             // A clone is returned, so the caller owns a bitmap separate from the one the tags were
             // set on.
             return (Bitmap)vThumbnailBitmap.Clone();
         }
 
+        /// <summary>
+        /// The profile with the image's thumbnail (property item 0x501B) as its EXIF thumbnail, or
+        /// the profile itself when the image has none. Magick.NET has no setter for it and drops
+        /// IFD1 when it writes a profile's values, so IFD1 (Compression, JPEGInterchangeFormat and
+        /// its length) and the JPEG are appended to the little-endian bytes it writes, with
+        /// IFD0's next-IFD offset pointing at IFD1.
+        /// </summary>
+        internal static IExifProfile AddThumbnail(IExifProfile vProfile, System.Drawing.Image vImage)
+        {
+            if (!HasThumb(vImage)) return vProfile;
+            byte[] vJpeg = vImage.GetPropertyItem(0x501B).Value;
+            vProfile.Rewrite();
+            // A profile with no values writes no bytes: then "Exif\0\0", the TIFF header and an
+            // empty IFD0.
+            byte[] p = vProfile.Values.Count > 0 ? vProfile.ToByteArray() : new byte[] { 0x45, 0x78, 0x69, 0x66, 0, 0, 0x49, 0x49, 0x2A, 0, 8, 0, 0, 0, 0, 0, 0, 0, 0, 0 };
+            // Offsets count from the TIFF header, after "Exif\0\0", and an IFD starts on an even one.
+            Array.Resize(ref p, p.Length + p.Length % 2);
+            int vIfd0 = 6 + BitConverter.ToInt32(p, 10);
+            int vIfd1 = p.Length - 6;
+            using (var vStream = new MemoryStream())
+            using (var w = new BinaryWriter(vStream))
+            {
+                w.Write(p);
+                // IFD0's next-IFD offset follows its entry count and its 12-byte entries.
+                w.Seek(vIfd0 + 2 + 12 * BitConverter.ToUInt16(p, vIfd0), SeekOrigin.Begin);
+                w.Write(vIfd1);
+                w.Seek(0, SeekOrigin.End);
+                // Compression 6 (JPEG), the JPEG's offset and length, no next IFD, then the JPEG.
+                w.Write((ushort)3);
+                w.Write((ushort)0x103); w.Write((ushort)3); w.Write(1); w.Write(6);
+                w.Write((ushort)0x201); w.Write((ushort)4); w.Write(1); w.Write(vIfd1 + 2 + 3 * 12 + 4);
+                w.Write((ushort)0x202); w.Write((ushort)4); w.Write(1); w.Write(vJpeg.Length);
+                w.Write(0);
+                w.Write(vJpeg);
+                return new ExifProfile(vStream.ToArray());
+            }
+        }
+
         public static Bitmap CreateThumbnail(string vPath, int vSizeX = 160, int vSizeY = 160)
         {
             Bitmap vImageBitmap = null;
 
-            using (MagickImage img = new MagickImage(vPath))
+            using (MagickImage img = new MagickImage(vPath.Replace('\\', '/')))
             {
                 using (MemoryStream fs = new MemoryStream())
                 {

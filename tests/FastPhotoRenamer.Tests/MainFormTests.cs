@@ -27,11 +27,12 @@ namespace FastPhotoRenamer.Tests
             finally { form.formChanged = false; if (!form.IsDisposed) form.Close(); }
         }
 
-        /// <summary>Artist, copyright and (when not 0) whole-degree GPS tags.</summary>
-        static Action<ExifProfile> Tags(string vArtist, int vLat = 0, int vLon = 0) => x =>
+        /// <summary>Artist, copyright, (when given) the date taken and (when not 0) whole-degree GPS tags.</summary>
+        static Action<ExifProfile> Tags(string vArtist, int vLat = 0, int vLon = 0, string vTaken = null) => x =>
         {
             x.SetValue(ExifTag.Artist, vArtist);
             x.SetValue(ExifTag.Copyright, "(c) " + vArtist);
+            if (vTaken != null) x.SetValue(ExifTag.DateTimeOriginal, vTaken);
             if (vLat == 0) return;
             Rational[] D(int v) => new[] { new Rational((uint)Math.Abs(v), 1), new Rational(0, 1), new Rational(0, 1) };
             x.SetValue(ExifTag.GPSLatitudeRef, vLat < 0 ? "S" : "N");
@@ -39,6 +40,18 @@ namespace FastPhotoRenamer.Tests
             x.SetValue(ExifTag.GPSLongitudeRef, vLon < 0 ? "W" : "E");
             x.SetValue(ExifTag.GPSLongitude, D(vLon));
         };
+
+        /// <summary>The file's EXIF thumbnail width, artist, latitude reference, date taken and title.</summary>
+        static string Saved(string vFile)
+        {
+            using (var thumb = Common.ImageMagickExt.GetThumb(vFile))
+            using (var image = new MagickImage(vFile))
+            {
+                IExifProfile x = image.GetExifProfile();
+                return string.Join("|", thumb?.Width, x?.GetValue(ExifTag.Artist)?.Value, x?.GetValue(ExifTag.GPSLatitudeRef)?.Value,
+                    x?.GetValue(ExifTag.DateTimeOriginal)?.Value, x?.GetValue(ExifTag.ImageDescription)?.Value);
+            }
+        }
 
         /// <summary>The file nodes of the tree, in tree order.</summary>
         static List<TreeNode> Files(TreeNodeCollection vNodes) =>
@@ -371,18 +384,20 @@ namespace FastPhotoRenamer.Tests
             var s = TestEnv.Settings();
             s.MinSizeFileKBForThumbnail = 0;
             string dir = TestEnv.NewFolder();
-            TestEnv.Jpeg(dir, "a.jpg");
-            TestEnv.Jpeg(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "b.jpg");
+            string a = TestEnv.Jpeg(dir, "a.jpg", Tags("Ann", -35, 138, "2021:06:15 10:20:30"));
+            string b = TestEnv.Jpeg(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "b.jpg", Tags("Bob", 51, -1, "2022:01:02 03:04:05"));
             With(dir, form =>
             {
                 var results = C<RichTextBox>(form, "rtbResults");
                 TestEnv.Click(form, "addThumbnailToolStripMenuItem");
                 Assert.Contains("Thumbnail saved: a.jpg", results.Text);
+                Assert.Equal("160|Ann|S|2021:06:15 10:20:30|", Saved(a));
                 TestEnv.Click(form, "clearResultsToolStripMenuItem");
                 TestEnv.Click(form, "addThumbnailsToolStripMenuItem");
                 Assert.Contains("Thumbnail saved: a.jpg", results.Text);
                 Assert.Contains("Thumbnail saved: b.jpg", results.Text);
                 Assert.Equal(form.colourAlertGreen, C<Label>(form, "lblResults").BackColor);
+                Assert.Equal("160|Bob|N|2022:01:02 03:04:05|", Saved(b));
             });
         }
 
