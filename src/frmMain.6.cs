@@ -451,7 +451,7 @@ namespace FastPhotoRenamer
                         // Get profile or create new if image doesn't already have one.
                         IExifProfile profile = img.GetExifProfile();
                         if (profile == null)
-                            profile = new ExifProfile(Settings.Default.LastSelectedFile);
+                            profile = ImageMagickExt.GetExifProfile(Settings.Default.LastSelectedFile);
                         //Set the values
                         //Keywords         => XPKeywords
                         //Rating           => Rating and RatingPercent
@@ -473,13 +473,15 @@ namespace FastPhotoRenamer
                         profile.SetValue(ExifTag.ImageDescription, metadata.Title);
                         profile.SetValue(ExifTag.Copyright, metadata.Copyright);
 
-                        // Set the profile
-                        img.SetProfile(profile);
-                        // Save, it's that simple...
-                        img.Write(Settings.Default.LastSelectedFile);
+                        // Set the profile, with the image's thumbnail: Magick.NET drops the file's
+                        // when it writes the values.
+                        ImageFunctions.SetProfile(img, ImageMagickExt.AddThumbnail(profile, currentImage), currentImage);
+                        // Save, it's that simple... Magick.NET opens the file itself: a '\' in the
+                        // path (from a rename) must be '/'.
+                        img.Write(Settings.Default.LastSelectedFile.Replace('\\', '/'));
 
-                        //set the new current image
-                        currentImage = ImageMagickExt.MagickImageToBitmap(img);
+                        //set the new current image, from the file as written, with its tags
+                        currentImage = ImageFunctions.LoadImage(Settings.Default.LastSelectedFile, bufferSize);
                         metaSaved = true;
                     }
                 }

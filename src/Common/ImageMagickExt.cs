@@ -193,7 +193,7 @@ namespace FastPhotoRenamer.Common
             // values without a null check.
             using (MemoryStream stream = new MemoryStream())
             {
-                //Load image with Magick, which opens the file itself: a '\\' in the path must be '/'
+                //Load image with Magick, which opens the file itself: a '\' in the path must be '/'
                 using (MagickImage img = new MagickImage(vPath.Replace('\\', '/')))
                 {
                     IExifProfile profile = img.GetExifProfile();

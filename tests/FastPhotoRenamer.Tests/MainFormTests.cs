@@ -402,6 +402,25 @@ namespace FastPhotoRenamer.Tests
         }
 
         [Fact]
+        public void SaveWithEditMetadata_WritesTheBoxesAndKeepsTheOtherTagsAndTheThumbnail()
+        {
+            var s = TestEnv.Settings();
+            s.EditMetadata = true;
+            s.SaveThumbnails = true;
+            s.MinSizeFileKBForThumbnail = 0;
+            s.DoRemoveUnderscores = true;
+            string dir = TestEnv.NewFolder();
+            TestEnv.Jpeg(dir, "my_photo.jpg", Tags("Ann", -35, 138, "2021:06:15 10:20:30"));
+            With(dir, form =>
+            {
+                C<TextBox>(form, "txtTitle").Text = "Harbour";
+                TestEnv.Click(form, "btnSave");
+            });
+            // The file is renamed first, so the metadata goes to the new name.
+            Assert.Equal("160|Ann|S|2021:06:15 10:20:30|Harbour", Saved(Path.Combine(dir, "my photo.jpg")));
+        }
+
+        [Fact]
         public void LosslessCompression_ReportsTheSavedPercentage()
         {
             TestEnv.Settings();
