@@ -52,7 +52,11 @@ namespace FastPhotoRenamer.Common
                 bool vBigEndian = Encoding.ASCII.GetString(vStream.GetBuffer(), 0, (int)Math.Min(vStream.Length, 0x10000)).Contains("Exif\0\0MM");
                 using (var vPathImage = new Bitmap(vPath.Replace('\\', '/')))
                 {
-                    foreach (PropertyItem vItem in vPathImage.PropertyItems) vBitmap.SetPropertyItem(vBigEndian ? LittleEndian(vItem) : vItem);
+                    // It also lists the thumbnail's IFD1 after IFD0, and the Interop IFD after the GPS
+                    // IFD, under the same ids (InteropIndex is 0x1, as GPSLatitudeRef): the first item
+                    // of an id is kept, and IFD1's Compression, which a JPEG's IFD0 lacks, left out.
+                    foreach (PropertyItem vItem in vPathImage.PropertyItems)
+                        if (vItem.Id != 0x103 && !vBitmap.PropertyIdList.Contains(vItem.Id)) vBitmap.SetPropertyItem(vBigEndian ? LittleEndian(vItem) : vItem);
                 }
             }
             return vBitmap;
