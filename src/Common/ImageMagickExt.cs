@@ -203,6 +203,11 @@ namespace FastPhotoRenamer.Common
                         profile = new ExifProfile();
                     }
 
+                    // Magick.NET writes no Interop IFD, but would keep its offset (0xA005), which
+                    // would then point at nothing.
+                    IExifValue vInterop = profile.Values.FirstOrDefault(x => (ushort)x.Tag == 0xA005);
+                    if (vInterop != null) profile.RemoveValue(vInterop.Tag);
+
                     return profile;
                 }
             }
