@@ -44,15 +44,36 @@ namespace FastPhotoRenamer.Common
             }
             // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
             var vBitmap = new Bitmap(vStream);
-            // libgdiplus gives property items only to an image loaded from a path (with '/').
+            // libgdiplus gives property items only to an image loaded from a path (with '/'), and
+            // gives their values in the file's byte order: those of a big-endian ("MM") EXIF block
+            // are turned little-endian, as GDI+ on Windows gives them and BitConverter reads them.
             if (vBitmap.PropertyIdList.Length == 0)
             {
+                bool vBigEndian = Encoding.ASCII.GetString(vStream.GetBuffer(), 0, (int)Math.Min(vStream.Length, 0x10000)).Contains("Exif\0\0MM");
                 using (var vPathImage = new Bitmap(vPath.Replace('\\', '/')))
                 {
-                    foreach (PropertyItem vItem in vPathImage.PropertyItems) vBitmap.SetPropertyItem(vItem);
+                    // It also lists the thumbnail's IFD1 after IFD0, and the Interop IFD after the GPS
+                    // IFD, under the same ids (InteropIndex is 0x1, as GPSLatitudeRef): the first item
+                    // of an id is kept, and IFD1's Compression, which a JPEG's IFD0 lacks, left out.
+                    foreach (PropertyItem vItem in vPathImage.PropertyItems)
+                        if (vItem.Id != 0x103 && !vBitmap.PropertyIdList.Contains(vItem.Id)) vBitmap.SetPropertyItem(vBigEndian ? LittleEndian(vItem) : vItem);
                 }
             }
             return vBitmap;
+        }
+
+        /// <summary>
+        /// The item with each of its values reversed from big-endian to little-endian: 2 bytes for
+        /// a SHORT, 8 for a DOUBLE, 4 for a LONG, FLOAT or either half of a RATIONAL. Bytes, text
+        /// and UNDEFINED stay as they are.
+        /// </summary>
+        private static PropertyItem LittleEndian(PropertyItem vItem)
+        {
+            int vSize = vItem.Type == 3 || vItem.Type == 8 ? 2 : vItem.Type == 12 ? 8 : vItem.Type == 4 || vItem.Type == 5 || vItem.Type >= 9 ? 4 : 1;
+            byte[] v = vItem.Value;
+            for (int o = 0; o + vSize <= v.Length; o += vSize) Array.Reverse(v, o, vSize);
+            vItem.Value = v;
+            return vItem;
         }
 
         internal static Image LoadImageByteStream(string vPath)
@@ -82,20 +103,34 @@ namespace FastPhotoRenamer.Common
             {
                 if (vMagick.GetExifProfile() != null) return;
                 var vProfile = new ExifProfile();
-                MethodInfo vSetValue = typeof(ExifProfile).GetMethod("SetValue");
-                foreach (PropertyItem vItem in vImage.PropertyItems)
-                {
-                    if (!ExifTags.TryGetValue(vItem.Id, out PropertyInfo vTag)) continue;
-                    Type vType = vTag.PropertyType.GetGenericArguments()[0];
-                    object vValue = ToExifValue(vItem, vType);
-                    if (vValue != null) vSetValue.MakeGenericMethod(vType).Invoke(vProfile, new[] { vTag.GetValue(null), vValue });
-                }
-                vMagick.SetProfile(vProfile);
-                // Magick.NET writes orientation and resolution from the image, not the profile.
-                if (vImage.PropertyIdList.Contains(0x112)) vMagick.Orientation = (Orientation)BitConverter.ToUInt16(vImage.GetPropertyItem(0x112).Value, 0);
-                vMagick.Density = new Density(vImage.HorizontalResolution, vImage.VerticalResolution, DensityUnit.PixelsPerInch);
+                foreach (PropertyItem vItem in vImage.PropertyItems) SetExifValue(vProfile, vItem);
+                SetProfile(vMagick, vProfile, vImage);
                 vMagick.Write(vMagickPath);
             }
+        }
+
+        /// <summary>
+        /// Sets the profile on the Magick image with the profile's orientation and vImage's
+        /// resolution: Magick.NET writes those from the image, not the profile.
+        /// </summary>
+        internal static void SetProfile(MagickImage vMagick, IExifProfile vProfile, Image vImage)
+        {
+            vMagick.SetProfile(vProfile);
+            // Read once it is set: a profile whose values are read is written anew, without IFD1.
+            IExifValue<ushort> vOrientation = vProfile.GetValue(ExifTag.Orientation);
+            if (vOrientation != null) vMagick.Orientation = (Orientation)vOrientation.Value;
+            vMagick.Density = new Density(vImage.HorizontalResolution, vImage.VerticalResolution, DensityUnit.PixelsPerInch);
+        }
+
+        /// <summary>
+        /// Sets the property item on the profile when Magick.NET names its tag.
+        /// </summary>
+        internal static void SetExifValue(IExifProfile vProfile, PropertyItem vItem)
+        {
+            if (!ExifTags.TryGetValue(vItem.Id, out PropertyInfo vTag)) return;
+            Type vType = vTag.PropertyType.GetGenericArguments()[0];
+            object vValue = ToExifValue(vItem, vType);
+            if (vValue != null) typeof(IExifProfile).GetMethod("SetValue").MakeGenericMethod(vType).Invoke(vProfile, new[] { vTag.GetValue(null), vValue });
         }
 
         /// <summary>
