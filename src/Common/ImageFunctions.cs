@@ -43,21 +43,31 @@ namespace FastPhotoRenamer.Common
                 vFile.CopyTo(vStream, vBufferSize);
             }
             // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
+            return LoadImage(vStream, vPath);
+        }
+
+        /// <summary>
+        /// The image in vStream, which holds the file at vPath, with the file's EXIF property items.
+        /// </summary>
+        internal static Bitmap LoadImage(MemoryStream vStream, string vPath)
+        {
             var vBitmap = new Bitmap(vStream);
-            // libgdiplus gives property items only to an image loaded from a path (with '/'), and
-            // gives their values in the file's byte order: those of a big-endian ("MM") EXIF block
-            // are turned little-endian, as GDI+ on Windows gives them and BitConverter reads them.
-            if (vBitmap.PropertyIdList.Length == 0)
+            // libgdiplus gives property items to an image loaded from a stream only for a larger
+            // file, and always to one loaded from a path (with '/'). It gives their values in the
+            // file's byte order: those of a big-endian ("MM") EXIF block are turned little-endian,
+            // as GDI+ on Windows gives them and BitConverter reads them. It also lists the
+            // thumbnail's IFD1 after IFD0, and the Interop IFD after the GPS IFD, under the same ids
+            // (InteropIndex is 0x1, as GPSLatitudeRef): the first item of an id is kept, and IFD1's
+            // Compression, which a JPEG's IFD0 lacks, left out.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
             {
+                PropertyItem[] vItems = vBitmap.PropertyItems;
+                if (vItems.Length == 0)
+                    using (var vPathImage = new Bitmap(vPath.Replace('\\', '/'))) vItems = vPathImage.PropertyItems;
                 bool vBigEndian = Encoding.ASCII.GetString(vStream.GetBuffer(), 0, (int)Math.Min(vStream.Length, 0x10000)).Contains("Exif\0\0MM");
-                using (var vPathImage = new Bitmap(vPath.Replace('\\', '/')))
-                {
-                    // It also lists the thumbnail's IFD1 after IFD0, and the Interop IFD after the GPS
-                    // IFD, under the same ids (InteropIndex is 0x1, as GPSLatitudeRef): the first item
-                    // of an id is kept, and IFD1's Compression, which a JPEG's IFD0 lacks, left out.
-                    foreach (PropertyItem vItem in vPathImage.PropertyItems)
-                        if (vItem.Id != 0x103 && !vBitmap.PropertyIdList.Contains(vItem.Id)) vBitmap.SetPropertyItem(vBigEndian ? LittleEndian(vItem) : vItem);
-                }
+                foreach (int vId in vBitmap.PropertyIdList) vBitmap.RemovePropertyItem(vId);
+                foreach (PropertyItem vItem in vItems)
+                    if (vItem.Id != 0x103 && !vBitmap.PropertyIdList.Contains(vItem.Id)) vBitmap.SetPropertyItem(vBigEndian ? LittleEndian(vItem) : vItem);
             }
             return vBitmap;
         }

@@ -530,8 +530,8 @@ namespace FastPhotoRenamer.Common
                     img.Write(fs);
                     fs.Position = 0;
 
-                    //Load source image
-                    vImageBitmap = new Bitmap(fs);
+                    //Load source image, with the file's property items as LoadImage gives them
+                    vImageBitmap = ImageFunctions.LoadImage(fs, vPath);
                 }
 
                 // The bitmap is not disposed here because the called overload disposes it.

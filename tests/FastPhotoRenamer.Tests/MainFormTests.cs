@@ -404,14 +404,17 @@ namespace FastPhotoRenamer.Tests
             var s = TestEnv.Settings();
             s.MinSizeFileKBForThumbnail = 0;
             string dir = TestEnv.NewFolder();
-            string a = TestEnv.Jpeg(dir, "a.jpg", Tags("Ann", -35, 138, "2021:06:15 10:20:30"));
+            // A big file (libgdiplus then reads its items from the stream) with big-endian GPS.
+            string a = Path.Combine(dir, "a.jpg");
+            using (var image = new MagickImage("plasma:", 800, 600)) { image.SetProfile(new ExifProfile(TestEnv.BigEndianGpsExif())); image.Write(a, MagickFormat.Jpeg); }
             string b = TestEnv.Jpeg(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "b.jpg", Tags("Bob", 51, -1, "2022:01:02 03:04:05"));
             With(dir, form =>
             {
                 var results = C<RichTextBox>(form, "rtbResults");
                 TestEnv.Click(form, "addThumbnailToolStripMenuItem");
                 Assert.Contains("Thumbnail saved: a.jpg", results.Text);
-                Assert.Equal("160|Ann|S|2021:06:15 10:20:30|", Saved(a));
+                Assert.Equal("160||N||", Saved(a));
+                Assert.Equal(48.8584, MetadataMain.ExtractGPSData(a).latitudeDecimal, 4);
                 TestEnv.Click(form, "clearResultsToolStripMenuItem");
                 TestEnv.Click(form, "addThumbnailsToolStripMenuItem");
                 Assert.Contains("Thumbnail saved: a.jpg", results.Text);

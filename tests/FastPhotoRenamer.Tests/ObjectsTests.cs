@@ -107,26 +107,18 @@ namespace FastPhotoRenamer.Tests
         public void ExtractGPSData_ReadsBigAndLittleEndianExifAlike()
         {
             TestEnv.Settings();
-            // "Exif\0\0" and a big-endian ("MM") TIFF header; IFD0 with the offsets of the Exif and GPS
-            // IFDs; the GPS IFD (N, its offset, E, its offset) and its rationals, 48° 51' 30.24" N and
-            // 2° 17' 40.2" E; the Exif IFD with the Interop IFD's offset; and the Interop IFD, whose
-            // two tags have the ids of GPSLatitudeRef and GPSLatitude, as phones write it.
-            string hex = "4578696600004D4D002A00000008" + "0002" + "87690004000000010000008C" + "882500040000000100000026" + "00000000" +
-                "0004" + "00010002000000024E000000" + "00020005000000030000005C" + "000300020000000245000000" + "000400050000000300000074" + "00000000" +
-                "00000030000000010000003300000001" + "00000BD000000064" + "00000002000000010000001100000001" + "00000FB400000064" +
-                "0001" + "A0050004000000010000009E" + "00000000" + "0002" + "000100020000000452393800" + "000200070000000430313030" + "00000000";
-            byte[] mm = Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
             string dir = TestEnv.NewFolder();
-            var read = new[] { "mm.jpg", "ii.jpg" }.Select(name =>
+            // libgdiplus reads a small file's items from its path, a big one's from the stream.
+            var read = new[] { "mm.jpg", "mm-big.jpg", "ii.jpg" }.Select(name =>
             {
-                var exif = new ExifProfile(mm);
+                var exif = new ExifProfile(TestEnv.BigEndianGpsExif());
                 // Once its values are read, Magick.NET writes the profile anew, little-endian.
                 if (name == "ii.jpg") _ = exif.Values;
-                using (var image = new MagickImage(MagickColors.SkyBlue, 64, 48)) { image.SetProfile(exif); image.Write(Path.Combine(dir, name), MagickFormat.Jpeg); }
+                using (var image = name == "mm-big.jpg" ? new MagickImage("plasma:", 800, 600) : new MagickImage(MagickColors.SkyBlue, 64, 48)) { image.SetProfile(exif); image.Write(Path.Combine(dir, name), MagickFormat.Jpeg); }
                 MetadataMain.GPSData gps = MetadataMain.ExtractGPSData(Path.Combine(dir, name));
                 return (Math.Round(gps.latitudeDecimal, 4), Math.Round(gps.longitudeDecimal, 4));
             });
-            Assert.Equal(new[] { (48.8584, 2.2945), (48.8584, 2.2945) }, read);
+            Assert.Equal(new[] { (48.8584, 2.2945), (48.8584, 2.2945), (48.8584, 2.2945) }, read);
         }
 
         [Theory]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using ImageMagick;
@@ -65,6 +66,21 @@ namespace FastPhotoRenamer.Tests
                 image.Write(path, MagickFormat.Jpeg);
             }
             return path;
+        }
+
+        /// <summary>
+        /// "Exif\0\0" and a big-endian ("MM") TIFF header; IFD0 with the offsets of the Exif and GPS
+        /// IFDs; the GPS IFD (N, its offset, E, its offset) and its rationals, 48° 51' 30.24" N and
+        /// 2° 17' 40.2" E; the Exif IFD with the Interop IFD's offset; and the Interop IFD, whose
+        /// two tags have the ids of GPSLatitudeRef and GPSLatitude, as phones write it.
+        /// </summary>
+        internal static byte[] BigEndianGpsExif()
+        {
+            string hex = "4578696600004D4D002A00000008" + "0002" + "87690004000000010000008C" + "882500040000000100000026" + "00000000" +
+                "0004" + "00010002000000024E000000" + "00020005000000030000005C" + "000300020000000245000000" + "000400050000000300000074" + "00000000" +
+                "00000030000000010000003300000001" + "00000BD000000064" + "00000002000000010000001100000001" + "00000FB400000064" +
+                "0001" + "A0050004000000010000009E" + "00000000" + "0002" + "000100020000000452393800" + "000200070000000430313030" + "00000000";
+            return Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray();
         }
 
         /// <summary>Starts the main form on a folder or file as Program.Main does, and shows it.</summary>
