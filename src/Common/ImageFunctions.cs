@@ -22,6 +22,8 @@ namespace FastPhotoRenamer.Common
             .Where(p => p.PropertyType.IsGenericType)
             .ToDictionary(p => (int)(ushort)(ExifTag)p.GetValue(null));
 
+        private static readonly MethodInfo ExifSetValue = typeof(IExifProfile).GetMethod("SetValue");
+
         /// <summary>
         /// Takes a file name, a path or an extension. The list holds upper-case types with no dot,
         /// so the extension is stripped of its dot and upper-cased before the lookup.
@@ -140,7 +142,7 @@ namespace FastPhotoRenamer.Common
             if (!ExifTags.TryGetValue(vItem.Id, out PropertyInfo vTag)) return;
             Type vType = vTag.PropertyType.GetGenericArguments()[0];
             object vValue = ToExifValue(vItem, vType);
-            if (vValue != null) typeof(IExifProfile).GetMethod("SetValue").MakeGenericMethod(vType).Invoke(vProfile, new[] { vTag.GetValue(null), vValue });
+            if (vValue != null) ExifSetValue.MakeGenericMethod(vType).Invoke(vProfile, new[] { vTag.GetValue(null), vValue });
         }
 
         /// <summary>
