@@ -464,9 +464,9 @@ namespace FastPhotoRenamer
 
         private void btnAddReplace_Click(object sender, EventArgs e)
         {
-            // Both fields must be non-blank after trimming, so a rule can never replace text with
-            // nothing.
-            if (String.IsNullOrEmpty(txtFind.Text.Trim()) || String.IsNullOrEmpty(txtReplaceWith.Text.Trim())) return;
+            // Both fields must be non-blank once the invalid characters are removed and trimmed, so
+            // a rule can never find or replace text with nothing.
+            if (String.IsNullOrEmpty(StringFunctions.RemoveInvalidCharacters(txtFind.Text).Trim()) || String.IsNullOrEmpty(StringFunctions.RemoveInvalidCharacters(txtReplaceWith.Text).Trim())) return;
             Cursor.Current = Cursors.WaitCursor;
             
             String vFind = txtFind.Text.Trim();

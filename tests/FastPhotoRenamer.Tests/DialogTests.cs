@@ -221,6 +221,10 @@ namespace FastPhotoRenamer.Tests
                 Ctl<ObjectListView>(dlg, "olvReplaceText").SelectedIndex = 0;
                 TestEnv.Click(dlg, "btnDelReplace");
                 Proposals("Trip");
+                // A find text of invalid characters alone adds no rule.
+                Ctl<TextBox>(dlg, "txtFind").Text = "?";
+                TestEnv.Click(dlg, "btnReplaceAdd");
+                Proposals("Trip");
 
                 // Selecting or scrolling one list keeps the other on the same rows.
                 TestEnv.Call(dlg, "ItemFilesHover", files, 20);
