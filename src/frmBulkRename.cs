@@ -650,10 +650,10 @@ namespace FastPhotoRenamer
 
         private void removeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The match is on file name only. Because the scan is recursive, several rows can
-            // share a name, and the first one in files is taken.
-            FileInfo rowView = files.Find(a => a.Name == olvFiles.SelectedItem.Text);
-            Int32 rowIndex = files.FindIndex(a => a.Name == olvFiles.SelectedItem.Text);
+            // The selected row's own object is taken: the scan is recursive, so several rows can
+            // share a name.
+            FileInfo rowView = (FileInfo)olvFiles.SelectedObject;
+            Int32 rowIndex = files.IndexOf(rowView);
 
             // The same index is used for both lists to keep them aligned for doBulkRename.
             FileInfo rowView2 = resultsfiles[rowIndex];

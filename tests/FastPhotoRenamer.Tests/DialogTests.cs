@@ -192,6 +192,8 @@ namespace FastPhotoRenamer.Tests
             for (int i = 1; i < 30; i++) File.Copy(first, Path.Combine(dir, $"a_{i:00}.jpg"));
             Directory.CreateDirectory(Path.Combine(dir, "sub"));
             TestEnv.Jpeg(Path.Combine(dir, "sub"), "z_sub.jpg");
+            Directory.CreateDirectory(Path.Combine(dir, "sub", "deeper"));
+            TestEnv.Jpeg(Path.Combine(dir, "sub", "deeper"), "z_sub.jpg");
 
             frmMain form = TestEnv.Start(dir);
             frmBulkRename dlg = null;
@@ -208,7 +210,7 @@ namespace FastPhotoRenamer.Tests
                     Assert.Equal(names.Select(n => n == "z_sub.jpg" ? vWord + " Z Sub.jpg" : vWord + " A " + n.Substring(2)), Rows(results));
                 }
                 Assert.Equal(dir, dlg.lblLastSelectedPath.Text);
-                Assert.Equal(31, files.Items.Count);
+                Assert.Equal(32, files.Items.Count);
                 Assert.Equal("z_sub.jpg", Rows(files).Last());
                 Proposals("Trip");
 
@@ -238,13 +240,18 @@ namespace FastPhotoRenamer.Tests
                 files.SelectedIndex = 1;
                 string removed = Rows(files)[1];
                 Ctl<ToolStripMenuItem>(dlg, "removeToolStripMenuItem").PerformClick();
-                Assert.Equal(30, files.Items.Count);
+                Assert.Equal(31, files.Items.Count);
                 Assert.DoesNotContain(removed, Rows(files));
                 Proposals("Trip");
+                // Of two rows with one name, the selected one goes (sub/deeper's, scanned last).
+                files.SelectedIndex = 30;
+                Ctl<ToolStripMenuItem>(dlg, "removeToolStripMenuItem").PerformClick();
+                Assert.Equal(Path.Combine(dir, "sub", "z_sub.jpg"), Rows(files, 1).Last());
 
                 TestEnv.Click(dlg, "btnGo");
                 Assert.True(File.Exists(Path.Combine(dir, removed)));
                 Assert.True(File.Exists(Path.Combine(dir, "sub", "Trip Z Sub.jpg")));
+                Assert.True(File.Exists(Path.Combine(dir, "sub", "deeper", "z_sub.jpg")));
                 Assert.Equal(30, Directory.GetFiles(dir, "Trip *.jpg", SearchOption.AllDirectories).Length);
                 Assert.All(files.Items.Cast<ListViewItem>(), i => Assert.Equal(form.colourAlertGreen, i.BackColor));
 
