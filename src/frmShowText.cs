@@ -13,8 +13,9 @@ namespace FastPhotoRenamer
         {
             get
             {
-                // A disposed form cannot be reused, so a fresh one is built on the next access.
-                if (_Instance == null || _Instance.IsDisposed) _Instance = new frmShowText();
+                // A disposed form cannot be reused, so a fresh one is built on the next access. Its
+                // window is made at once, so the helpers below can Invoke on it before it is shown.
+                if (_Instance == null || _Instance.IsDisposed) { _Instance = new frmShowText(); _Instance.CreateHandle(); }
                 return _Instance;
             }
         }

@@ -62,6 +62,11 @@ namespace FastPhotoRenamer.Tests
             finally { Application.ThreadException += TestEnv.Rethrow; }
             Assert.Contains("Tag unprocessed", File.ReadAllText(log));
             Assert.Contains("Tag unprocessed", TestEnv.Get<TextBox>(frmShowText.Instance, "txtText").Text);
+
+            // Once the window is closed, a line goes to a new one.
+            frmShowText.Instance.Close();
+            frmShowText.WriteLine("After closing");
+            Assert.Equal("After closing\r\n", TestEnv.Get<TextBox>(frmShowText.Instance, "txtText").Text);
         }
     }
 }
