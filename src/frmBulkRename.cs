@@ -464,9 +464,9 @@ namespace FastPhotoRenamer
 
         private void btnAddReplace_Click(object sender, EventArgs e)
         {
-            // Both fields must be non-blank after trimming, so a rule can never replace text with
-            // nothing.
-            if (String.IsNullOrEmpty(txtFind.Text.Trim()) || String.IsNullOrEmpty(txtReplaceWith.Text.Trim())) return;
+            // Both fields must be non-blank once the invalid characters are removed and trimmed, so
+            // a rule can never find or replace text with nothing.
+            if (String.IsNullOrEmpty(StringFunctions.RemoveInvalidCharacters(txtFind.Text).Trim()) || String.IsNullOrEmpty(StringFunctions.RemoveInvalidCharacters(txtReplaceWith.Text).Trim())) return;
             Cursor.Current = Cursors.WaitCursor;
             
             String vFind = txtFind.Text.Trim();
@@ -650,10 +650,10 @@ namespace FastPhotoRenamer
 
         private void removeToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // The match is on file name only. Because the scan is recursive, several rows can
-            // share a name, and the first one in files is taken.
-            FileInfo rowView = files.Find(a => a.Name == olvFiles.SelectedItem.Text);
-            Int32 rowIndex = files.FindIndex(a => a.Name == olvFiles.SelectedItem.Text);
+            // The selected row's own object is taken: the scan is recursive, so several rows can
+            // share a name.
+            FileInfo rowView = (FileInfo)olvFiles.SelectedObject;
+            Int32 rowIndex = files.IndexOf(rowView);
 
             // The same index is used for both lists to keep them aligned for doBulkRename.
             FileInfo rowView2 = resultsfiles[rowIndex];
