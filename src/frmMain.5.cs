@@ -796,11 +796,14 @@ namespace FastPhotoRenamer
                         if (!fph.Default.KeepDateOriginal)
                         {
                             // EXIF dates use the form yyyy:MM:dd HH:mm:ss, for example "2020:05:17
-                            // 14:03:09". Any other form throws.
-                            DateTime metaDate = DateTime.ParseExact(value9.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
-                            dtpDateOriginal.Value = metaDate;
-                            dtpTimeOriginal.Value = metaDate;
-                            dtpDateOriginal.BackColor = colourDarkest;
+                            // 14:03:09". Any other form, or the zeros some cameras write, leaves the
+                            // placeholder date, as for a file with no date.
+                            if (DateTime.TryParseExact(value9.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
+                            {
+                                dtpDateOriginal.Value = metaDate;
+                                dtpTimeOriginal.Value = metaDate;
+                                dtpDateOriginal.BackColor = colourDarkest;
+                            }
                         }
                         else
                         {
@@ -814,10 +817,12 @@ namespace FastPhotoRenamer
                     {
                         if (!fph.Default.KeepDateDigitized)
                         {
-                            DateTime metaDate = DateTime.ParseExact(value10.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
-                            dtpDateDigitized.Value = metaDate;
-                            dtpTimeDigitized.Value = metaDate;
-                            dtpDateDigitized.BackColor = colourDarkest;
+                            if (DateTime.TryParseExact(value10.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
+                            {
+                                dtpDateDigitized.Value = metaDate;
+                                dtpTimeDigitized.Value = metaDate;
+                                dtpDateDigitized.BackColor = colourDarkest;
+                            }
                         }
                         else
                         {

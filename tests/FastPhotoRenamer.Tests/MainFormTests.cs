@@ -245,6 +245,20 @@ namespace FastPhotoRenamer.Tests
         }
 
         [Fact]
+        public void DatesOfZerosOrInAnotherForm_ShowThePlaceholderAndTheRestLoads()
+        {
+            TestEnv.Settings();
+            string dir = TestEnv.NewFolder();
+            TestEnv.Jpeg(dir, "a.jpg", x => { Tags("Ann", -35, 138, "0000:00:00 00:00:00")(x); x.SetValue(ExifTag.DateTimeDigitized, "2021-06-01 10:20:30"); });
+            With(dir, form =>
+            {
+                var none = new DateTime(1980, 1, 1, 12, 0, 0); // as for a file with no date
+                Assert.Equal((none, none, -35m), (C<DateTimePicker>(form, "dtpDateOriginal").Value,
+                    C<DateTimePicker>(form, "dtpDateDigitized").Value, C<NumericUpDown>(form, "numLatitude").Value));
+            });
+        }
+
+        [Fact]
         public void ReadOnly_IsSetAndDisabledFromTheTreeMenu()
         {
             TestEnv.Settings();
