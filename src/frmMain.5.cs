@@ -130,7 +130,8 @@ namespace FastPhotoRenamer
             // rtbResults.
             string strResults = DateTime.Now.ToShortTimeString() + " " + vMessage;
             SizeF stringSize = new SizeF();
-            stringSize = CreateGraphics().MeasureString(strResults, rtbResults.Font);
+            using (Graphics g = CreateGraphics())
+                stringSize = g.MeasureString(strResults, rtbResults.Font);
 
             // The panel is never shorter than 60 pixels, however short the message. Its width is
             // the text width plus 30 pixels of padding.
