@@ -398,8 +398,9 @@ namespace FastPhotoRenamer
                 e.Cancel = true;
                 formClosing = false;
             }
-            else if (e.CloseReason == CloseReason.WindowsShutDown && !formClosing)
+            else if (e.CloseReason == CloseReason.WindowsShutDown)
             {
+                if (formClosing) return;
                 formClosing = true;
                 Quit(false); //call to shut down
             }
