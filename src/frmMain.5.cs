@@ -53,6 +53,7 @@ namespace FastPhotoRenamer
             if (fph.Default.SaveThumbnails && sizeKB >= fph.Default.MinSizeFileKBForThumbnail)
             {
                 //Save new Thumbnail
+                if (currentImage == null) currentImage = ImageFunctions.LoadImage(fph.Default.LastSelectedFile, bufferSize);
                 currentImage = ImageMagickExt.CreateThumbnail((System.Drawing.Bitmap)currentImage,
                                                    fph.Default.LastSelectedFile,
                                                    160, 160);

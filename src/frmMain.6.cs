@@ -441,8 +441,9 @@ namespace FastPhotoRenamer
                 {
                     mstream = mstream1;
                     // The in-memory bitmap is written out as PNG and then written back over the
-                    // file path. The saved pixels come from the displayed image, not from the
-                    // original file bytes.
+                    // file path. The saved pixels come from the loaded image (loaded here while
+                    // ShowImage is off), not from the original file bytes.
+                    if (currentImage == null) currentImage = ImageFunctions.LoadImage(Settings.Default.LastSelectedFile, bufferSize);
                     currentImage.Save(mstream, ImageFormat.Png);
                     // Reset pointer to start
                     mstream.Position = 0;
@@ -784,6 +785,9 @@ namespace FastPhotoRenamer
             }
             else
             {
+                // No image is loaded while ShowImage is off. The last file's image is dropped, so
+                // that a save loads this file's own and does not write the other's pixels into it.
+                if (currentImage != null) { currentImage.Dispose(); currentImage = null; }
                 setNoImage();
             }
             this.Refresh();

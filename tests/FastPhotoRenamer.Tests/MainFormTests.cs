@@ -457,6 +457,28 @@ namespace FastPhotoRenamer.Tests
             Assert.Equal("160|Ann|S|2021:06:15 10:20:30|Harbour", Saved(Path.Combine(dir, "my photo.jpg")));
         }
 
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Save_AfterShowImageIsTurnedOff_KeepsEachFilesOwnPicture(bool vSaveThumbnails)
+        {
+            var s = TestEnv.Settings();
+            s.EditMetadata = true;
+            s.SaveThumbnails = vSaveThumbnails;
+            s.MinSizeFileKBForThumbnail = 0;
+            string dir = TestEnv.NewFolder();
+            TestEnv.Jpeg(dir, "a.jpg");
+            using (var red = new MagickImage(MagickColors.Red, 64, 48)) red.Write(Path.Combine(dir, "b.jpg"), MagickFormat.Jpeg);
+            var before = Directory.GetFiles(dir).ToDictionary(f => f, f => new MagickImage(f));
+            With(dir, form =>
+            {
+                C<CheckBox>(form, "cbShowImage").Checked = false;
+                TestEnv.Click(form, "btnNext");
+                TestEnv.Click(form, "btnSave");
+            });
+            Assert.All(before, f => { using (var after = new MagickImage(f.Key)) Assert.True(after.Compare(f.Value, ErrorMetric.RootMeanSquared) < 0.1); });
+        }
+
         [Fact]
         public void LosslessCompression_ReportsTheSavedPercentage()
         {
