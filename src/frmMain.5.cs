@@ -53,6 +53,7 @@ namespace FastPhotoRenamer
             if (fph.Default.SaveThumbnails && sizeKB >= fph.Default.MinSizeFileKBForThumbnail)
             {
                 //Save new Thumbnail
+                if (currentImage == null) currentImage = ImageFunctions.LoadImage(fph.Default.LastSelectedFile, bufferSize);
                 currentImage = ImageMagickExt.CreateThumbnail((System.Drawing.Bitmap)currentImage,
                                                    fph.Default.LastSelectedFile,
                                                    160, 160);
@@ -130,7 +131,8 @@ namespace FastPhotoRenamer
             // rtbResults.
             string strResults = DateTime.Now.ToShortTimeString() + " " + vMessage;
             SizeF stringSize = new SizeF();
-            stringSize = CreateGraphics().MeasureString(strResults, rtbResults.Font);
+            using (Graphics g = CreateGraphics())
+                stringSize = g.MeasureString(strResults, rtbResults.Font);
 
             // The panel is never shorter than 60 pixels, however short the message. Its width is
             // the text width plus 30 pixels of padding.
@@ -796,11 +798,14 @@ namespace FastPhotoRenamer
                         if (!fph.Default.KeepDateOriginal)
                         {
                             // EXIF dates use the form yyyy:MM:dd HH:mm:ss, for example "2020:05:17
-                            // 14:03:09". Any other form throws.
-                            DateTime metaDate = DateTime.ParseExact(value9.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
-                            dtpDateOriginal.Value = metaDate;
-                            dtpTimeOriginal.Value = metaDate;
-                            dtpDateOriginal.BackColor = colourDarkest;
+                            // 14:03:09". Any other form, or the zeros some cameras write, leaves the
+                            // placeholder date, as for a file with no date.
+                            if (DateTime.TryParseExact(value9.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
+                            {
+                                dtpDateOriginal.Value = metaDate;
+                                dtpTimeOriginal.Value = metaDate;
+                                dtpDateOriginal.BackColor = colourDarkest;
+                            }
                         }
                         else
                         {
@@ -814,10 +819,12 @@ namespace FastPhotoRenamer
                     {
                         if (!fph.Default.KeepDateDigitized)
                         {
-                            DateTime metaDate = DateTime.ParseExact(value10.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
-                            dtpDateDigitized.Value = metaDate;
-                            dtpTimeDigitized.Value = metaDate;
-                            dtpDateDigitized.BackColor = colourDarkest;
+                            if (DateTime.TryParseExact(value10.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
+                            {
+                                dtpDateDigitized.Value = metaDate;
+                                dtpTimeDigitized.Value = metaDate;
+                                dtpDateDigitized.BackColor = colourDarkest;
+                            }
                         }
                         else
                         {

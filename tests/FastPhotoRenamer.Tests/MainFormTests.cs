@@ -245,6 +245,20 @@ namespace FastPhotoRenamer.Tests
         }
 
         [Fact]
+        public void DatesOfZerosOrInAnotherForm_ShowThePlaceholderAndTheRestLoads()
+        {
+            TestEnv.Settings();
+            string dir = TestEnv.NewFolder();
+            TestEnv.Jpeg(dir, "a.jpg", x => { Tags("Ann", -35, 138, "0000:00:00 00:00:00")(x); x.SetValue(ExifTag.DateTimeDigitized, "2021-06-01 10:20:30"); });
+            With(dir, form =>
+            {
+                var none = new DateTime(1980, 1, 1, 12, 0, 0); // as for a file with no date
+                Assert.Equal((none, none, -35m), (C<DateTimePicker>(form, "dtpDateOriginal").Value,
+                    C<DateTimePicker>(form, "dtpDateDigitized").Value, C<NumericUpDown>(form, "numLatitude").Value));
+            });
+        }
+
+        [Fact]
         public void ReadOnly_IsSetAndDisabledFromTheTreeMenu()
         {
             TestEnv.Settings();
@@ -441,6 +455,28 @@ namespace FastPhotoRenamer.Tests
             });
             // The file is renamed first, so the metadata goes to the new name.
             Assert.Equal("160|Ann|S|2021:06:15 10:20:30|Harbour", Saved(Path.Combine(dir, "my photo.jpg")));
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Save_AfterShowImageIsTurnedOff_KeepsEachFilesOwnPicture(bool vSaveThumbnails)
+        {
+            var s = TestEnv.Settings();
+            s.EditMetadata = true;
+            s.SaveThumbnails = vSaveThumbnails;
+            s.MinSizeFileKBForThumbnail = 0;
+            string dir = TestEnv.NewFolder();
+            TestEnv.Jpeg(dir, "a.jpg");
+            using (var red = new MagickImage(MagickColors.Red, 64, 48)) red.Write(Path.Combine(dir, "b.jpg"), MagickFormat.Jpeg);
+            var before = Directory.GetFiles(dir).ToDictionary(f => f, f => new MagickImage(f));
+            With(dir, form =>
+            {
+                C<CheckBox>(form, "cbShowImage").Checked = false;
+                TestEnv.Click(form, "btnNext");
+                TestEnv.Click(form, "btnSave");
+            });
+            Assert.All(before, f => { using (var after = new MagickImage(f.Key)) Assert.True(after.Compare(f.Value, ErrorMetric.RootMeanSquared) < 0.1); });
         }
 
         [Fact]
