@@ -20,22 +20,24 @@ namespace SimpleContextMenu
             const string path = "Directory\\shell\\Open With Fast Photo Renamer";
 
             // This key only checks that Directory\shell opens for writing. If it is null, nothing
-            // is created. If it is not null, it is replaced by the verb key on the next line.
+            // is created. If it is not null, it is closed and replaced by the verb key.
             var key = Registry.ClassesRoot.OpenSubKey("Directory\\shell\\", true);
             if (key != null)
                 try
                 {
                     {
+                        key.Close();
                         key = rkReg.CreateSubKey(path);
-                        key.CreateSubKey("Icon");
-                        // These values are written on the verb key itself, under the names "Icon"
-                        // and "command". The text "[TARGETDIR]" is stored exactly as written.
-                        key.SetValue("Icon", @"[TARGETDIR]" + System.IO.Path.GetFileName(Application.ExecutablePath.ToString()));
-                        key.CreateSubKey("command");
+                        key.CreateSubKey("Icon").Close();
+                        // The shell shows the icon named by the verb key's "Icon" value and runs the
+                        // default value of its "command" subkey.
+                        key.SetValue("Icon", Application.ExecutablePath.ToString());
                         // The %V placeholder is replaced by the shell with the folder that was
                         // clicked. The quotes keep a path that contains spaces together as one
                         // argument.
-                        key.SetValue("command", @"[TARGETDIR]" + System.IO.Path.GetFileName(Application.ExecutablePath.ToString()) + @" " + @"""%V""");
+                        using (var command = key.CreateSubKey("command"))
+                            command.SetValue(null, @"""" + Application.ExecutablePath.ToString() + @""" " + @"""%V""");
+                        key.Close();
                     }
                 }
                 catch (UnauthorizedAccessException)
