@@ -49,22 +49,24 @@ namespace SimpleContextMenu
 
         internal static void RemoveContextMenuEntry()
         {
+            const string path = "Directory\\shell\\Open With Fast Photo Renamer";
             RegistryKey key;
-            key = Registry.CurrentUser.OpenSubKey(strKeyOLD, true);
-            // The tree under ClassesRoot is deleted only when the path cannot be opened under
-            // CurrentUser. If it can be opened there, nothing is removed.
+            key = Registry.CurrentUser.OpenSubKey(path, true);
+            // The tree that CreateContextMenuEntry made under ClassesRoot is deleted, if it is
+            // there, only when the path cannot be opened under CurrentUser. If it can be opened
+            // there, nothing is removed.
             if (key == null)
             {
                 try
                 {
-                    rkReg.DeleteSubKeyTree(strKeyOLD);
+                    rkReg.DeleteSubKeyTree(path, false);
                 }
                 catch (UnauthorizedAccessException)
                 {
                     MessageBox.Show("Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            else { }
+            else { key.Close(); }
         }
 
         public static bool IsLink(string shortcutFilename)

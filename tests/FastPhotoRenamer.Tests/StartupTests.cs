@@ -34,6 +34,34 @@ namespace FastPhotoRenamer.Tests
         }
 
         [Fact]
+        public void FolderContextMenuEntry_CommandRunsTheProgramOnTheFolder_RemoveDeletesIt()
+        {
+            // Mono keeps ClassesRoot in the machine store, the repository's stubs/registry: this
+            // test keeps it in a folder of its own.
+            FieldInfo store = typeof(Microsoft.Win32.Registry).Assembly.GetType("Microsoft.Win32.KeyHandler")
+                .GetField("machine_store", BindingFlags.Static | BindingFlags.NonPublic);
+            object repositoryStore = store.GetValue(null);
+            store.SetValue(null, TestEnv.NewFolder());
+            try
+            {
+                Microsoft.Win32.RegistryKey classes = Microsoft.Win32.Registry.ClassesRoot;
+                const string verbPath = @"Directory\shell\Open With Fast Photo Renamer";
+                classes.CreateSubKey(@"Directory\shell").Close(); // as Windows has it
+                SimpleContextMenu.FileShellExtension.CreateContextMenuEntry();
+                using (var verb = classes.OpenSubKey(verbPath))
+                using (var command = verb.OpenSubKey("command"))
+                {
+                    Assert.Equal(Application.ExecutablePath, verb.GetValue("Icon"));
+                    Assert.Equal("\"" + Application.ExecutablePath + "\" \"%V\"", command.GetValue(null));
+                }
+                SimpleContextMenu.FileShellExtension.RemoveContextMenuEntry();
+                Assert.Null(classes.OpenSubKey(verbPath));
+                SimpleContextMenu.FileShellExtension.RemoveContextMenuEntry(); // nothing left to remove
+            }
+            finally { store.SetValue(null, repositoryStore); }
+        }
+
+        [Fact]
         public void ErrorInAHandler_IsLoggedAndShown_AndTheProgramGoesOn()
         {
             var s = TestEnv.Settings();
