@@ -226,6 +226,9 @@ namespace DateTimePickerWithBackColor
             // While disabled, the background defaults to the system Control colour until
             // BackDisabledColor is set.
             _backDisabledColor = Color.FromKnownColor(KnownColor.Control);
+            // The text likewise defaults to WindowText, and to GrayText while disabled.
+            foreColor = Color.FromKnownColor(KnownColor.WindowText);
+            foreColorDisabled = Color.FromKnownColor(KnownColor.GrayText);
         }
 
         [Browsable(true)]
@@ -259,8 +262,7 @@ namespace DateTimePickerWithBackColor
             Brush backBrush;
             Brush foreBrush;
             System.Windows.Forms.VisualStyles.ComboBoxState state;
-            // The disabled state uses its own brushes and the Disabled button style, so both
-            // colour pairs must be set for the control to look right in either state.
+            // The disabled state uses its own brushes and the Disabled button style.
             if (this.Enabled)
             {
                 backBrush = new SolidBrush(BackColor);
