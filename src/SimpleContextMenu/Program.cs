@@ -253,7 +253,7 @@ namespace DateTimePickerWithBackColor
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Graphics grfx = this.CreateGraphics();
+            Graphics grfx = e.Graphics;
 
             // This places a 17x16 button at the right edge. For a 120-pixel-wide control, the
             // button spans x 103 to 120.
@@ -284,9 +284,7 @@ namespace DateTimePickerWithBackColor
             // Without visual styles (Mono) the renderer throws, so the classic button is drawn.
             if (ComboBoxRenderer.IsSupported) ComboBoxRenderer.DrawDropDownButton(grfx, dropDownRect, state);
             else ControlPaint.DrawComboButton(grfx, dropDownRect, this.Enabled ? ButtonState.Normal : ButtonState.Inactive);
-            // The Graphics and both brushes are created in this method, so they are released here
-            // on every paint.
-            grfx.Dispose();
+            // Both brushes are created in this method, so they are released here on every paint.
             backBrush.Dispose();
             foreBrush.Dispose();
         }
