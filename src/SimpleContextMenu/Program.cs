@@ -20,22 +20,24 @@ namespace SimpleContextMenu
             const string path = "Directory\\shell\\Open With Fast Photo Renamer";
 
             // This key only checks that Directory\shell opens for writing. If it is null, nothing
-            // is created. If it is not null, it is replaced by the verb key on the next line.
+            // is created. If it is not null, it is closed and replaced by the verb key.
             var key = Registry.ClassesRoot.OpenSubKey("Directory\\shell\\", true);
             if (key != null)
                 try
                 {
                     {
+                        key.Close();
                         key = rkReg.CreateSubKey(path);
-                        key.CreateSubKey("Icon");
-                        // These values are written on the verb key itself, under the names "Icon"
-                        // and "command". The text "[TARGETDIR]" is stored exactly as written.
-                        key.SetValue("Icon", @"[TARGETDIR]" + System.IO.Path.GetFileName(Application.ExecutablePath.ToString()));
-                        key.CreateSubKey("command");
+                        key.CreateSubKey("Icon").Close();
+                        // The shell shows the icon named by the verb key's "Icon" value and runs the
+                        // default value of its "command" subkey.
+                        key.SetValue("Icon", Application.ExecutablePath.ToString());
                         // The %V placeholder is replaced by the shell with the folder that was
                         // clicked. The quotes keep a path that contains spaces together as one
                         // argument.
-                        key.SetValue("command", @"[TARGETDIR]" + System.IO.Path.GetFileName(Application.ExecutablePath.ToString()) + @" " + @"""%V""");
+                        using (var command = key.CreateSubKey("command"))
+                            command.SetValue(null, @"""" + Application.ExecutablePath.ToString() + @""" " + @"""%V""");
+                        key.Close();
                     }
                 }
                 catch (UnauthorizedAccessException)
@@ -47,22 +49,24 @@ namespace SimpleContextMenu
 
         internal static void RemoveContextMenuEntry()
         {
+            const string path = "Directory\\shell\\Open With Fast Photo Renamer";
             RegistryKey key;
-            key = Registry.CurrentUser.OpenSubKey(strKeyOLD, true);
-            // The tree under ClassesRoot is deleted only when the path cannot be opened under
-            // CurrentUser. If it can be opened there, nothing is removed.
+            key = Registry.CurrentUser.OpenSubKey(path, true);
+            // The tree that CreateContextMenuEntry made under ClassesRoot is deleted, if it is
+            // there, only when the path cannot be opened under CurrentUser. If it can be opened
+            // there, nothing is removed.
             if (key == null)
             {
                 try
                 {
-                    rkReg.DeleteSubKeyTree(strKeyOLD);
+                    rkReg.DeleteSubKeyTree(path, false);
                 }
                 catch (UnauthorizedAccessException)
                 {
                     MessageBox.Show("Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            else { }
+            else { key.Close(); }
         }
 
         public static bool IsLink(string shortcutFilename)
@@ -222,6 +226,9 @@ namespace DateTimePickerWithBackColor
             // While disabled, the background defaults to the system Control colour until
             // BackDisabledColor is set.
             _backDisabledColor = Color.FromKnownColor(KnownColor.Control);
+            // The text likewise defaults to WindowText, and to GrayText while disabled.
+            foreColor = Color.FromKnownColor(KnownColor.WindowText);
+            foreColorDisabled = Color.FromKnownColor(KnownColor.GrayText);
         }
 
         [Browsable(true)]
@@ -246,7 +253,7 @@ namespace DateTimePickerWithBackColor
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Graphics grfx = this.CreateGraphics();
+            Graphics grfx = e.Graphics;
 
             // This places a 17x16 button at the right edge. For a 120-pixel-wide control, the
             // button spans x 103 to 120.
@@ -255,8 +262,7 @@ namespace DateTimePickerWithBackColor
             Brush backBrush;
             Brush foreBrush;
             System.Windows.Forms.VisualStyles.ComboBoxState state;
-            // The disabled state uses its own brushes and the Disabled button style, so both
-            // colour pairs must be set for the control to look right in either state.
+            // The disabled state uses its own brushes and the Disabled button style.
             if (this.Enabled)
             {
                 backBrush = new SolidBrush(BackColor);
@@ -278,9 +284,7 @@ namespace DateTimePickerWithBackColor
             // Without visual styles (Mono) the renderer throws, so the classic button is drawn.
             if (ComboBoxRenderer.IsSupported) ComboBoxRenderer.DrawDropDownButton(grfx, dropDownRect, state);
             else ControlPaint.DrawComboButton(grfx, dropDownRect, this.Enabled ? ButtonState.Normal : ButtonState.Inactive);
-            // The Graphics and both brushes are created in this method, so they are released here
-            // on every paint.
-            grfx.Dispose();
+            // Both brushes are created in this method, so they are released here on every paint.
             backBrush.Dispose();
             foreBrush.Dispose();
         }
