@@ -249,15 +249,14 @@ namespace FastPhotoRenamer.Common
 
         public static Bitmap ConvertMagickImageToBitmap(MagickImage MagickImage)
         {
-            using (MemoryStream fs = new MemoryStream())
-            {
-                // PNG keeps alpha and is lossless, so the pixels reach the Bitmap unchanged.
-                MagickImage.Write(fs, MagickFormat.Png);
+            // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
+            MemoryStream fs = new MemoryStream();
+            // PNG keeps alpha and is lossless, so the pixels reach the Bitmap unchanged.
+            MagickImage.Write(fs, MagickFormat.Png);
 
-                fs.Position = 0;
+            fs.Position = 0;
 
-                return new Bitmap(fs);
-            }
+            return new Bitmap(fs);
         }
 
         // Methods for getting thumbnail
@@ -336,26 +335,24 @@ namespace FastPhotoRenamer.Common
         {
             using (MagickImage image = new MagickImage(vPath))
             {
-                using (MemoryStream ms = new MemoryStream())
-                {
-                    // Written in the image's current format, not a fixed one.
-                    image.Write(ms);
-                    ms.Position = 0;
-
-                    return new Bitmap(ms);
-                }
-            }
-        }
-
-        public static Bitmap MagickImageToBitmap(MagickImage image)
-        {
-            using (MemoryStream ms = new MemoryStream())
-            {
+                // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
+                MemoryStream ms = new MemoryStream();
+                // Written in the image's current format, not a fixed one.
                 image.Write(ms);
                 ms.Position = 0;
 
                 return new Bitmap(ms);
             }
+        }
+
+        public static Bitmap MagickImageToBitmap(MagickImage image)
+        {
+            // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
+            MemoryStream ms = new MemoryStream();
+            image.Write(ms);
+            ms.Position = 0;
+
+            return new Bitmap(ms);
         }
 
         public static MagickImage CreateMagickImageFromBitmap(System.Drawing.Bitmap bmp)
@@ -523,16 +520,16 @@ namespace FastPhotoRenamer.Common
 
             using (MagickImage img = new MagickImage(vPath.Replace('\\', '/')))
             {
-                using (MemoryStream fs = new MemoryStream())
-                {
-                    // Re-encoding through a MemoryStream gives GDI+ a format it can open
-                    // regardless of the source format.
-                    img.Write(fs);
-                    fs.Position = 0;
+                // GDI+ reads from the stream for as long as the bitmap and its clones live, so it
+                // stays open.
+                MemoryStream fs = new MemoryStream();
+                // Re-encoded in the file's own format: GDI+ opens each of the program's image
+                // types (ImageFileTypes), and LoadImage finds the file's EXIF in the stream.
+                img.Write(fs);
+                fs.Position = 0;
 
-                    //Load source image, with the file's property items as LoadImage gives them
-                    vImageBitmap = ImageFunctions.LoadImage(fs, vPath);
-                }
+                //Load source image, with the file's property items as LoadImage gives them
+                vImageBitmap = ImageFunctions.LoadImage(fs, vPath);
 
                 // The bitmap is not disposed here because the called overload disposes it.
                 return CreateThumbnail(vImageBitmap, vPath, vSizeX, vSizeY);
