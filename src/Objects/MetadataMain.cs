@@ -247,6 +247,8 @@ namespace FastPhotoRenamer.Objects
                 // and every field it needs is set by hand.
                 ratingObject = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                 ratingObject.Id = RatingID;
+                // Type 3 is SHORT, for both tags.
+                ratingObject.Type = 3;
                 // BitConverter on a short gives two little-endian bytes, so Len is 2 for both
                 // tags.
                 ratingObject.Value = BitConverter.GetBytes(ratingValue);
@@ -263,6 +265,7 @@ namespace FastPhotoRenamer.Objects
             {
                 ratingPercentObject = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                 ratingPercentObject.Id = RatingPercentID;
+                ratingPercentObject.Type = 3;
                 ratingPercentObject.Value = BitConverter.GetBytes(rPercent);
                 ratingPercentObject.Len = ratingPercentObject.Value.Length;
             }
