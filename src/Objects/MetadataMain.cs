@@ -867,7 +867,7 @@ namespace FastPhotoRenamer.Objects
             PropertyItem titleProp = null;
 
             // FirstOrDefault returns the id itself, not its index, and 0 when it is absent.
-            if (titlePropertytIndex > 0 || (titlePropertytIndex == 0 && img.PropertyIdList[titlePropertytIndex] == TitleIDDesc))
+            if (titlePropertytIndex > 0 || (titlePropertytIndex == 0 && vIntArry.Length > 0 && img.PropertyIdList[titlePropertytIndex] == TitleIDDesc))
             {
                 titleProp = img.GetPropertyItem(TitleIDDesc);
             }
@@ -876,12 +876,11 @@ namespace FastPhotoRenamer.Objects
                 titleProp = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
             }
 
-            titleProp.Value = System.Text.Encoding.UTF8.GetBytes(vMeta.Title);
+            titleProp.Value = System.Text.Encoding.UTF8.GetBytes(vMeta.Title + '\0');
             titleProp.Id = TitleIDDesc;  // 	ImageDesription / Title metadata as per  http://www.awaresystems.be/imaging/tiff/tifftags/imagedescription.html
             titleProp.Type = (short)1;
-            // Len counts one terminating byte beyond the title length, while Value holds only the
-            // encoded characters.
-            titleProp.Len = vMeta.Title.Length + 1;
+            // Len counts the encoded characters and their terminating byte, as Value holds them.
+            titleProp.Len = titleProp.Value.Length;
             img.SetPropertyItem(titleProp);
             img.Save(vImagePath);
 
@@ -907,13 +906,18 @@ namespace FastPhotoRenamer.Objects
                 {
                     pItem.Value = utf16.GetBytes(vMeta.Subject);
                     pItem.Type = (short)1;
+                    pItem.Len = pItem.Value.Length;
+                    img.SetPropertyItem(pItem);
                     subjectFound = true;
                     save = true;
                 }
                 if (pItem.Id == AuthorIDArtist) //
                 {
-                    pItem.Value = utf16.GetBytes(vMeta.Author);
-                    pItem.Type = (short)1;
+                    // Artist is an ASCII tag with a trailing zero.
+                    pItem.Value = System.Text.Encoding.ASCII.GetBytes(vMeta.Author + '\0');
+                    pItem.Type = (short)2;
+                    pItem.Len = pItem.Value.Length;
+                    img.SetPropertyItem(pItem);
                     authorFound = true;
                     save = true;
 
@@ -922,6 +926,8 @@ namespace FastPhotoRenamer.Objects
                 {
                     pItem.Value = utf16.GetBytes(vMeta.Keywords);
                     pItem.Type = (short)1;
+                    pItem.Len = pItem.Value.Length;
+                    img.SetPropertyItem(pItem);
                     keywordsFound = true;
                     save = true;
 
@@ -930,6 +936,8 @@ namespace FastPhotoRenamer.Objects
                 {
                     pItem.Value = utf16.GetBytes(vMeta.Comments);
                     pItem.Type = (short)1;
+                    pItem.Len = pItem.Value.Length;
+                    img.SetPropertyItem(pItem);
                     commentsFound = true;
                     save = true;
                 }
@@ -943,6 +951,7 @@ namespace FastPhotoRenamer.Objects
                 vPropertyItem.Id = TitleIDDesc;  //TitleIDDesc- ImageDesription / Title ID metadata as per  http://www.awaresystems.be/imaging/tiff/tifftags/imagedescription.html
                 vPropertyItem.Type = (short)1;
                 vPropertyItem.Value = System.Text.Encoding.Unicode.GetBytes(vMeta.Title);
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }
@@ -952,6 +961,7 @@ namespace FastPhotoRenamer.Objects
                 vPropertyItem.Id = SubjectID;
                 vPropertyItem.Type = (short)1;
                 vPropertyItem.Value = utf16.GetBytes(vMeta.Subject);
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }
@@ -959,8 +969,9 @@ namespace FastPhotoRenamer.Objects
             {
                 PropertyItem vPropertyItem = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                 vPropertyItem.Id = AuthorIDArtist;
-                vPropertyItem.Type = (short)1;
-                vPropertyItem.Value = utf16.GetBytes(vMeta.Author);
+                vPropertyItem.Type = (short)2;
+                vPropertyItem.Value = System.Text.Encoding.ASCII.GetBytes(vMeta.Author + '\0');
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }
@@ -970,6 +981,7 @@ namespace FastPhotoRenamer.Objects
                 vPropertyItem.Id = KeywordsID;
                 vPropertyItem.Type = (short)1;
                 vPropertyItem.Value = utf16.GetBytes(vMeta.Keywords);
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }
@@ -984,6 +996,7 @@ namespace FastPhotoRenamer.Objects
                 vPropertyItem.Id = CommentsID;
                 vPropertyItem.Type = (short)1;
                 vPropertyItem.Value = utf16.GetBytes(vMeta.Comments);
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }

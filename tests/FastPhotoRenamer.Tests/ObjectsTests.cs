@@ -247,5 +247,32 @@ namespace FastPhotoRenamer.Tests
             }
             finally { form.Close(); }
         }
+
+        [Theory]
+        // Tags there already are set anew; an image with no property item at all gets each tag.
+        [InlineData(true)]
+        [InlineData(false)]
+        public void SaveMetadataOLD_SetsEachTagOnTheImage(bool vHasTags)
+        {
+            TestEnv.Settings();
+            string path = TestEnv.Jpeg(TestEnv.NewFolder(), "old.jpg", !vHasTags ? (Action<ExifProfile>)null : exif =>
+            {
+                exif.SetValue(ExifTag.ImageDescription, "Old title");
+                exif.SetValue(ExifTag.Artist, "Old author");
+                foreach (var tag in new[] { ExifTag.XPSubject, ExifTag.XPKeywords, ExifTag.XPComment }) exif.SetValue(tag, System.Text.Encoding.Unicode.GetBytes("Old"));
+            });
+            var meta = new MetadataMain { Title = "Café à Paris", Subject = "Subject", Author = "Ann", Keywords = "a;b", Comments = "Note", Rating = 4 };
+
+            using (Bitmap image = ImageFunctions.LoadImage(path, frmMain.bufferSize))
+            {
+                Assert.True(MetadataMain.SaveMetadataOLD(image, path, meta));
+                string Text(int vId, System.Text.Encoding vEncoding) => vEncoding.GetString(image.GetPropertyItem(vId).Value);
+                Assert.Equal("Café à Paris\0", Text(MetadataMain.TitleIDDesc, System.Text.Encoding.UTF8));
+                Assert.Equal("Ann\0", Text(MetadataMain.AuthorIDArtist, System.Text.Encoding.ASCII));
+                Assert.Equal(new[] { "Subject", "a;b", "Note" }, new[] { MetadataMain.SubjectID, MetadataMain.KeywordsID, MetadataMain.CommentsID }.Select(id => Text(id, System.Text.Encoding.Unicode)));
+                // Rating and RatingPercent are SHORTs.
+                Assert.Equal(new short[] { 3, 3 }, new[] { MetadataMain.RatingID, MetadataMain.RatingPercentID }.Select(id => image.GetPropertyItem(id).Type));
+            }
+        }
     }
 }
