@@ -14,12 +14,14 @@ namespace FastPhotoRenamer.Common
     {
         internal static bool IsWindows10()
         {
-            RegistryKey vRegistryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion");
-            string vProductName = (string)vRegistryKey.GetValue("ProductName");
+            using (RegistryKey vRegistryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion"))
+            {
+                string vProductName = (string)vRegistryKey.GetValue("ProductName");
 
-            // This is a prefix match with invariant culture, so any edition whose name starts with
-            // the resource text counts.
-            return vProductName.StartsWith(Resources.Windows10, StringComparison.InvariantCulture);
+                // This is a prefix match with invariant culture, so any edition whose name starts with
+                // the resource text counts.
+                return vProductName.StartsWith(Resources.Windows10, StringComparison.InvariantCulture);
+            }
         }
 
         /// <summary>
@@ -28,9 +30,11 @@ namespace FastPhotoRenamer.Common
         /// <returns></returns>
         internal static string getOSName()
         {
-            RegistryKey vRegistryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion");
-            string vProductName = (string)vRegistryKey.GetValue("ProductName");
-            return vProductName;
+            using (RegistryKey vRegistryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion"))
+            {
+                string vProductName = (string)vRegistryKey.GetValue("ProductName");
+                return vProductName;
+            }
         }
 
         /// <summary>
