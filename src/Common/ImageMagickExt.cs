@@ -389,12 +389,16 @@ namespace FastPhotoRenamer.Common
             // operation.
             ImageMagick.OpenCL.IsEnabled = false;
 
-            Bitmap vBmpThumb = (Bitmap)vImage.Clone();
-            vBmpThumb = ImageFunctions.ResizeBitmap(vBmpThumb, (float)vDimensionalScalingFactor, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
+            Bitmap vBmpThumb;
+            using (Bitmap vClone = (Bitmap)vImage.Clone())
+            {
+                vBmpThumb = ImageFunctions.ResizeBitmap(vClone, (float)vDimensionalScalingFactor, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
+            }
 
             MemoryStream sm = new MemoryStream();
             vBmpThumb.Save(sm, ImageFormat.Jpeg);
             byte[] b = sm.ToArray();
+            vBmpThumb.Dispose();
 
             // The tags below go on this full-size clone. The resized copy only supplies the JPEG
             // bytes in b.
@@ -405,7 +409,7 @@ namespace FastPhotoRenamer.Common
             PropertyItem vPropOrientation = null;
             PropertyItem vPropDate = null;
 
-            System.Text.Encoding aEncoding = System.Text.Encoding.Unicode;
+            System.Text.Encoding aEncoding = System.Text.Encoding.ASCII;
 
             // PropertyItem has no public constructor, so an uninitialized instance is the only way
             // to create one.
@@ -432,8 +436,9 @@ namespace FastPhotoRenamer.Common
             //Create thumbnail date
             vPropDate.Id = 0x5033;
             vPropDate.Type = 2;
-            // The text follows the current culture's date format.
-            vPropDate.Value = aEncoding.GetBytes(DateTime.Now.ToString());
+            // The text follows the current culture's date format; type 2 is ASCII with a
+            // terminating zero.
+            vPropDate.Value = aEncoding.GetBytes(DateTime.Now.ToString() + '\0');
             vPropDate.Len = vPropDate.Value.Length;
             vThumbnailBitmap.SetPropertyItem(vPropDate);
 
@@ -468,12 +473,20 @@ namespace FastPhotoRenamer.Common
             {
                 // Nothing was written, so there is no thumbnail to report.
                 Console.WriteLine(string.Format("Could not write {0}: {1}", vPath, ex.Message));
+                vThumbnailBitmap.Dispose();
                 return null;
+            }
+            finally
+            {
+                vMagickImage.Dispose();
             }
 
             // A clone is returned, so the caller owns a bitmap separate from the one the tags were
-            // set on.
-            return (Bitmap)vThumbnailBitmap.Clone();
+            // set on, which is disposed.
+            using (vThumbnailBitmap)
+            {
+                return (Bitmap)vThumbnailBitmap.Clone();
+            }
         }
 
         /// <summary>
@@ -624,6 +637,7 @@ namespace FastPhotoRenamer.Common
             vImage.SetPropertyItem(propOrientation);
 
             ImageFunctions.SaveImage(vImage, Filename);
+            vImage.Dispose();
         }
     }
 }
