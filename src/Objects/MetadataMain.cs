@@ -1023,11 +1023,14 @@ namespace FastPhotoRenamer.Objects
             if (save)
             {
                 img.Save(vImagePath);
+                // An image loaded here from the path is this method's own.
+                if (vImage == null) img.Dispose();
                 return true;
             }
 
             else
             {
+                if (vImage == null) img.Dispose();
                 return true; //Nothing to save
             }
 
@@ -1208,9 +1211,8 @@ namespace FastPhotoRenamer.Objects
 
 
 
-            // The result only checks that the file exists afterwards, so an existing file returns
-            // true even when nothing was written.
-            if (File.Exists(destinationFile))
+            // True only when the JPEG was written and the file exists afterwards.
+            if (retvalue && File.Exists(destinationFile))
             {
                 retvalue = true;
             }
