@@ -249,15 +249,14 @@ namespace FastPhotoRenamer.Common
 
         public static Bitmap ConvertMagickImageToBitmap(MagickImage MagickImage)
         {
-            using (MemoryStream fs = new MemoryStream())
-            {
-                // PNG keeps alpha and is lossless, so the pixels reach the Bitmap unchanged.
-                MagickImage.Write(fs, MagickFormat.Png);
+            // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
+            MemoryStream fs = new MemoryStream();
+            // PNG keeps alpha and is lossless, so the pixels reach the Bitmap unchanged.
+            MagickImage.Write(fs, MagickFormat.Png);
 
-                fs.Position = 0;
+            fs.Position = 0;
 
-                return new Bitmap(fs);
-            }
+            return new Bitmap(fs);
         }
 
         // Methods for getting thumbnail
@@ -336,26 +335,24 @@ namespace FastPhotoRenamer.Common
         {
             using (MagickImage image = new MagickImage(vPath))
             {
-                using (MemoryStream ms = new MemoryStream())
-                {
-                    // Written in the image's current format, not a fixed one.
-                    image.Write(ms);
-                    ms.Position = 0;
-
-                    return new Bitmap(ms);
-                }
-            }
-        }
-
-        public static Bitmap MagickImageToBitmap(MagickImage image)
-        {
-            using (MemoryStream ms = new MemoryStream())
-            {
+                // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
+                MemoryStream ms = new MemoryStream();
+                // Written in the image's current format, not a fixed one.
                 image.Write(ms);
                 ms.Position = 0;
 
                 return new Bitmap(ms);
             }
+        }
+
+        public static Bitmap MagickImageToBitmap(MagickImage image)
+        {
+            // GDI+ reads from the stream for as long as the bitmap lives, so it stays open.
+            MemoryStream ms = new MemoryStream();
+            image.Write(ms);
+            ms.Position = 0;
+
+            return new Bitmap(ms);
         }
 
         public static MagickImage CreateMagickImageFromBitmap(System.Drawing.Bitmap bmp)
@@ -392,12 +389,16 @@ namespace FastPhotoRenamer.Common
             // operation.
             ImageMagick.OpenCL.IsEnabled = false;
 
-            Bitmap vBmpThumb = (Bitmap)vImage.Clone();
-            vBmpThumb = ImageFunctions.ResizeBitmap(vBmpThumb, (float)vDimensionalScalingFactor, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
+            Bitmap vBmpThumb;
+            using (Bitmap vClone = (Bitmap)vImage.Clone())
+            {
+                vBmpThumb = ImageFunctions.ResizeBitmap(vClone, (float)vDimensionalScalingFactor, System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic);
+            }
 
             MemoryStream sm = new MemoryStream();
             vBmpThumb.Save(sm, ImageFormat.Jpeg);
             byte[] b = sm.ToArray();
+            vBmpThumb.Dispose();
 
             // The tags below go on this full-size clone. The resized copy only supplies the JPEG
             // bytes in b.
@@ -408,7 +409,7 @@ namespace FastPhotoRenamer.Common
             PropertyItem vPropOrientation = null;
             PropertyItem vPropDate = null;
 
-            System.Text.Encoding aEncoding = System.Text.Encoding.Unicode;
+            System.Text.Encoding aEncoding = System.Text.Encoding.ASCII;
 
             // PropertyItem has no public constructor, so an uninitialized instance is the only way
             // to create one.
@@ -435,8 +436,9 @@ namespace FastPhotoRenamer.Common
             //Create thumbnail date
             vPropDate.Id = 0x5033;
             vPropDate.Type = 2;
-            // The text follows the current culture's date format.
-            vPropDate.Value = aEncoding.GetBytes(DateTime.Now.ToString());
+            // The text follows the current culture's date format; type 2 is ASCII with a
+            // terminating zero.
+            vPropDate.Value = aEncoding.GetBytes(DateTime.Now.ToString() + '\0');
             vPropDate.Len = vPropDate.Value.Length;
             vThumbnailBitmap.SetPropertyItem(vPropDate);
 
@@ -471,12 +473,20 @@ namespace FastPhotoRenamer.Common
             {
                 // Nothing was written, so there is no thumbnail to report.
                 Console.WriteLine(string.Format("Could not write {0}: {1}", vPath, ex.Message));
+                vThumbnailBitmap.Dispose();
                 return null;
+            }
+            finally
+            {
+                vMagickImage.Dispose();
             }
 
             // A clone is returned, so the caller owns a bitmap separate from the one the tags were
-            // set on.
-            return (Bitmap)vThumbnailBitmap.Clone();
+            // set on, which is disposed.
+            using (vThumbnailBitmap)
+            {
+                return (Bitmap)vThumbnailBitmap.Clone();
+            }
         }
 
         /// <summary>
@@ -523,16 +533,16 @@ namespace FastPhotoRenamer.Common
 
             using (MagickImage img = new MagickImage(vPath.Replace('\\', '/')))
             {
-                using (MemoryStream fs = new MemoryStream())
-                {
-                    // Re-encoding through a MemoryStream gives GDI+ a format it can open
-                    // regardless of the source format.
-                    img.Write(fs);
-                    fs.Position = 0;
+                // GDI+ reads from the stream for as long as the bitmap and its clones live, so it
+                // stays open.
+                MemoryStream fs = new MemoryStream();
+                // Re-encoded in the file's own format: GDI+ opens each of the program's image
+                // types (ImageFileTypes), and LoadImage finds the file's EXIF in the stream.
+                img.Write(fs);
+                fs.Position = 0;
 
-                    //Load source image, with the file's property items as LoadImage gives them
-                    vImageBitmap = ImageFunctions.LoadImage(fs, vPath);
-                }
+                //Load source image, with the file's property items as LoadImage gives them
+                vImageBitmap = ImageFunctions.LoadImage(fs, vPath);
 
                 // The bitmap is not disposed here because the called overload disposes it.
                 return CreateThumbnail(vImageBitmap, vPath, vSizeX, vSizeY);
@@ -627,6 +637,7 @@ namespace FastPhotoRenamer.Common
             vImage.SetPropertyItem(propOrientation);
 
             ImageFunctions.SaveImage(vImage, Filename);
+            vImage.Dispose();
         }
     }
 }

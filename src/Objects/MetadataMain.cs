@@ -247,6 +247,8 @@ namespace FastPhotoRenamer.Objects
                 // and every field it needs is set by hand.
                 ratingObject = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                 ratingObject.Id = RatingID;
+                // Type 3 is SHORT, for both tags.
+                ratingObject.Type = 3;
                 // BitConverter on a short gives two little-endian bytes, so Len is 2 for both
                 // tags.
                 ratingObject.Value = BitConverter.GetBytes(ratingValue);
@@ -263,6 +265,7 @@ namespace FastPhotoRenamer.Objects
             {
                 ratingPercentObject = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                 ratingPercentObject.Id = RatingPercentID;
+                ratingPercentObject.Type = 3;
                 ratingPercentObject.Value = BitConverter.GetBytes(rPercent);
                 ratingPercentObject.Len = ratingPercentObject.Value.Length;
             }
@@ -864,7 +867,7 @@ namespace FastPhotoRenamer.Objects
             PropertyItem titleProp = null;
 
             // FirstOrDefault returns the id itself, not its index, and 0 when it is absent.
-            if (titlePropertytIndex > 0 || (titlePropertytIndex == 0 && img.PropertyIdList[titlePropertytIndex] == TitleIDDesc))
+            if (titlePropertytIndex > 0 || (titlePropertytIndex == 0 && vIntArry.Length > 0 && img.PropertyIdList[titlePropertytIndex] == TitleIDDesc))
             {
                 titleProp = img.GetPropertyItem(TitleIDDesc);
             }
@@ -873,12 +876,11 @@ namespace FastPhotoRenamer.Objects
                 titleProp = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
             }
 
-            titleProp.Value = System.Text.Encoding.UTF8.GetBytes(vMeta.Title);
+            titleProp.Value = System.Text.Encoding.UTF8.GetBytes(vMeta.Title + '\0');
             titleProp.Id = TitleIDDesc;  // 	ImageDesription / Title metadata as per  http://www.awaresystems.be/imaging/tiff/tifftags/imagedescription.html
             titleProp.Type = (short)1;
-            // Len counts one terminating byte beyond the title length, while Value holds only the
-            // encoded characters.
-            titleProp.Len = vMeta.Title.Length + 1;
+            // Len counts the encoded characters and their terminating byte, as Value holds them.
+            titleProp.Len = titleProp.Value.Length;
             img.SetPropertyItem(titleProp);
             img.Save(vImagePath);
 
@@ -904,13 +906,18 @@ namespace FastPhotoRenamer.Objects
                 {
                     pItem.Value = utf16.GetBytes(vMeta.Subject);
                     pItem.Type = (short)1;
+                    pItem.Len = pItem.Value.Length;
+                    img.SetPropertyItem(pItem);
                     subjectFound = true;
                     save = true;
                 }
                 if (pItem.Id == AuthorIDArtist) //
                 {
-                    pItem.Value = utf16.GetBytes(vMeta.Author);
-                    pItem.Type = (short)1;
+                    // Artist is an ASCII tag with a trailing zero.
+                    pItem.Value = System.Text.Encoding.ASCII.GetBytes(vMeta.Author + '\0');
+                    pItem.Type = (short)2;
+                    pItem.Len = pItem.Value.Length;
+                    img.SetPropertyItem(pItem);
                     authorFound = true;
                     save = true;
 
@@ -919,6 +926,8 @@ namespace FastPhotoRenamer.Objects
                 {
                     pItem.Value = utf16.GetBytes(vMeta.Keywords);
                     pItem.Type = (short)1;
+                    pItem.Len = pItem.Value.Length;
+                    img.SetPropertyItem(pItem);
                     keywordsFound = true;
                     save = true;
 
@@ -927,6 +936,8 @@ namespace FastPhotoRenamer.Objects
                 {
                     pItem.Value = utf16.GetBytes(vMeta.Comments);
                     pItem.Type = (short)1;
+                    pItem.Len = pItem.Value.Length;
+                    img.SetPropertyItem(pItem);
                     commentsFound = true;
                     save = true;
                 }
@@ -940,6 +951,7 @@ namespace FastPhotoRenamer.Objects
                 vPropertyItem.Id = TitleIDDesc;  //TitleIDDesc- ImageDesription / Title ID metadata as per  http://www.awaresystems.be/imaging/tiff/tifftags/imagedescription.html
                 vPropertyItem.Type = (short)1;
                 vPropertyItem.Value = System.Text.Encoding.Unicode.GetBytes(vMeta.Title);
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }
@@ -949,6 +961,7 @@ namespace FastPhotoRenamer.Objects
                 vPropertyItem.Id = SubjectID;
                 vPropertyItem.Type = (short)1;
                 vPropertyItem.Value = utf16.GetBytes(vMeta.Subject);
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }
@@ -956,8 +969,9 @@ namespace FastPhotoRenamer.Objects
             {
                 PropertyItem vPropertyItem = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                 vPropertyItem.Id = AuthorIDArtist;
-                vPropertyItem.Type = (short)1;
-                vPropertyItem.Value = utf16.GetBytes(vMeta.Author);
+                vPropertyItem.Type = (short)2;
+                vPropertyItem.Value = System.Text.Encoding.ASCII.GetBytes(vMeta.Author + '\0');
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }
@@ -967,6 +981,7 @@ namespace FastPhotoRenamer.Objects
                 vPropertyItem.Id = KeywordsID;
                 vPropertyItem.Type = (short)1;
                 vPropertyItem.Value = utf16.GetBytes(vMeta.Keywords);
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }
@@ -981,6 +996,7 @@ namespace FastPhotoRenamer.Objects
                 vPropertyItem.Id = CommentsID;
                 vPropertyItem.Type = (short)1;
                 vPropertyItem.Value = utf16.GetBytes(vMeta.Comments);
+                vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
                 save = true;
             }
@@ -1007,11 +1023,14 @@ namespace FastPhotoRenamer.Objects
             if (save)
             {
                 img.Save(vImagePath);
+                // An image loaded here from the path is this method's own.
+                if (vImage == null) img.Dispose();
                 return true;
             }
 
             else
             {
+                if (vImage == null) img.Dispose();
                 return true; //Nothing to save
             }
 
@@ -1192,9 +1211,8 @@ namespace FastPhotoRenamer.Objects
 
 
 
-            // The result only checks that the file exists afterwards, so an existing file returns
-            // true even when nothing was written.
-            if (File.Exists(destinationFile))
+            // True only when the JPEG was written and the file exists afterwards.
+            if (retvalue && File.Exists(destinationFile))
             {
                 retvalue = true;
             }
