@@ -245,15 +245,14 @@ namespace FastPhotoRenamer
 
             if (extension.Length > 0)
             {
-                // The extension is removed with Replace, so every copy of it anywhere in the name
-                // is removed, not just the ending.
-                newName = newName.Replace(extension, "");
+                // Only an ending copy of the extension is removed; the same text elsewhere in the name stays.
+                if (newName.EndsWith(extension, StringComparison.Ordinal)) newName = newName.Substring(0, newName.Length - extension.Length);
             }
             else
             {
-                // If the file type isn't in ImageFileTypes, the whole path becomes the working
-                // name instead of just the file name.
-                newName = vFilePath;
+                // If the file type isn't in ImageFileTypes, the file name without its extension stays
+                // the working name, as the extension is added back on a rename.
+                newName = fname;
             }
 
             if (vDetectDate == true)
@@ -336,12 +335,11 @@ namespace FastPhotoRenamer
                     wDate = dtInFilename.Substring(0, 8).Replace("_", "");
                     wTime = dtInFilename.Substring(9, 6);
                     int lastOccInstr = s.IndexOf(dtInFilename);
-                    DateTime.TryParseExact(wDate, "yyyyMMdd", CultureInfo.InvariantCulture,
-                        DateTimeStyles.AssumeUniversal, out wNewDate);
-                    // ParseExact throws FormatException if the six digits are not a valid time,
-                    // for example "256199". The TryParseExact call above ignores its result, so an
-                    // invalid date leaves wNewDate at DateTime.MinValue.
-                    wNewTime = DateTime.ParseExact(wTime, "HHmmss", null);
+                    // Digits that are not a valid date and time, for example "20191332" or the time
+                    // "256199", leave the original text, as above.
+                    if (!DateTime.TryParseExact(wDate, "yyyyMMdd", CultureInfo.InvariantCulture,
+                        DateTimeStyles.AssumeUniversal, out wNewDate) || !DateTime.TryParseExact(wTime, "HHmmss", null, DateTimeStyles.None, out wNewTime))
+                        return sNewFilename;
                     vValidDate = true;
                     // Plain string Replace swaps every place the date or time digits appear, not
                     // only inside the matched block.
@@ -349,7 +347,7 @@ namespace FastPhotoRenamer
 
                     //remove before
                     var bgTxt = sNewFilename.Substring(0, lastOccInstr);
-                    sNewFilename = sNewFilename.Replace(bgTxt, "");
+                    sNewFilename = sNewFilename.Substring(bgTxt.Length);
                 }
                 return sNewFilename;
             }

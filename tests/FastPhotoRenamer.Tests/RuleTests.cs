@@ -32,13 +32,18 @@ namespace FastPhotoRenamer.Tests
         [InlineData(" a   b  c .jpg", false, false, false, "a b c")]
         // Characters Windows forbids in a name are dropped.
         [InlineData("a:b*c?d\"e<f>g|h.jpg", false, false, false, "abcdefgh")]
-        // An image type is known in any case; any other type leaves the path as the working name.
+        // An image type is known in any case; any other type leaves the name without its extension,
+        // and only an ending copy of the extension goes.
         [InlineData("PHOTO.JPG", false, false, false, "PHOTO")]
         [InlineData("photo.Jpeg", false, false, false, "photo")]
-        [InlineData("notes.txt", false, false, false, "dirnotes.txt")]
-        [InlineData("photo.jpg.txt", false, false, false, "dirphoto.jpg.txt")]
+        [InlineData("notes.txt", false, false, false, "notes")]
+        [InlineData("photo.jpg.txt", false, false, false, "photo.jpg")]
+        [InlineData("Best.jpgs of 2019.jpg", false, false, false, "Best.jpgs of 2019")]
         // Detect Date rewrites a leading yyyyMMdd_HHmmss; the suffix keeps its words.
         [InlineData("20190412_153045_beach.jpg", false, true, true, "2019-04-12 15.30.45 beach")]
+        // Digits that are no valid date or time, at the start or later, leave the name as it is.
+        [InlineData("20191332_153045.jpg", false, false, true, "20191332_153045")]
+        [InlineData("beach 20190412_256199.jpg", false, false, true, "beach 20190412_256199")]
         public void ParsedName_FollowsTheNameOptions(string vName, bool vTitleCase, bool vUnderscores, bool vDetectDate, string vExpected)
         {
             TestEnv.Settings();
