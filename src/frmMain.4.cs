@@ -183,7 +183,8 @@ namespace FastPhotoRenamer
                 
             }
 
-            if (currentImage == null)
+            // Nothing is loaded from a missing path, so the image of an earlier file is not shown again.
+            if (currentImage == null || !File.Exists(vFilePath))
             {
                 return;
             }
@@ -193,9 +194,9 @@ namespace FastPhotoRenamer
 
             pbPreviewImage.BackColor = Color.Black;//set the color to black to give a border effect
 
-            // The old preview is disposed before it is replaced. The preview is always a separate
+            // The old preview is disposed once it has been replaced. The preview is always a separate
             // object, either the embedded thumbnail or a clone, so currentImage survives this.
-            if (pbPreviewImage.Image != null) pbPreviewImage.Image.Dispose();
+            var vOldPreview = pbPreviewImage.Image;
             var vFileSize = new FileInfo(vFilePath).Length;
             var vFileSizeKB = FileFunctions.ConvertBytesToKilobytes(vFileSize);
             var bPreferThumbnails = Settings.Default.PreferThumbnail;
@@ -218,6 +219,7 @@ namespace FastPhotoRenamer
             {
                 pbPreviewImage.Image = (Image)currentImage.Clone();
             }
+            if (vOldPreview != null && vOldPreview != pbPreviewImage.Image) vOldPreview.Dispose();
             sw.Stop();
         }
 

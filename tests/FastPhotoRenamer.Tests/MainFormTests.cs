@@ -399,6 +399,35 @@ namespace FastPhotoRenamer.Tests
         }
 
         [Fact]
+        public void Preview_StaysUsable_WithABrokenThumbnailOrAFileGone()
+        {
+            var s = TestEnv.Settings();
+            s.PreferThumbnail = true;
+            s.MinSizeFileKBForThumbnail = 0;
+            string dir = TestEnv.NewFolder(), b = Path.Combine(dir, "b.jpg");
+            // Little-endian EXIF: IFD0 (Orientation), then IFD1 whose 8 thumbnail bytes are no image.
+            string hex = "457869660000" + "49492A0008000000" + "0100" + "120103000100000001000000" + "1A000000" +
+                "0200" + "010204000100000038000000" + "020204000100000008000000" + "00000000" + "FFD8FFDB00000000";
+            using (var image = new MagickImage(MagickColors.SkyBlue, 64, 48))
+            {
+                image.SetProfile(new ExifProfile(Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(i * 2, 2), 16)).ToArray()));
+                image.Write(b, MagickFormat.Jpeg);
+            }
+            With(TestEnv.Jpeg(dir, "a.jpg"), form =>
+            {
+                var tree = C<TreeView>(form, "treeView1");
+                tree.SelectedNode = Files(tree.Nodes).Single(n => n.Name == b);
+                Assert.Equal(64, form.pbPreviewImage.Image.Width); // a disposed preview throws
+                File.Delete(b);
+                var show = C<CheckBox>(form, "cbShowImage");
+                show.Checked = false;
+                show.Checked = true;
+                Assert.Equal(b, Properties.Settings.Default.LastSelectedFile);
+                Assert.NotEqual(0, form.pbPreviewImage.Image.Width);
+            });
+        }
+
+        [Fact]
         public void Thumbnails_AreAddedToTheFileAndToEveryJpegBelowTheFolder()
         {
             var s = TestEnv.Settings();
