@@ -831,8 +831,8 @@ namespace FastPhotoRenamer
             }
 
             // This is true only when vPath is empty, meaning a folder node, because an empty path
-            // also doesn't exist.
-            if (string.IsNullOrEmpty(vPath) && !File.Exists(vPath))
+            // also doesn't exist. After a tree refresh no node may be selected at all.
+            if (string.IsNullOrEmpty(vPath) && !File.Exists(vPath) && treeView1.SelectedNode != null)
             {
                 treeView1.SelectedNode.Expand();
                 if (treeView1.SelectedNode.NextVisibleNode != null && !rightMouseButtonDown)

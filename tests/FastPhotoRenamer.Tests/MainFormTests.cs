@@ -399,6 +399,23 @@ namespace FastPhotoRenamer.Tests
         }
 
         [Fact]
+        public void TitleCase_WithNoNodeAfterARefresh_KeepsTheOption()
+        {
+            TestEnv.Settings();
+            string dir = TestEnv.NewFolder();
+            TestEnv.Jpeg(dir, "a_b.jpg");
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            With(dir, form =>
+            {
+                var tree = C<TreeView>(form, "treeView1");
+                tree.SelectedNode = tree.Nodes[0].LastNode; // the empty folder, last in the tree
+                TestEnv.Click(form, "btnReloadTree");
+                C<CheckBox>(form, "cbTitleCase").Checked = true;
+                Assert.True(Properties.Settings.Default.DoTitleText);
+            });
+        }
+
+        [Fact]
         public void Preview_StaysUsable_WithABrokenThumbnailOrAFileGone()
         {
             var s = TestEnv.Settings();
