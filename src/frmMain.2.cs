@@ -9,9 +9,10 @@ namespace FastPhotoRenamer
     {
         private void SaveScreenPosition()
         {
-            // A window whose top-left is off every screen is first moved back to a visible spot,
-            // so an unreachable position is never the one saved.
-            if (!ScreenFunctions.IsOnScreenTopLeft(this))
+            // A normal window whose top-left is off every screen is first moved back to a visible
+            // spot, so an unreachable position is never the one saved. A minimised or maximised
+            // window's Location is not its position (Windows puts a minimised one at -32000).
+            if (this.WindowState == FormWindowState.Normal && !ScreenFunctions.IsOnScreenTopLeft(this))
             {
                 ResetPosition();
 
