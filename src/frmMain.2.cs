@@ -111,8 +111,11 @@ namespace FastPhotoRenamer
                 textRect.Height = textSize.Height;
                 // The caption's background is filled first, to blank out the border line running
                 // under the text.
-                e.Graphics.FillRectangle(new SolidBrush(groupMetaTags.BackColor), textRect);
-                e.Graphics.DrawString(groupMetaTags.Text, groupMetaTags.Font, new SolidBrush(groupMetaTags.ForeColor), textRect);
+                using (SolidBrush vBack = new SolidBrush(groupMetaTags.BackColor), vFore = new SolidBrush(groupMetaTags.ForeColor))
+                {
+                    e.Graphics.FillRectangle(vBack, textRect);
+                    e.Graphics.DrawString(groupMetaTags.Text, groupMetaTags.Font, vFore, textRect);
+                }
             }
             catch (Exception)
             {

@@ -673,6 +673,7 @@ namespace FastPhotoRenamer
       if (e.Button != MouseButtons.Right) return;
 
       addGPSDataToolStripMenuItem.Enabled = false;
+      openMapToolStripMenuItem.Enabled = false;
       // Setting from a saved place is offered only when at least one common location exists.
       setFromCommonLocationsToolStripMenuItem.Enabled = (CommonLocations.Count > 0);
 
@@ -723,7 +724,8 @@ namespace FastPhotoRenamer
         ShowWorking();
         // The image is reloaded from disk after geotagging, so the preview and the metadata
         // controls show the file as written, not the object Geotag returned.
-        currentImage = MetadataMain.Geotag(loc.Latitude, loc.Longitude, Properties.Settings.Default.LastSelectedFile);
+        MetadataMain.Geotag(loc.Latitude, loc.Longitude, Properties.Settings.Default.LastSelectedFile).Dispose();
+        if (currentImage != null) currentImage.Dispose();
         currentImage = ImageFunctions.LoadImage(Properties.Settings.Default.LastSelectedFile, bufferSize);
         this.AddResult(true, "Added Metadata: " + FileFunctions.getFilename(Properties.Settings.Default.LastSelectedFile, true));
 
@@ -741,7 +743,8 @@ namespace FastPhotoRenamer
       if ((numLatitude.Value != 0) && (numLongitude.Value != 0))
       {
         ShowWorking();
-        currentImage = MetadataMain.Geotag((double)numLatitude.Value, (double)numLongitude.Value, Properties.Settings.Default.LastSelectedFile);
+        MetadataMain.Geotag((double)numLatitude.Value, (double)numLongitude.Value, Properties.Settings.Default.LastSelectedFile).Dispose();
+        if (currentImage != null) currentImage.Dispose();
         currentImage = ImageFunctions.LoadImage(Properties.Settings.Default.LastSelectedFile, bufferSize);
         this.AddResult(true, "Added Metadata: " + FileFunctions.getFilename(Properties.Settings.Default.LastSelectedFile, true));
 
