@@ -9,9 +9,10 @@ namespace FastPhotoRenamer
     {
         private void SaveScreenPosition()
         {
-            // A window whose top-left is off every screen is first moved back to a visible spot,
-            // so an unreachable position is never the one saved.
-            if (!ScreenFunctions.IsOnScreenTopLeft(this))
+            // A normal window whose top-left is off every screen is first moved back to a visible
+            // spot, so an unreachable position is never the one saved. A minimised or maximised
+            // window's Location is not its position (Windows puts a minimised one at -32000).
+            if (this.WindowState == FormWindowState.Normal && !ScreenFunctions.IsOnScreenTopLeft(this))
             {
                 ResetPosition();
 
@@ -110,8 +111,11 @@ namespace FastPhotoRenamer
                 textRect.Height = textSize.Height;
                 // The caption's background is filled first, to blank out the border line running
                 // under the text.
-                e.Graphics.FillRectangle(new SolidBrush(groupMetaTags.BackColor), textRect);
-                e.Graphics.DrawString(groupMetaTags.Text, groupMetaTags.Font, new SolidBrush(groupMetaTags.ForeColor), textRect);
+                using (SolidBrush vBack = new SolidBrush(groupMetaTags.BackColor), vFore = new SolidBrush(groupMetaTags.ForeColor))
+                {
+                    e.Graphics.FillRectangle(vBack, textRect);
+                    e.Graphics.DrawString(groupMetaTags.Text, groupMetaTags.Font, vFore, textRect);
+                }
             }
             catch (Exception)
             {
