@@ -14,11 +14,11 @@ namespace SimpleContextMenu
         private static string strKeyOLD = @"AllFilesystemObjects\shellex\ContextMenuHandlers\Open With Fast Photo Renamer";
         private static string strKeyIcon = "HKEY_CLASSES_ROOT\\Directory\\shell\\Open With Fast Photo Renamer";
         private static string strClSID = "{C2FBB630-2971-11D1-A18C-00C04FD75D13}";
+        // The folder context menu entry that CreateContextMenuEntry makes and RemoveContextMenuEntry deletes.
+        private const string path = "Directory\\shell\\Open With Fast Photo Renamer";
 
         internal static void CreateContextMenuEntry()
         {
-            const string path = "Directory\\shell\\Open With Fast Photo Renamer";
-
             // This key only checks that Directory\shell opens for writing. If it is null, nothing
             // is created. If it is not null, it is closed and replaced by the verb key.
             var key = Registry.ClassesRoot.OpenSubKey("Directory\\shell\\", true);
@@ -49,7 +49,6 @@ namespace SimpleContextMenu
 
         internal static void RemoveContextMenuEntry()
         {
-            const string path = "Directory\\shell\\Open With Fast Photo Renamer";
             RegistryKey key;
             key = Registry.CurrentUser.OpenSubKey(path, true);
             // The tree that CreateContextMenuEntry made under ClassesRoot is deleted, if it is
