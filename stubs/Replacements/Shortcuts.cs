@@ -1,5 +1,5 @@
 // Stands in for two Windows COM libraries that can't be had here, with only the members that
-// SimpleContextMenu/Program.cs uses: IWshRuntimeLibrary (Windows Script Host: WshShell.CreateShortcut
+// SimpleContextMenu/FileShellExtension.cs uses: IWshRuntimeLibrary (Windows Script Host: WshShell.CreateShortcut
 // and SpecialFolders) and Shell32 (Shell.NameSpace, Folder.ParseName, FolderItem.IsLink/GetLink).
 // A shortcut is a small text file: a "[Shortcut]" line, then Name=Value lines. Paths may use '\'.
 using System;
