@@ -126,9 +126,7 @@ namespace FastPhotoRenamer
 
         private bool isJPG(string VFilePath)
         {
-            bool returnVal = false;
-            returnVal = FileFunctions.getExtension(VFilePath).ToUpper() == ".JPG" || FileFunctions.getExtension(VFilePath).ToUpper() == ".JPEG";
-            return returnVal;
+            return FileFunctions.getExtension(VFilePath).ToUpper() == ".JPG" || FileFunctions.getExtension(VFilePath).ToUpper() == ".JPEG";
         }
 
         private void BgWorkerLoadImage_ProgressChanged(object sender, ProgressChangedEventArgs e)
