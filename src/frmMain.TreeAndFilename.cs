@@ -404,11 +404,11 @@ namespace FastPhotoRenamer
         {
             // LastSelectedFile may be a folder or empty, so this returns without asking.
             if (!File.Exists(Settings.Default.LastSelectedFile)) return;
-            if (MsgBox.Show("Are you sure you want to delete this file?" + Environment.NewLine + Environment.NewLine + Settings.Default.LastSelectedFile.ToString(CultureInfo.InvariantCulture), Properties.Resources.DeleteImage, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+            if (MsgBox.Show("Are you sure you want to delete this file?" + Environment.NewLine + Environment.NewLine + Settings.Default.LastSelectedFile, Properties.Resources.DeleteImage, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 // The file goes to the Recycle Bin, not a permanent delete. The tree is then
                 // rebuilt so the removed node disappears.
-                FileFunctions.DeleteFileToRecycleBin(Settings.Default.LastSelectedFile.ToString(CultureInfo.InvariantCulture));
+                FileFunctions.DeleteFileToRecycleBin(Settings.Default.LastSelectedFile);
                 SetPath(Settings.Default.LastSelectedPath);
                 Search();
                 formChanged = false;
