@@ -810,10 +810,8 @@ namespace FastPhotoRenamer
         internal void doSelectFromTree(string vPath)
         {
             applyingSettings = true;
-            var filename = vPath;
 
-            filename = FileFunctions.getFilename(vPath, false);
-            txtNewFilename.Text = filename;
+            txtNewFilename.Text = FileFunctions.getFilename(vPath, false);
 
             doParseFilename(vPath);
             lblExtension.Text = FileFunctions.getExtension(vPath);
