@@ -427,7 +427,6 @@ namespace FastPhotoRenamer
 
         private void SelectFolder(string vPath)
         {
-            var result = DialogResult.OK;
             var path = vPath;
             ShowWorking();
             var browser = new FolderBrowserDialog()
@@ -436,8 +435,7 @@ namespace FastPhotoRenamer
             };
             if (!string.IsNullOrEmpty(Settings.Default.LastSelectedPath)) browser.SelectedPath = Settings.Default.LastSelectedPath;
             browser.Description = "Please choose the Folder where you want Fast Photo Renamer to start looking for image files to work on. You can change this at any time with the button in the top right.";
-            result = browser.ShowDialog();
-            if (result == DialogResult.OK)
+            if (browser.ShowDialog() == DialogResult.OK)
             {
                 path = browser.SelectedPath;
                 // As a folder argument does, the new folder starts with no file selected, and
