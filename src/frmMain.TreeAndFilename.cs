@@ -481,8 +481,7 @@ namespace FastPhotoRenamer
 
         private string GetFileInfo(string vPath)
         {
-            var vFile = new FileInfo(vPath);
-            return GetFileInfo(vFile);
+            return GetFileInfo(new FileInfo(vPath));
         }
 
         private string GetFileInfo(FileInfo vFile)
