@@ -231,17 +231,15 @@ namespace FastPhotoRenamer
 
         internal string parseFilename(string vFilePath, bool vUseTemplate, bool vUseCamelCase, bool vRemoveUnderscores, string vNamingTemplate, bool vDetectDate, int vCountNum = -1)
         {
-            var extension = string.Empty;
-            extension = FileFunctions.getExtension(vFilePath);
+            var extension = FileFunctions.getExtension(vFilePath);
 
             if (!ImageFunctions.IsFileTypeOK(extension, ImageFileTypes))
             {
                 extension = string.Empty;
             }
 
-            var newName = string.Empty;
             var fname = FileFunctions.getFilename(vFilePath, false);
-            newName = fname;
+            var newName = fname;
 
             if (extension.Length > 0)
             {
