@@ -157,10 +157,10 @@ namespace FastPhotoRenamer
 
             if (!string.IsNullOrEmpty(vFilePath) && File.Exists(vFilePath))
             {
-                var vFileSizeMB = FileFunctions.FileSize(vFilePath);
+                var vFileSizeBytes = FileFunctions.FileSize(vFilePath);
                 // The loading label is shown only for large files or when photo location is on,
                 // because those are the slow loads.
-                if (FileFunctions.ConvertBytesToMegabytes(vFileSizeMB) > LargeFileMB || Settings.Default.UsePhotoLocation)
+                if (FileFunctions.ConvertBytesToMegabytes(vFileSizeBytes) > LargeFileMB || Settings.Default.UsePhotoLocation)
                 {
                     lblLoading.Visible = true;
                     lblLoading.Refresh();
