@@ -921,11 +921,11 @@ namespace FastPhotoRenamer
                 {
                     ShowWorking();
                 }
-                var vfStart = ImageMagickExt.LosslessCompression(vPath);
+                var vfSaved = ImageMagickExt.LosslessCompression(vPath);
                 // This ratio is the value from LosslessCompression divided by the original size,
                 // shown as a percentage rounded to two places.
-                var vRatio = (float)vfStart / (float)vfBefore;
-                AddResult(vfStart > 0, "Lossless Compression saved " + Math.Round(vRatio * 100, 2).ToString() + "% (" + string.Format("{0:n}", SizeBytesToMB(vfStart)) + " MB) " + FileFunctions.getFilename(vPath, true));
+                var vRatio = (float)vfSaved / (float)vfBefore;
+                AddResult(vfSaved > 0, "Lossless Compression saved " + Math.Round(vRatio * 100, 2).ToString() + "% (" + string.Format("{0:n}", SizeBytesToMB(vfSaved)) + " MB) " + FileFunctions.getFilename(vPath, true));
                 return true;
             }
             catch (Exception)
