@@ -332,7 +332,7 @@ namespace FastPhotoRenamer
                 {
                     wDate = dtInFilename.Substring(0, 8).Replace("_", "");
                     wTime = dtInFilename.Substring(9, 6);
-                    int lastOccInstr = s.IndexOf(dtInFilename);
+                    int firstOccInstr = s.IndexOf(dtInFilename);
                     // Digits that are not a valid date and time, for example "20191332" or the time
                     // "256199", leave the original text, as above.
                     if (!DateTime.TryParseExact(wDate, "yyyyMMdd", CultureInfo.InvariantCulture,
@@ -344,7 +344,7 @@ namespace FastPhotoRenamer
                     sNewFilename = s.Replace(wDate, wNewDate.ToString("yyyy-MM-dd")).Replace(wTime, wNewTime.ToString("HH.mm.ss"));
 
                     //remove before
-                    var bgTxt = sNewFilename.Substring(0, lastOccInstr);
+                    var bgTxt = sNewFilename.Substring(0, firstOccInstr);
                     sNewFilename = sNewFilename.Substring(bgTxt.Length);
                 }
                 return sNewFilename;
