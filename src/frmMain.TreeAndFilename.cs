@@ -344,8 +344,7 @@ namespace FastPhotoRenamer
                     sNewFilename = s.Replace(wDate, wNewDate.ToString("yyyy-MM-dd")).Replace(wTime, wNewTime.ToString("HH.mm.ss"));
 
                     //remove before
-                    var bgTxt = sNewFilename.Substring(0, firstOccInstr);
-                    sNewFilename = sNewFilename.Substring(bgTxt.Length);
+                    sNewFilename = sNewFilename.Substring(firstOccInstr);
                 }
                 return sNewFilename;
             }
