@@ -353,7 +353,7 @@ namespace FastPhotoRenamer
         internal void doParseFilename(string vFilePath, int vCountNum = -1)
         {
             //Store the currently selected state
-            var r = applyingSettings;
+            var bApplyingSettings = applyingSettings;
 
             //and temporarily set it to true so that switching the file does not trigger a text changed event for the Filename textbox
             applyingSettings = true;
@@ -367,7 +367,7 @@ namespace FastPhotoRenamer
             txtNewFilename.SelectionStart = s;
 
             //Restore the applying settings to its previous state
-            applyingSettings = r;
+            applyingSettings = bApplyingSettings;
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace FastPhotoRenamer
         internal void SetPath(string vPath)
         {
             if (string.IsNullOrEmpty(vPath)) return;
-            var r = applyingSettings;
+            var bApplyingSettings = applyingSettings;
             var directoryInfo = new DirectoryInfo(vPath);
             if (directoryInfo.Exists)
             {
@@ -473,7 +473,7 @@ namespace FastPhotoRenamer
                 applyingSettings = false;
                 HideWorking();
             }
-            applyingSettings = r;
+            applyingSettings = bApplyingSettings;
         }
 
         private string GetFileInfo(string vPath)
