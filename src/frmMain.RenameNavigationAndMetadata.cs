@@ -687,7 +687,7 @@ namespace FastPhotoRenamer
                     {
                         if (!fph.Default.KeepSubject)
                         {
-                            txtSubject.Text = encoding.GetString((byte[])value.GetValue()).ToString().Trim();
+                            txtSubject.Text = encoding.GetString((byte[])value.GetValue()).Trim();
                             txtSubject.BackColor = colourDarkest;
                         }
                         else
@@ -702,7 +702,7 @@ namespace FastPhotoRenamer
                     {
                         if (!fph.Default.KeepKeywords)
                         {
-                            txtKeywords.Text = encoding.GetString((byte[])value3.GetValue()).ToString().Trim();
+                            txtKeywords.Text = encoding.GetString((byte[])value3.GetValue()).Trim();
                             txtKeywords.BackColor = colourDarkest;
                         }
                         else
@@ -717,7 +717,7 @@ namespace FastPhotoRenamer
                     {
                         if (!fph.Default.KeepTitle)
                         {
-                            txtTitle.Text = encoding.GetString((byte[])value4.GetValue()).ToString().Trim();
+                            txtTitle.Text = encoding.GetString((byte[])value4.GetValue()).Trim();
                             txtTitle.BackColor = colourDarkest;
                         }
                         else
@@ -761,7 +761,7 @@ namespace FastPhotoRenamer
                             }
                             catch (Exception)
                             {
-                                newStar = int.Parse((encoding.GetString((byte[])value5.GetValue()).ToString()));
+                                newStar = int.Parse((encoding.GetString((byte[])value5.GetValue())));
                             }
 
                             starRatingControl1.SelectedStar = newStar;
