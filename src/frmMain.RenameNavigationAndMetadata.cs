@@ -634,12 +634,12 @@ namespace FastPhotoRenamer
                     }
                     else //Maybe "Artist"...
                     {
-                        IExifValue value2 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Artist);
-                        if (value2 != null)
+                        IExifValue artistValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Artist);
+                        if (artistValue != null)
                         {
                             if (!fph.Default.KeepAuthor)
                             {
-                                txtAuthor.Text = value2.GetValue().ToString().Trim();
+                                txtAuthor.Text = artistValue.GetValue().ToString().Trim();
                                 txtAuthor.BackColor = colourDarkest;
                             }
                             else
@@ -666,12 +666,12 @@ namespace FastPhotoRenamer
                     }
                     else //Maybe "UserComment"...
                     {
-                        IExifValue value2 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.UserComment);
-                        if (value2 != null)
+                        IExifValue userCommentValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.UserComment);
+                        if (userCommentValue != null)
                         {
                             if (!fph.Default.KeepComments)
                             {
-                                txtComments.Text = value2.GetValue().ToString().Trim();
+                                txtComments.Text = userCommentValue.GetValue().ToString().Trim();
                                 txtComments.BackColor = colourDarkest;
                             }
                             else
@@ -697,12 +697,12 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value3 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPKeywords);
-                    if (value3 != null)
+                    IExifValue keywordsValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPKeywords);
+                    if (keywordsValue != null)
                     {
                         if (!fph.Default.KeepKeywords)
                         {
-                            txtKeywords.Text = encoding.GetString((byte[])value3.GetValue()).Trim();
+                            txtKeywords.Text = encoding.GetString((byte[])keywordsValue.GetValue()).Trim();
                             txtKeywords.BackColor = colourDarkest;
                         }
                         else
@@ -712,12 +712,12 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value4 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPTitle);
-                    if (value4 != null)
+                    IExifValue titleValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPTitle);
+                    if (titleValue != null)
                     {
                         if (!fph.Default.KeepTitle)
                         {
-                            txtTitle.Text = encoding.GetString((byte[])value4.GetValue()).Trim();
+                            txtTitle.Text = encoding.GetString((byte[])titleValue.GetValue()).Trim();
                             txtTitle.BackColor = colourDarkest;
                         }
                         else
@@ -728,12 +728,12 @@ namespace FastPhotoRenamer
                     }
                     else
                     {
-                        IExifValue value6 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.ImageDescription);
-                        if (value6 != null)
+                        IExifValue imageDescriptionValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.ImageDescription);
+                        if (imageDescriptionValue != null)
                         {
                             if (!fph.Default.KeepTitle)
                             {
-                                txtTitle.Text = value6.GetValue().ToString().Trim();
+                                txtTitle.Text = imageDescriptionValue.GetValue().ToString().Trim();
                                 txtTitle.BackColor = colourDarkest;
                             }
                             else
@@ -744,11 +744,11 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value5 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Rating);
+                    IExifValue ratingValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Rating);
 
                     //Gold Star Rating....-----
-                    IExifValue value7 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.RatingPercent);
-                    if (value5 != null)
+                    IExifValue ratingPercentValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.RatingPercent);
+                    if (ratingValue != null)
                     {
                         if (!fph.Default.KeepRating)
                         {
@@ -757,11 +757,11 @@ namespace FastPhotoRenamer
                             // UTF-16 bytes, and a value that fails both ways throws.
                             try
                             {
-                                newStar = int.Parse(value5.GetValue().ToString());
+                                newStar = int.Parse(ratingValue.GetValue().ToString());
                             }
                             catch (Exception)
                             {
-                                newStar = int.Parse((encoding.GetString((byte[])value5.GetValue())));
+                                newStar = int.Parse((encoding.GetString((byte[])ratingValue.GetValue())));
                             }
 
                             starRatingControl1.SelectedStar = newStar;
@@ -776,12 +776,12 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value8 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Copyright);
-                    if (value8 != null)
+                    IExifValue copyrightValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Copyright);
+                    if (copyrightValue != null)
                     {
                         if (!fph.Default.KeepCopyright)
                         {
-                            txtCopyright.Text = value8.GetValue().ToString().Trim();
+                            txtCopyright.Text = copyrightValue.GetValue().ToString().Trim();
                             txtCopyright.BackColor = colourDarkest;
                         }
                         else
@@ -791,8 +791,8 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value9 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeOriginal);
-                    if (value9 != null)
+                    IExifValue dateOriginalValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeOriginal);
+                    if (dateOriginalValue != null)
                     {
 
                         if (!fph.Default.KeepDateOriginal)
@@ -800,7 +800,7 @@ namespace FastPhotoRenamer
                             // EXIF dates use the form yyyy:MM:dd HH:mm:ss, for example "2020:05:17
                             // 14:03:09". Any other form, or the zeros some cameras write, leaves the
                             // placeholder date, as for a file with no date.
-                            if (DateTime.TryParseExact(value9.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
+                            if (DateTime.TryParseExact(dateOriginalValue.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
                             {
                                 dtpDateOriginal.Value = metaDate;
                                 dtpTimeOriginal.Value = metaDate;
@@ -814,12 +814,12 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value10 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeDigitized);
-                    if (value10 != null)
+                    IExifValue dateDigitizedValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeDigitized);
+                    if (dateDigitizedValue != null)
                     {
                         if (!fph.Default.KeepDateDigitized)
                         {
-                            if (DateTime.TryParseExact(value10.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
+                            if (DateTime.TryParseExact(dateDigitizedValue.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
                             {
                                 dtpDateDigitized.Value = metaDate;
                                 dtpTimeDigitized.Value = metaDate;
@@ -861,8 +861,8 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value11 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLatitude);
-                    IExifValue value12 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLongitude);
+                    IExifValue gpsLatitudeValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLatitude);
+                    IExifValue gpsLongitudeValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLongitude);
                     if (fph.Default.UsePhotoLocation)
                     {
                         gpsCoords = MetadataMain.ExtractGPSData(currentImage);
