@@ -612,10 +612,10 @@ namespace FastPhotoRenamer
                         colourBorder = colourAlertGreen;
                     }
 
-                    IExifProfile markProfile = ReadExif(fph.Default.LastSelectedFile);
-                    if (markProfile == null) markProfile = new ExifProfile(fph.Default.LastSelectedFile);
+                    IExifProfile profile = ReadExif(fph.Default.LastSelectedFile);
+                    if (profile == null) profile = new ExifProfile(fph.Default.LastSelectedFile);
                     //must check for value in enumerable...
-                    IExifValue value = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPAuthor);
+                    IExifValue value = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPAuthor);
                     if (value != null)
                     {
                         // A Keep* setting overrides the file's value with the saved text, and the
@@ -634,7 +634,7 @@ namespace FastPhotoRenamer
                     }
                     else //Maybe "Artist"...
                     {
-                        IExifValue artistValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Artist);
+                        IExifValue artistValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.Artist);
                         if (artistValue != null)
                         {
                             if (!fph.Default.KeepAuthor)
@@ -650,7 +650,7 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    value = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPComment);
+                    value = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPComment);
                     if (value != null)
                     {
                         if (!fph.Default.KeepComments)
@@ -666,7 +666,7 @@ namespace FastPhotoRenamer
                     }
                     else //Maybe "UserComment"...
                     {
-                        IExifValue userCommentValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.UserComment);
+                        IExifValue userCommentValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.UserComment);
                         if (userCommentValue != null)
                         {
                             if (!fph.Default.KeepComments)
@@ -682,7 +682,7 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    value = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPSubject);
+                    value = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPSubject);
                     if (value != null)
                     {
                         if (!fph.Default.KeepSubject)
@@ -697,7 +697,7 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue keywordsValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPKeywords);
+                    IExifValue keywordsValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPKeywords);
                     if (keywordsValue != null)
                     {
                         if (!fph.Default.KeepKeywords)
@@ -712,7 +712,7 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue titleValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPTitle);
+                    IExifValue titleValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPTitle);
                     if (titleValue != null)
                     {
                         if (!fph.Default.KeepTitle)
@@ -728,7 +728,7 @@ namespace FastPhotoRenamer
                     }
                     else
                     {
-                        IExifValue imageDescriptionValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.ImageDescription);
+                        IExifValue imageDescriptionValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.ImageDescription);
                         if (imageDescriptionValue != null)
                         {
                             if (!fph.Default.KeepTitle)
@@ -744,10 +744,10 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue ratingValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Rating);
+                    IExifValue ratingValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.Rating);
 
                     //Gold Star Rating....-----
-                    IExifValue ratingPercentValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.RatingPercent);
+                    IExifValue ratingPercentValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.RatingPercent);
                     if (ratingValue != null)
                     {
                         if (!fph.Default.KeepRating)
@@ -776,7 +776,7 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue copyrightValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Copyright);
+                    IExifValue copyrightValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.Copyright);
                     if (copyrightValue != null)
                     {
                         if (!fph.Default.KeepCopyright)
@@ -791,7 +791,7 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue dateOriginalValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeOriginal);
+                    IExifValue dateOriginalValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeOriginal);
                     if (dateOriginalValue != null)
                     {
 
@@ -814,7 +814,7 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue dateDigitizedValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeDigitized);
+                    IExifValue dateDigitizedValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeDigitized);
                     if (dateDigitizedValue != null)
                     {
                         if (!fph.Default.KeepDateDigitized)
@@ -861,8 +861,8 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue gpsLatitudeValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLatitude);
-                    IExifValue gpsLongitudeValue = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLongitude);
+                    IExifValue gpsLatitudeValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLatitude);
+                    IExifValue gpsLongitudeValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLongitude);
                     if (fph.Default.UsePhotoLocation)
                     {
                         gpsCoords = MetadataMain.ExtractGPSData(currentImage);
