@@ -65,15 +65,15 @@ namespace FastPhotoRenamer
             if (fph.Default.DoUseTemplate) doParseFilename(fph.Default.LastSelectedFile, -1);
 
             //Make sure we didn't cancel saving...
-            string savedTemplate = $"{StringFunctions.ReplaceExcessSpaces(txtNewFilename.Text, " ")}{lblExtension.Text}";
+            string savedFilename = $"{StringFunctions.ReplaceExcessSpaces(txtNewFilename.Text, " ")}{lblExtension.Text}";
             // The rename runs only when the trimmed box text differs in length from the current
             // base name, or the current path no longer contains the spaced-normalised name plus
             // extension; otherwise the name is unchanged and nothing is touched.
             if (txtNewFilename.Text.Trim().Length != FileFunctions.getFilename(fph.Default.LastSelectedFile, false).Length
-                || !fph.Default.LastSelectedFile.Contains(savedTemplate))
+                || !fph.Default.LastSelectedFile.Contains(savedFilename))
             {
                 //Check to see the filename is valid...
-                if (0 <= savedTemplate.IndexOfAny(Path.GetInvalidFileNameChars()))
+                if (0 <= savedFilename.IndexOfAny(Path.GetInvalidFileNameChars()))
                 {
                     // An invalid name is dropped without a message when messages are off, so a
                     // batch save just skips the file.
@@ -82,15 +82,15 @@ namespace FastPhotoRenamer
                 }
                 else
                 {
-                    string originalTemplate = $"{FileFunctions.getFilename(fph.Default.LastSelectedFile, false)}{lblExtension.Text}";
+                    string originalFilename = $"{FileFunctions.getFilename(fph.Default.LastSelectedFile, false)}{lblExtension.Text}";
 
                     // If the target already exists, the only feedback is a beep and the file keeps
                     // its name. This also covers a target that differs from the source only in
                     // case, since File.Exists does not tell the two apart.
-                    bool blnExists = File.Exists(Path.GetDirectoryName(fph.Default.LastSelectedFile) + @"\" + savedTemplate);
+                    bool blnExists = File.Exists(Path.GetDirectoryName(fph.Default.LastSelectedFile) + @"\" + savedFilename);
 
                     // same is computed here but nothing below reads it.
-                    bool same = savedTemplate.Equals(originalTemplate);
+                    bool same = savedFilename.Equals(originalFilename);
 
                     if (blnExists)
                     {
@@ -99,7 +99,7 @@ namespace FastPhotoRenamer
                     else
                     {
                         FileFunctions.RenameResult ret = FileFunctions.RenameResult.NotStarted;
-                        string newFilename = Directory.GetParent(fph.Default.LastSelectedFile)?.ToString() + @"\" + savedTemplate;
+                        string newFilename = Directory.GetParent(fph.Default.LastSelectedFile)?.ToString() + @"\" + savedFilename;
 
 
                         string result = doRename
