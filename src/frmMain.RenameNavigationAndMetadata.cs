@@ -216,17 +216,17 @@ namespace FastPhotoRenamer
 
             // On NoChange this returns an empty string, not the old name. The Error branch below
             // it cannot be reached because errors already returned above.
-            string sempty = string.Empty;
+            string returnPath = string.Empty;
             if (success == FileFunctions.RenameResult.Success)
             {
-                sempty = newFilenamePath;
+                returnPath = newFilenamePath;
             }
             else if (success == FileFunctions.RenameResult.Error)
             {
-                sempty = vOldFilename;
+                returnPath = vOldFilename;
             }
 
-            return sempty;
+            return returnPath;
         }
 
         /// <summary>
