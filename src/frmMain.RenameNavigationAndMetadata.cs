@@ -183,30 +183,30 @@ namespace FastPhotoRenamer
                 return newFilenamePath;
             }
 
-            FileFunctions.RenameResult success = FileFunctions.RenameFile(vOldFilename, newFilenamePath);
+            FileFunctions.RenameResult renameResult = FileFunctions.RenameFile(vOldFilename, newFilenamePath);
 
             string strSuccess = "Success";
-            if (success == FileFunctions.RenameResult.Error)
+            if (renameResult == FileFunctions.RenameResult.Error)
                 strSuccess = "Error";
-            if (success == FileFunctions.RenameResult.NoChange)
+            if (renameResult == FileFunctions.RenameResult.NoChange)
                 strSuccess = "No change to filename";
 
             // In the log and the results panel, NoChange counts as success. Only Error is recorded
             // as a failure.
             if (fph.Default.UseLog)
                 Log.AddLog(true, DateTime.Now, vOldFilename, newFilenamePath,
-                    success == FileFunctions.RenameResult.Success || success == FileFunctions.RenameResult.NoChange,
+                    renameResult == FileFunctions.RenameResult.Success || renameResult == FileFunctions.RenameResult.NoChange,
                     false, strSuccess);
 
-            AddResult(success == FileFunctions.RenameResult.Success || success == FileFunctions.RenameResult.NoChange,
+            AddResult(renameResult == FileFunctions.RenameResult.Success || renameResult == FileFunctions.RenameResult.NoChange,
                 "Rename: " + vOldFilename + " => " + newFilenamePath);
 
 
-            vResult = success;
+            vResult = renameResult;
 
             // On an error the new path is returned, but the caller checks the result and keeps the
             // old path.
-            if (success == FileFunctions.RenameResult.Error)
+            if (renameResult == FileFunctions.RenameResult.Error)
             {
                 if (vShowMessages) MessageBox.Show(
             "Sorry, there was a problem renaming the filename. Please re-load the folder, and try again.", "Problem",
@@ -217,11 +217,11 @@ namespace FastPhotoRenamer
             // On NoChange this returns an empty string, not the old name. The Error branch below
             // it cannot be reached because errors already returned above.
             string returnPath = string.Empty;
-            if (success == FileFunctions.RenameResult.Success)
+            if (renameResult == FileFunctions.RenameResult.Success)
             {
                 returnPath = newFilenamePath;
             }
-            else if (success == FileFunctions.RenameResult.Error)
+            else if (renameResult == FileFunctions.RenameResult.Error)
             {
                 returnPath = vOldFilename;
             }
