@@ -483,11 +483,11 @@ namespace FastPhotoRenamer
 
             // A node counts as a file only when it has a non-empty Name. Folder nodes have an
             // empty Name.
-            bool isNode = false;
+            bool isFileNode = false;
             {
-                isNode = treeView1.SelectedNode != null && !String.IsNullOrEmpty(treeView1.SelectedNode.Name);
+                isFileNode = treeView1.SelectedNode != null && !String.IsNullOrEmpty(treeView1.SelectedNode.Name);
 
-                setControls(isNode);
+                setControls(isFileNode);
                 // If loading was already shown when this started, the indicator is left on for the
                 // caller to hide.
                 bool alreadyLoading = tslWorking.Visible;
@@ -495,7 +495,7 @@ namespace FastPhotoRenamer
                 ShowWorking();
                 {
 
-                    if (isNode)
+                    if (isFileNode)
                     {
                         doSelectFromTree(treeView1.SelectedNode.Name);
                     }
