@@ -571,7 +571,7 @@ namespace FastPhotoRenamer
         {
             // The caller's applyingSettings value is put back at the end, so calls inside an outer
             // settings pass do not clear the flag too early.
-            bool doApplyingSettings = applyingSettings;
+            bool wasApplyingSettings = applyingSettings;
 
             applyingSettings = true;
             bool gotSomething = false;
@@ -912,7 +912,7 @@ namespace FastPhotoRenamer
             groupMetaTags.Refresh();
             // The outer applyingSettings state is restored only after every control has been
             // filled.
-            applyingSettings = doApplyingSettings;
+            applyingSettings = wasApplyingSettings;
         }
 
         /// <summary>
