@@ -245,21 +245,21 @@ namespace FastPhotoRenamer
           }
 
           string filepath = s;
-          string filepath2 = Path.GetDirectoryName(s);
+          string folderPath = Path.GetDirectoryName(s);
 
           if (File.Exists(filepath) && (FileFunctions.getFilename(filepath, true).Length > 0))
           {
             Properties.Settings.Default.LastSelectedFile = filepath;
-            Properties.Settings.Default.LastSelectedPath = filepath2;
+            Properties.Settings.Default.LastSelectedPath = folderPath;
             Properties.Settings.Default.Save();
           }
           // A folder argument clears LastSelectedFile so that no file from a previously chosen
           // folder stays selected.
-          filepath2 = s;
-          if (Directory.Exists(filepath2))
+          folderPath = s;
+          if (Directory.Exists(folderPath))
           {
             Properties.Settings.Default.LastSelectedFile = string.Empty;
-            Properties.Settings.Default.LastSelectedPath = filepath2;
+            Properties.Settings.Default.LastSelectedPath = folderPath;
             Properties.Settings.Default.Save();
           }
         }
