@@ -65,15 +65,15 @@ namespace FastPhotoRenamer
             if (fph.Default.DoUseTemplate) doParseFilename(fph.Default.LastSelectedFile, -1);
 
             //Make sure we didn't cancel saving...
-            string savedTemplate = $"{StringFunctions.ReplaceExcessSpaces(txtNewFilename.Text, " ")}{lblExtension.Text}";
+            string savedFilename = $"{StringFunctions.ReplaceExcessSpaces(txtNewFilename.Text, " ")}{lblExtension.Text}";
             // The rename runs only when the trimmed box text differs in length from the current
             // base name, or the current path no longer contains the spaced-normalised name plus
             // extension; otherwise the name is unchanged and nothing is touched.
             if (txtNewFilename.Text.Trim().Length != FileFunctions.getFilename(fph.Default.LastSelectedFile, false).Length
-                || !fph.Default.LastSelectedFile.Contains(savedTemplate))
+                || !fph.Default.LastSelectedFile.Contains(savedFilename))
             {
                 //Check to see the filename is valid...
-                if (0 <= savedTemplate.IndexOfAny(Path.GetInvalidFileNameChars()))
+                if (0 <= savedFilename.IndexOfAny(Path.GetInvalidFileNameChars()))
                 {
                     // An invalid name is dropped without a message when messages are off, so a
                     // batch save just skips the file.
@@ -82,15 +82,15 @@ namespace FastPhotoRenamer
                 }
                 else
                 {
-                    string originalTemplate = $"{FileFunctions.getFilename(fph.Default.LastSelectedFile, false)}{lblExtension.Text}";
+                    string originalFilename = $"{FileFunctions.getFilename(fph.Default.LastSelectedFile, false)}{lblExtension.Text}";
 
                     // If the target already exists, the only feedback is a beep and the file keeps
                     // its name. This also covers a target that differs from the source only in
                     // case, since File.Exists does not tell the two apart.
-                    bool blnExists = File.Exists(Path.GetDirectoryName(fph.Default.LastSelectedFile) + @"\" + savedTemplate);
+                    bool blnExists = File.Exists(Path.GetDirectoryName(fph.Default.LastSelectedFile) + @"\" + savedFilename);
 
                     // same is computed here but nothing below reads it.
-                    bool same = savedTemplate.Equals(originalTemplate);
+                    bool same = savedFilename.Equals(originalFilename);
 
                     if (blnExists)
                     {
@@ -99,7 +99,7 @@ namespace FastPhotoRenamer
                     else
                     {
                         FileFunctions.RenameResult ret = FileFunctions.RenameResult.NotStarted;
-                        string newFilename = Directory.GetParent(fph.Default.LastSelectedFile)?.ToString() + @"\" + savedTemplate;
+                        string newFilename = Directory.GetParent(fph.Default.LastSelectedFile)?.ToString() + @"\" + savedFilename;
 
 
                         string result = doRename
@@ -183,30 +183,30 @@ namespace FastPhotoRenamer
                 return newFilenamePath;
             }
 
-            FileFunctions.RenameResult success = FileFunctions.RenameFile(vOldFilename, newFilenamePath);
+            FileFunctions.RenameResult renameResult = FileFunctions.RenameFile(vOldFilename, newFilenamePath);
 
             string strSuccess = "Success";
-            if (success == FileFunctions.RenameResult.Error)
+            if (renameResult == FileFunctions.RenameResult.Error)
                 strSuccess = "Error";
-            if (success == FileFunctions.RenameResult.NoChange)
+            if (renameResult == FileFunctions.RenameResult.NoChange)
                 strSuccess = "No change to filename";
 
             // In the log and the results panel, NoChange counts as success. Only Error is recorded
             // as a failure.
             if (fph.Default.UseLog)
                 Log.AddLog(true, DateTime.Now, vOldFilename, newFilenamePath,
-                    success == FileFunctions.RenameResult.Success || success == FileFunctions.RenameResult.NoChange,
+                    renameResult == FileFunctions.RenameResult.Success || renameResult == FileFunctions.RenameResult.NoChange,
                     false, strSuccess);
 
-            AddResult(success == FileFunctions.RenameResult.Success || success == FileFunctions.RenameResult.NoChange,
+            AddResult(renameResult == FileFunctions.RenameResult.Success || renameResult == FileFunctions.RenameResult.NoChange,
                 "Rename: " + vOldFilename + " => " + newFilenamePath);
 
 
-            vResult = success;
+            vResult = renameResult;
 
             // On an error the new path is returned, but the caller checks the result and keeps the
             // old path.
-            if (success == FileFunctions.RenameResult.Error)
+            if (renameResult == FileFunctions.RenameResult.Error)
             {
                 if (vShowMessages) MessageBox.Show(
             "Sorry, there was a problem renaming the filename. Please re-load the folder, and try again.", "Problem",
@@ -216,17 +216,17 @@ namespace FastPhotoRenamer
 
             // On NoChange this returns an empty string, not the old name. The Error branch below
             // it cannot be reached because errors already returned above.
-            string sempty = string.Empty;
-            if (success == FileFunctions.RenameResult.Success)
+            string returnPath = string.Empty;
+            if (renameResult == FileFunctions.RenameResult.Success)
             {
-                sempty = newFilenamePath;
+                returnPath = newFilenamePath;
             }
-            else if (success == FileFunctions.RenameResult.Error)
+            else if (renameResult == FileFunctions.RenameResult.Error)
             {
-                sempty = vOldFilename;
+                returnPath = vOldFilename;
             }
 
-            return sempty;
+            return returnPath;
         }
 
         /// <summary>
@@ -483,11 +483,11 @@ namespace FastPhotoRenamer
 
             // A node counts as a file only when it has a non-empty Name. Folder nodes have an
             // empty Name.
-            bool isNode = false;
+            bool isFileNode = false;
             {
-                isNode = treeView1.SelectedNode != null && !String.IsNullOrEmpty(treeView1.SelectedNode.Name);
+                isFileNode = treeView1.SelectedNode != null && !String.IsNullOrEmpty(treeView1.SelectedNode.Name);
 
-                setControls(isNode);
+                setControls(isFileNode);
                 // If loading was already shown when this started, the indicator is left on for the
                 // caller to hide.
                 bool alreadyLoading = tslWorking.Visible;
@@ -495,7 +495,7 @@ namespace FastPhotoRenamer
                 ShowWorking();
                 {
 
-                    if (isNode)
+                    if (isFileNode)
                     {
                         doSelectFromTree(treeView1.SelectedNode.Name);
                     }
@@ -571,7 +571,7 @@ namespace FastPhotoRenamer
         {
             // The caller's applyingSettings value is put back at the end, so calls inside an outer
             // settings pass do not clear the flag too early.
-            bool doApplyingSettings = applyingSettings;
+            bool wasApplyingSettings = applyingSettings;
 
             applyingSettings = true;
             bool gotSomething = false;
@@ -612,10 +612,10 @@ namespace FastPhotoRenamer
                         colourBorder = colourAlertGreen;
                     }
 
-                    IExifProfile markProfile = ReadExif(fph.Default.LastSelectedFile);
-                    if (markProfile == null) markProfile = new ExifProfile(fph.Default.LastSelectedFile);
+                    IExifProfile profile = ReadExif(fph.Default.LastSelectedFile);
+                    if (profile == null) profile = new ExifProfile(fph.Default.LastSelectedFile);
                     //must check for value in enumerable...
-                    IExifValue value = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPAuthor);
+                    IExifValue value = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPAuthor);
                     if (value != null)
                     {
                         // A Keep* setting overrides the file's value with the saved text, and the
@@ -634,12 +634,12 @@ namespace FastPhotoRenamer
                     }
                     else //Maybe "Artist"...
                     {
-                        IExifValue value2 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Artist);
-                        if (value2 != null)
+                        IExifValue artistValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.Artist);
+                        if (artistValue != null)
                         {
                             if (!fph.Default.KeepAuthor)
                             {
-                                txtAuthor.Text = value2.GetValue().ToString().Trim();
+                                txtAuthor.Text = artistValue.GetValue().ToString().Trim();
                                 txtAuthor.BackColor = colourDarkest;
                             }
                             else
@@ -650,7 +650,7 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    value = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPComment);
+                    value = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPComment);
                     if (value != null)
                     {
                         if (!fph.Default.KeepComments)
@@ -666,12 +666,12 @@ namespace FastPhotoRenamer
                     }
                     else //Maybe "UserComment"...
                     {
-                        IExifValue value2 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.UserComment);
-                        if (value2 != null)
+                        IExifValue userCommentValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.UserComment);
+                        if (userCommentValue != null)
                         {
                             if (!fph.Default.KeepComments)
                             {
-                                txtComments.Text = value2.GetValue().ToString().Trim();
+                                txtComments.Text = userCommentValue.GetValue().ToString().Trim();
                                 txtComments.BackColor = colourDarkest;
                             }
                             else
@@ -682,12 +682,12 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    value = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPSubject);
+                    value = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPSubject);
                     if (value != null)
                     {
                         if (!fph.Default.KeepSubject)
                         {
-                            txtSubject.Text = encoding.GetString((byte[])value.GetValue()).ToString().Trim();
+                            txtSubject.Text = encoding.GetString((byte[])value.GetValue()).Trim();
                             txtSubject.BackColor = colourDarkest;
                         }
                         else
@@ -697,12 +697,12 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value3 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPKeywords);
-                    if (value3 != null)
+                    IExifValue keywordsValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPKeywords);
+                    if (keywordsValue != null)
                     {
                         if (!fph.Default.KeepKeywords)
                         {
-                            txtKeywords.Text = encoding.GetString((byte[])value3.GetValue()).ToString().Trim();
+                            txtKeywords.Text = encoding.GetString((byte[])keywordsValue.GetValue()).Trim();
                             txtKeywords.BackColor = colourDarkest;
                         }
                         else
@@ -712,12 +712,12 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value4 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPTitle);
-                    if (value4 != null)
+                    IExifValue titleValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.XPTitle);
+                    if (titleValue != null)
                     {
                         if (!fph.Default.KeepTitle)
                         {
-                            txtTitle.Text = encoding.GetString((byte[])value4.GetValue()).ToString().Trim();
+                            txtTitle.Text = encoding.GetString((byte[])titleValue.GetValue()).Trim();
                             txtTitle.BackColor = colourDarkest;
                         }
                         else
@@ -728,12 +728,12 @@ namespace FastPhotoRenamer
                     }
                     else
                     {
-                        IExifValue value6 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.ImageDescription);
-                        if (value6 != null)
+                        IExifValue imageDescriptionValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.ImageDescription);
+                        if (imageDescriptionValue != null)
                         {
                             if (!fph.Default.KeepTitle)
                             {
-                                txtTitle.Text = value6.GetValue().ToString().Trim();
+                                txtTitle.Text = imageDescriptionValue.GetValue().ToString().Trim();
                                 txtTitle.BackColor = colourDarkest;
                             }
                             else
@@ -744,11 +744,11 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value5 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Rating);
+                    IExifValue ratingValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.Rating);
 
                     //Gold Star Rating....-----
-                    IExifValue value7 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.RatingPercent);
-                    if (value5 != null)
+                    IExifValue ratingPercentValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.RatingPercent);
+                    if (ratingValue != null)
                     {
                         if (!fph.Default.KeepRating)
                         {
@@ -757,11 +757,11 @@ namespace FastPhotoRenamer
                             // UTF-16 bytes, and a value that fails both ways throws.
                             try
                             {
-                                newStar = int.Parse(value5.GetValue().ToString());
+                                newStar = int.Parse(ratingValue.GetValue().ToString());
                             }
                             catch (Exception)
                             {
-                                newStar = int.Parse((encoding.GetString((byte[])value5.GetValue()).ToString()));
+                                newStar = int.Parse((encoding.GetString((byte[])ratingValue.GetValue())));
                             }
 
                             starRatingControl1.SelectedStar = newStar;
@@ -776,12 +776,12 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value8 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.Copyright);
-                    if (value8 != null)
+                    IExifValue copyrightValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.Copyright);
+                    if (copyrightValue != null)
                     {
                         if (!fph.Default.KeepCopyright)
                         {
-                            txtCopyright.Text = value8.GetValue().ToString().Trim();
+                            txtCopyright.Text = copyrightValue.GetValue().ToString().Trim();
                             txtCopyright.BackColor = colourDarkest;
                         }
                         else
@@ -791,8 +791,8 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value9 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeOriginal);
-                    if (value9 != null)
+                    IExifValue dateOriginalValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeOriginal);
+                    if (dateOriginalValue != null)
                     {
 
                         if (!fph.Default.KeepDateOriginal)
@@ -800,7 +800,7 @@ namespace FastPhotoRenamer
                             // EXIF dates use the form yyyy:MM:dd HH:mm:ss, for example "2020:05:17
                             // 14:03:09". Any other form, or the zeros some cameras write, leaves the
                             // placeholder date, as for a file with no date.
-                            if (DateTime.TryParseExact(value9.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
+                            if (DateTime.TryParseExact(dateOriginalValue.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
                             {
                                 dtpDateOriginal.Value = metaDate;
                                 dtpTimeOriginal.Value = metaDate;
@@ -814,12 +814,12 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value10 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeDigitized);
-                    if (value10 != null)
+                    IExifValue dateDigitizedValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.DateTimeDigitized);
+                    if (dateDigitizedValue != null)
                     {
                         if (!fph.Default.KeepDateDigitized)
                         {
-                            if (DateTime.TryParseExact(value10.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
+                            if (DateTime.TryParseExact(dateDigitizedValue.GetValue().ToString(), @"yyyy:MM:dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out DateTime metaDate))
                             {
                                 dtpDateDigitized.Value = metaDate;
                                 dtpTimeDigitized.Value = metaDate;
@@ -861,8 +861,8 @@ namespace FastPhotoRenamer
                         }
                     }
 
-                    IExifValue value11 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLatitude);
-                    IExifValue value12 = markProfile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLongitude);
+                    IExifValue gpsLatitudeValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLatitude);
+                    IExifValue gpsLongitudeValue = profile.Values.FirstOrDefault(x => x.Tag == ExifTag.GPSLongitude);
                     if (fph.Default.UsePhotoLocation)
                     {
                         gpsCoords = MetadataMain.ExtractGPSData(currentImage);
@@ -912,7 +912,7 @@ namespace FastPhotoRenamer
             groupMetaTags.Refresh();
             // The outer applyingSettings state is restored only after every control has been
             // filled.
-            applyingSettings = doApplyingSettings;
+            applyingSettings = wasApplyingSettings;
         }
 
         /// <summary>
