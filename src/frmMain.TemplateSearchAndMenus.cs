@@ -589,21 +589,21 @@ namespace FastPhotoRenamer
             if (!string.IsNullOrEmpty(commonLocationsText))
             {
                 int x = 0;
-                while (x < (commonLocationsText.Split(';')).Count())
+                while (x < (commonLocationsText.Split(commonLocationsSeparator)).Count())
                 {
                     try
                     {
                         GPSLocations gpsLoc = new GPSLocations();
-                        string text = commonLocationsText.Split(';')[x].Trim();
+                        string text = commonLocationsText.Split(commonLocationsSeparator)[x].Trim();
                         
                         if (!string.IsNullOrEmpty(text))
                         {
                             // double.Parse uses the current culture, the same as ToString in
                             // SaveCommonLocations. A list saved under one decimal separator may
                             // not parse under another.
-                            gpsLoc.Latitude = double.Parse(text.Split(new char[] { '|' })[0]);
-                            gpsLoc.Longitude = double.Parse(text.Split(new char[] { '|' })[1]);
-                            gpsLoc.Description = text.Split(new char[] { '|' })[2];
+                            gpsLoc.Latitude = double.Parse(text.Split(new char[] { commonLocationsItemSeparator })[0]);
+                            gpsLoc.Longitude = double.Parse(text.Split(new char[] { commonLocationsItemSeparator })[1]);
+                            gpsLoc.Description = text.Split(new char[] { commonLocationsItemSeparator })[2];
                             CommonLocations.Add(gpsLoc);
                         }
                     }
@@ -636,8 +636,8 @@ namespace FastPhotoRenamer
                 {
                     // Every entry ends with ';', so the stored text ends with an empty entry,
                     // which the loader skips.
-                    commonLocationsText += CommonLocations[x].Latitude.ToString() + "|"
-                        + CommonLocations[x].Longitude.ToString() + "|" + CommonLocations[x].Description + ";";
+                    commonLocationsText += CommonLocations[x].Latitude.ToString() + commonLocationsItemSeparator
+                        + CommonLocations[x].Longitude.ToString() + commonLocationsItemSeparator + CommonLocations[x].Description + commonLocationsSeparator;
                 }
             }
             Settings.Default.CommonLocations = commonLocationsText;
