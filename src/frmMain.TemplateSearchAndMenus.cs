@@ -193,10 +193,9 @@ namespace FastPhotoRenamer
             //Each word must be separated by a space
             if (Settings.Default.DoRemoveUnderscores) newFilename = newFilename.Replace("_", " ");
             //check for duplicate words
-            addText = parentFolderName;
             // Repeated words are removed, with the parent folder name passed in as the text to
             // check against.
-            newFilename = StringFunctions.removeDuplicates(newFilename, addText);
+            newFilename = StringFunctions.removeDuplicates(newFilename, parentFolderName);
 
             // Empty brackets are left behind when a tag resolves to nothing, for example an empty
             // folder or size, so they are stripped here.
@@ -434,12 +433,8 @@ namespace FastPhotoRenamer
                 metadata.Title = txtTitle.Text;
                 metadata.Comments = txtComments.Text;
                 metadata.Copyright = txtCopyright.Text;
-                // mstream is only an alias of mstream1 and is disposed together with it at the end
-                // of the using block.
-                System.IO.MemoryStream mstream;
-                using (var mstream1 = new MemoryStream())
+                using (var mstream = new MemoryStream())
                 {
-                    mstream = mstream1;
                     // The in-memory bitmap is written out as PNG and then written back over the
                     // file path. The saved pixels come from the loaded image (loaded here while
                     // ShowImage is off), not from the original file bytes.
