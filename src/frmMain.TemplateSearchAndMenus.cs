@@ -52,7 +52,7 @@ namespace FastPhotoRenamer
             Match containsDate2 = StringFunctions.ContainsDate(vFilePath, 2);
             // The test is case-insensitive. When the file name already holds the parent folder
             // name, the <<Folder>> tag is replaced by nothing.
-            bool containsFilename = FileFunctions.getFilename(vFilePath).ToLower().Contains(parentFolderName.ToLower());
+            bool containsFolderName = FileFunctions.getFilename(vFilePath).ToLower().Contains(parentFolderName.ToLower());
             bool containsResolution = StringFunctions.ContainsResolution(vFilePath).Success;
             
             // When the name already holds a date in either form, that text is cut out of the
@@ -124,7 +124,7 @@ namespace FastPhotoRenamer
             }
             if (newFilename.Contains("<<Folder>>"))
             {
-                if (containsFilename)
+                if (containsFolderName)
                 { newFilename = newFilename.Replace("<<Folder>>", ""); }
                 else 
                 {
@@ -680,14 +680,14 @@ namespace FastPhotoRenamer
         private void CreateThumbnailsRecursive(TreeNode treeNode, ref int vTotalCount, ref int vProcessedCount)
         {
             long fileSize = 0;
-            double MB = 0;
-            string drive = string.Empty;
+            double KB = 0;
+            string folderName = string.Empty;
             
             // The last path segment is cut off so TreeNode.FullPath, with the tree's separators
             // made the system's, can be joined on. The root node's text is expected to equal that
             // segment.
-            drive = Path.GetFileName(Settings.Default.LastSelectedPath);
-            string completeFilePath = Settings.Default.LastSelectedPath.Substring(0, Settings.Default.LastSelectedPath.Length - drive.Length);
+            folderName = Path.GetFileName(Settings.Default.LastSelectedPath);
+            string completeFilePath = Settings.Default.LastSelectedPath.Substring(0, Settings.Default.LastSelectedPath.Length - folderName.Length);
             completeFilePath += treeNode.FullPath.Replace(treeView1.PathSeparator, Path.DirectorySeparatorChar.ToString());
             
             if (File.Exists(completeFilePath) && isJPG(completeFilePath))
@@ -695,10 +695,10 @@ namespace FastPhotoRenamer
                 tslWorking.Text = "Creating Thumbnail for " + FileFunctions.getFilename(completeFilePath, true);
                 statusStrip1.Refresh();
                 fileSize = new System.IO.FileInfo(completeFilePath).Length;
-                // The value is in kilobytes despite the name MB, and it is compared with a setting
+                // The value is in kilobytes, and it is compared with a setting
                 // given in KB.
-                MB =  FileFunctions.ConvertBytesToKilobytes(fileSize);
-                if (MB >= Settings.Default.MinSizeFileKBForThumbnail)
+                KB =  FileFunctions.ConvertBytesToKilobytes(fileSize);
+                if (KB >= Settings.Default.MinSizeFileKBForThumbnail)
                 {
                     // Success is judged by the image the thumbnail call returns.
                     using (var thumb = ImageMagickExt.CreateThumbnail(completeFilePath, 160, 160))
