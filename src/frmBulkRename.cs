@@ -154,8 +154,7 @@ namespace FastPhotoRenamer
             if (applyingSettings) return;
             applyingSettings = true;
 
-            Int32 itemIndex = e.Item.Index;
-            ItemFilesHover(sender, itemIndex);
+            ItemFilesHover(sender, e.Item.Index);
         }
 
         /// <summary>
@@ -179,8 +178,7 @@ namespace FastPhotoRenamer
             // Mirroring happens only while the other list has focus. Hovering gives a list focus.
             if (!olvResults.Focused) return;
 
-            Int32 itemIndex = e.Item.Index;
-            ItemFilesSelect(sender, itemIndex);
+            ItemFilesSelect(sender, e.Item.Index);
 
         }
         private void ItemFilesSelect(object sender, Int32 vIndex)
@@ -196,8 +194,7 @@ namespace FastPhotoRenamer
         {
             if (applyingSettings) return;
 
-            Int32 itemIndex = e.Item.Index;
-            ItemResultsHover(sender, itemIndex);
+            ItemResultsHover(sender, e.Item.Index);
 
         }
         private void ItemResultsHover(object sender, Int32 vIndex)
@@ -216,8 +213,7 @@ namespace FastPhotoRenamer
         {
             if (!olvFiles.Focused) return;
 
-            Int32 itemIndex = e.Item.Index;
-            ItemResultsSelect(sender, itemIndex);
+            ItemResultsSelect(sender, e.Item.Index);
 
         }
         private void ItemResultsSelect(object sender, Int32 vIndex)
@@ -246,8 +242,7 @@ namespace FastPhotoRenamer
         {
             
             cmEntries.Hide();
-            Int32 itemIndex = olvResults.SelectedIndex;
-            ItemResultsHover(sender, itemIndex);
+            ItemResultsHover(sender, olvResults.SelectedIndex);
             if (e.Button == MouseButtons.Right && olvFiles.SelectedItem != null)
             {
                 removeToolStripMenuItem.Enabled = true;
@@ -261,8 +256,7 @@ namespace FastPhotoRenamer
         private void OlvFiles_MouseUp(object sender, MouseEventArgs e)
         {
             cmEntries.Hide();
-            Int32 itemIndex = olvFiles.SelectedIndex;
-            ItemFilesHover(sender, itemIndex);
+            ItemFilesHover(sender, olvFiles.SelectedIndex);
             if (e.Button == MouseButtons.Right && olvFiles.SelectedItem != null)
             {
                 removeToolStripMenuItem.Enabled = true;
@@ -388,9 +382,8 @@ namespace FastPhotoRenamer
                 Application.DoEvents();
                 parentForm.toolStripProgressBar1.Value = i;
 
-                String newName = resultsfiles[i].Name;
                 // The row index i is passed to the parser, so it follows scan order.
-                newName = parentForm.parseFilename(resultsfiles[i].FullName, true, true, true, Settings.Default.NamingTemplate, false, i);
+                String newName = parentForm.parseFilename(resultsfiles[i].FullName, true, true, true, Settings.Default.NamingTemplate, false, i);
 
                 if(cbReplaceText.Checked)newName = replaceText(newName);
                 
@@ -618,7 +611,7 @@ namespace FastPhotoRenamer
 
         private void btnGo_Click(object sender, EventArgs e)
         {
-            Boolean success = doBulkRename();
+            doBulkRename();
         }
 
         private void lblResultText_Click(object sender, EventArgs e)
