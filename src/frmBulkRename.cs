@@ -388,11 +388,11 @@ namespace FastPhotoRenamer
                 if(cbReplaceText.Checked)newName = replaceText(newName);
                 
                 String vExt = FileFunctions.getExtension(resultsfiles[i].FullName);
-                String vFullPath = Path.GetDirectoryName(resultsfiles[i].FullName);
+                String vFolderPath = Path.GetDirectoryName(resultsfiles[i].FullName);
                 
                 // No separator is inserted between the parsed name and the extension. Whatever
                 // getExtension returns is appended as-is.
-                String fullNewName = vFullPath +"\\"+ newName + vExt;
+                String fullNewName = vFolderPath +"\\"+ newName + vExt;
                 resultsfiles[i] = new FileInfo(fullNewName);
                 
             }
