@@ -52,7 +52,7 @@ namespace FastPhotoRenamer
             Match containsDate2 = StringFunctions.ContainsDate(vFilePath, 2);
             // The test is case-insensitive. When the file name already holds the parent folder
             // name, the <<Folder>> tag is replaced by nothing.
-            bool containsFilename = FileFunctions.getFilename(vFilePath).ToLower().Contains(parentFolderName.ToLower());
+            bool containsFolderName = FileFunctions.getFilename(vFilePath).ToLower().Contains(parentFolderName.ToLower());
             bool containsResolution = StringFunctions.ContainsResolution(vFilePath).Success;
             
             // When the name already holds a date in either form, that text is cut out of the
@@ -124,7 +124,7 @@ namespace FastPhotoRenamer
             }
             if (newFilename.Contains("<<Folder>>"))
             {
-                if (containsFilename)
+                if (containsFolderName)
                 { newFilename = newFilename.Replace("<<Folder>>", ""); }
                 else 
                 {
@@ -193,10 +193,9 @@ namespace FastPhotoRenamer
             //Each word must be separated by a space
             if (Settings.Default.DoRemoveUnderscores) newFilename = newFilename.Replace("_", " ");
             //check for duplicate words
-            addText = parentFolderName;
             // Repeated words are removed, with the parent folder name passed in as the text to
             // check against.
-            newFilename = StringFunctions.removeDuplicates(newFilename, addText);
+            newFilename = StringFunctions.removeDuplicates(newFilename, parentFolderName);
 
             // Empty brackets are left behind when a tag resolves to nothing, for example an empty
             // folder or size, so they are stripped here.
@@ -434,12 +433,8 @@ namespace FastPhotoRenamer
                 metadata.Title = txtTitle.Text;
                 metadata.Comments = txtComments.Text;
                 metadata.Copyright = txtCopyright.Text;
-                // mstream is only an alias of mstream1 and is disposed together with it at the end
-                // of the using block.
-                System.IO.MemoryStream mstream;
-                using (var mstream1 = new MemoryStream())
+                using (var mstream = new MemoryStream())
                 {
-                    mstream = mstream1;
                     // The in-memory bitmap is written out as PNG and then written back over the
                     // file path. The saved pixels come from the loaded image (loaded here while
                     // ShowImage is off), not from the original file bytes.
@@ -589,21 +584,21 @@ namespace FastPhotoRenamer
             if (!string.IsNullOrEmpty(commonLocationsText))
             {
                 int x = 0;
-                while (x < (commonLocationsText.Split(';')).Count())
+                while (x < (commonLocationsText.Split(commonLocationsSeparator)).Count())
                 {
                     try
                     {
                         GPSLocations gpsLoc = new GPSLocations();
-                        string text = commonLocationsText.Split(';')[x].Trim();
+                        string text = commonLocationsText.Split(commonLocationsSeparator)[x].Trim();
                         
                         if (!string.IsNullOrEmpty(text))
                         {
                             // double.Parse uses the current culture, the same as ToString in
                             // SaveCommonLocations. A list saved under one decimal separator may
                             // not parse under another.
-                            gpsLoc.Latitude = double.Parse(text.Split(new char[] { '|' })[0]);
-                            gpsLoc.Longitude = double.Parse(text.Split(new char[] { '|' })[1]);
-                            gpsLoc.Description = text.Split(new char[] { '|' })[2];
+                            gpsLoc.Latitude = double.Parse(text.Split(new char[] { commonLocationsItemSeparator })[0]);
+                            gpsLoc.Longitude = double.Parse(text.Split(new char[] { commonLocationsItemSeparator })[1]);
+                            gpsLoc.Description = text.Split(new char[] { commonLocationsItemSeparator })[2];
                             CommonLocations.Add(gpsLoc);
                         }
                     }
@@ -636,8 +631,8 @@ namespace FastPhotoRenamer
                 {
                     // Every entry ends with ';', so the stored text ends with an empty entry,
                     // which the loader skips.
-                    commonLocationsText += CommonLocations[x].Latitude.ToString() + "|"
-                        + CommonLocations[x].Longitude.ToString() + "|" + CommonLocations[x].Description + ";";
+                    commonLocationsText += CommonLocations[x].Latitude.ToString() + commonLocationsItemSeparator
+                        + CommonLocations[x].Longitude.ToString() + commonLocationsItemSeparator + CommonLocations[x].Description + commonLocationsSeparator;
                 }
             }
             Settings.Default.CommonLocations = commonLocationsText;
@@ -685,14 +680,14 @@ namespace FastPhotoRenamer
         private void CreateThumbnailsRecursive(TreeNode treeNode, ref int vTotalCount, ref int vProcessedCount)
         {
             long fileSize = 0;
-            double MB = 0;
-            string drive = string.Empty;
+            double KB = 0;
+            string folderName = string.Empty;
             
             // The last path segment is cut off so TreeNode.FullPath, with the tree's separators
             // made the system's, can be joined on. The root node's text is expected to equal that
             // segment.
-            drive = Path.GetFileName(Settings.Default.LastSelectedPath);
-            string completeFilePath = Settings.Default.LastSelectedPath.Substring(0, Settings.Default.LastSelectedPath.Length - drive.Length);
+            folderName = Path.GetFileName(Settings.Default.LastSelectedPath);
+            string completeFilePath = Settings.Default.LastSelectedPath.Substring(0, Settings.Default.LastSelectedPath.Length - folderName.Length);
             completeFilePath += treeNode.FullPath.Replace(treeView1.PathSeparator, Path.DirectorySeparatorChar.ToString());
             
             if (File.Exists(completeFilePath) && isJPG(completeFilePath))
@@ -700,10 +695,10 @@ namespace FastPhotoRenamer
                 tslWorking.Text = "Creating Thumbnail for " + FileFunctions.getFilename(completeFilePath, true);
                 statusStrip1.Refresh();
                 fileSize = new System.IO.FileInfo(completeFilePath).Length;
-                // The value is in kilobytes despite the name MB, and it is compared with a setting
+                // The value is in kilobytes, and it is compared with a setting
                 // given in KB.
-                MB =  FileFunctions.ConvertBytesToKilobytes(fileSize);
-                if (MB >= Settings.Default.MinSizeFileKBForThumbnail)
+                KB =  FileFunctions.ConvertBytesToKilobytes(fileSize);
+                if (KB >= Settings.Default.MinSizeFileKBForThumbnail)
                 {
                     // Success is judged by the image the thumbnail call returns.
                     using (var thumb = ImageMagickExt.CreateThumbnail(completeFilePath, 160, 160))
