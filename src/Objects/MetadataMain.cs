@@ -546,22 +546,22 @@ namespace FastPhotoRenamer.Objects
                     // ToChar reads two bytes, the ASCII letter and its terminating zero, which
                     // together form that letter as a UTF-16 char.
                     string latNorthSouth = System.BitConverter.ToChar(vImage.GetPropertyItem(0x0001).Value, 0).ToString();
-                    string latlat = DecodeRational64u(vImage.GetPropertyItem(0x0002));
+                    string latitude = DecodeRational64u(vImage.GetPropertyItem(0x0002));
 
                     string longEastWest = System.BitConverter.ToChar(vImage.GetPropertyItem(0x0003).Value, 0).ToString();
-                    string latlong = DecodeRational64u(vImage.GetPropertyItem(0x0004));
+                    string longitude = DecodeRational64u(vImage.GetPropertyItem(0x0004));
 
-                    retObj.latitude = latlat;
+                    retObj.latitude = latitude;
                     retObj.gpsLatitudeRef = latNorthSouth;
-                    retObj.longitude = latlong;
+                    retObj.longitude = longitude;
                     retObj.gpsLongitudeRef = longEastWest;
 
-                    retObj.latitudeDecimal = Location.DegreesStringToDouble(latlat);
+                    retObj.latitudeDecimal = Location.DegreesStringToDouble(latitude);
                     // The decimal values are always positive as stored, so the hemisphere letter
                     // supplies the sign.
                     if (retObj.gpsLatitudeRef == "S") retObj.latitudeDecimal *= -1; //Southern hemisphere
 
-                    retObj.longitudeDecimal = Location.DegreesStringToDouble(latlong);
+                    retObj.longitudeDecimal = Location.DegreesStringToDouble(longitude);
 
                     if (retObj.gpsLongitudeRef == "W") retObj.longitudeDecimal *= -1; //Western hemisphere
 
