@@ -863,11 +863,11 @@ namespace FastPhotoRenamer.Objects
             int[] vIntArry = img.PropertyIdList;
 
             //check if we have description TITLE
-            int titlePropertytIndex = vIntArry.FirstOrDefault(p => p == MetadataMain.TitleIDDesc);
+            int titlePropertyId = vIntArry.FirstOrDefault(p => p == MetadataMain.TitleIDDesc);
             PropertyItem titleProp = null;
 
             // FirstOrDefault returns the id itself, not its index, and 0 when it is absent.
-            if (titlePropertytIndex > 0 || (titlePropertytIndex == 0 && vIntArry.Length > 0 && img.PropertyIdList[titlePropertytIndex] == TitleIDDesc))
+            if (titlePropertyId > 0 || (titlePropertyId == 0 && vIntArry.Length > 0 && img.PropertyIdList[titlePropertyId] == TitleIDDesc))
             {
                 titleProp = img.GetPropertyItem(TitleIDDesc);
             }
