@@ -369,11 +369,9 @@ namespace FastPhotoRenamer.Objects
             // bytes detaches the saved copy from the source image and its file.
             byte[] imageByteArray = (byte[])_imageConverter.ConvertTo(vImage, typeof(byte[]));
 
-            Image videoImage = null;
             ImageFormat format = ImageFormat.Jpeg;
-            videoImage = new Bitmap(new MemoryStream(imageByteArray));
 
-            using (Image img = videoImage)
+            using (Image img = new Bitmap(new MemoryStream(imageByteArray)))
             {
                 // The in-memory copy is written as JPEG regardless of the extension of vPath.
                 img.Save(vPath, format);
