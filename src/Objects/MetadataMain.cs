@@ -310,11 +310,11 @@ namespace FastPhotoRenamer.Objects
             AddProperty(modified, 0x0, (short)1, new byte[] { 2, 3, 0, 0 });
 
             // Reference tags are type 2 (ASCII): one hemisphere letter plus a terminating zero.
-            AddProperty(modified, 0x1, (short)2, new byte[] { (byte)latHemi, 0x0 });
+            AddProperty(modified, 0x1, (short)Exif.ExifPropertyDataTypes.String, new byte[] { (byte)latHemi, 0x0 });
             // Coordinates are type 5 (unsigned rational) and must be positive, which is why the
             // sign was moved into the hemisphere letter above.
             AddProperty(modified, 0x2, (short)5, ConvertToRationalTriplet(lat));
-            AddProperty(modified, 0x3, (short)2, new byte[] { (byte)lngHemi, 0x0 });
+            AddProperty(modified, 0x3, (short)Exif.ExifPropertyDataTypes.String, new byte[] { (byte)lngHemi, 0x0 });
             AddProperty(modified, 0x4, (short)5, ConvertToRationalTriplet(lng));
 
             return modified;
@@ -341,9 +341,9 @@ namespace FastPhotoRenamer.Objects
 
             AddProperty(vBitmap, 0x0, (short)1, new byte[] { 2, 3, 0, 0 });
 
-            AddProperty(vBitmap, 0x1, (short)2, new byte[] { (byte)latHemi, 0x0 });
+            AddProperty(vBitmap, 0x1, (short)Exif.ExifPropertyDataTypes.String, new byte[] { (byte)latHemi, 0x0 });
             AddProperty(vBitmap, 0x2, (short)5, ConvertToRationalTriplet(lat));
-            AddProperty(vBitmap, 0x3, (short)2, new byte[] { (byte)lngHemi, 0x0 });
+            AddProperty(vBitmap, 0x3, (short)Exif.ExifPropertyDataTypes.String, new byte[] { (byte)lngHemi, 0x0 });
             AddProperty(vBitmap, 0x4, (short)5, ConvertToRationalTriplet(lng));
 
 
@@ -913,7 +913,7 @@ namespace FastPhotoRenamer.Objects
                 {
                     // Artist is an ASCII tag with a trailing zero.
                     pItem.Value = System.Text.Encoding.ASCII.GetBytes(vMeta.Author + '\0');
-                    pItem.Type = (short)2;
+                    pItem.Type = (short)Exif.ExifPropertyDataTypes.String;
                     pItem.Len = pItem.Value.Length;
                     img.SetPropertyItem(pItem);
                     authorFound = true;
@@ -967,7 +967,7 @@ namespace FastPhotoRenamer.Objects
             {
                 PropertyItem vPropertyItem = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                 vPropertyItem.Id = AuthorIDArtist;
-                vPropertyItem.Type = (short)2;
+                vPropertyItem.Type = (short)Exif.ExifPropertyDataTypes.String;
                 vPropertyItem.Value = System.Text.Encoding.ASCII.GetBytes(vMeta.Author + '\0');
                 vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
