@@ -310,11 +310,11 @@ namespace FastPhotoRenamer.Objects
             AddProperty(modified, 0x0, (short)1, new byte[] { 2, 3, 0, 0 });
 
             // Reference tags are type 2 (ASCII): one hemisphere letter plus a terminating zero.
-            AddProperty(modified, 0x1, (short)2, new byte[] { (byte)latHemi, 0x0 });
+            AddProperty(modified, 0x1, (short)Exif.ExifPropertyDataTypes.String, new byte[] { (byte)latHemi, 0x0 });
             // Coordinates are type 5 (unsigned rational) and must be positive, which is why the
             // sign was moved into the hemisphere letter above.
             AddProperty(modified, 0x2, (short)5, ConvertToRationalTriplet(lat));
-            AddProperty(modified, 0x3, (short)2, new byte[] { (byte)lngHemi, 0x0 });
+            AddProperty(modified, 0x3, (short)Exif.ExifPropertyDataTypes.String, new byte[] { (byte)lngHemi, 0x0 });
             AddProperty(modified, 0x4, (short)5, ConvertToRationalTriplet(lng));
 
             return modified;
@@ -341,9 +341,9 @@ namespace FastPhotoRenamer.Objects
 
             AddProperty(vBitmap, 0x0, (short)1, new byte[] { 2, 3, 0, 0 });
 
-            AddProperty(vBitmap, 0x1, (short)2, new byte[] { (byte)latHemi, 0x0 });
+            AddProperty(vBitmap, 0x1, (short)Exif.ExifPropertyDataTypes.String, new byte[] { (byte)latHemi, 0x0 });
             AddProperty(vBitmap, 0x2, (short)5, ConvertToRationalTriplet(lat));
-            AddProperty(vBitmap, 0x3, (short)2, new byte[] { (byte)lngHemi, 0x0 });
+            AddProperty(vBitmap, 0x3, (short)Exif.ExifPropertyDataTypes.String, new byte[] { (byte)lngHemi, 0x0 });
             AddProperty(vBitmap, 0x4, (short)5, ConvertToRationalTriplet(lng));
 
 
@@ -369,11 +369,9 @@ namespace FastPhotoRenamer.Objects
             // bytes detaches the saved copy from the source image and its file.
             byte[] imageByteArray = (byte[])_imageConverter.ConvertTo(vImage, typeof(byte[]));
 
-            Image videoImage = null;
             ImageFormat format = ImageFormat.Jpeg;
-            videoImage = new Bitmap(new MemoryStream(imageByteArray));
 
-            using (Image img = videoImage)
+            using (Image img = new Bitmap(new MemoryStream(imageByteArray)))
             {
                 // The in-memory copy is written as JPEG regardless of the extension of vPath.
                 img.Save(vPath, format);
@@ -546,22 +544,22 @@ namespace FastPhotoRenamer.Objects
                     // ToChar reads two bytes, the ASCII letter and its terminating zero, which
                     // together form that letter as a UTF-16 char.
                     string latNorthSouth = System.BitConverter.ToChar(vImage.GetPropertyItem(0x0001).Value, 0).ToString();
-                    string latlat = DecodeRational64u(vImage.GetPropertyItem(0x0002));
+                    string latitude = DecodeRational64u(vImage.GetPropertyItem(0x0002));
 
                     string longEastWest = System.BitConverter.ToChar(vImage.GetPropertyItem(0x0003).Value, 0).ToString();
-                    string latlong = DecodeRational64u(vImage.GetPropertyItem(0x0004));
+                    string longitude = DecodeRational64u(vImage.GetPropertyItem(0x0004));
 
-                    retObj.latitude = latlat;
+                    retObj.latitude = latitude;
                     retObj.gpsLatitudeRef = latNorthSouth;
-                    retObj.longitude = latlong;
+                    retObj.longitude = longitude;
                     retObj.gpsLongitudeRef = longEastWest;
 
-                    retObj.latitudeDecimal = Location.DegreesStringToDouble(latlat);
+                    retObj.latitudeDecimal = Location.DegreesStringToDouble(latitude);
                     // The decimal values are always positive as stored, so the hemisphere letter
                     // supplies the sign.
                     if (retObj.gpsLatitudeRef == "S") retObj.latitudeDecimal *= -1; //Southern hemisphere
 
-                    retObj.longitudeDecimal = Location.DegreesStringToDouble(latlong);
+                    retObj.longitudeDecimal = Location.DegreesStringToDouble(longitude);
 
                     if (retObj.gpsLongitudeRef == "W") retObj.longitudeDecimal *= -1; //Western hemisphere
 
@@ -863,11 +861,11 @@ namespace FastPhotoRenamer.Objects
             int[] vIntArry = img.PropertyIdList;
 
             //check if we have description TITLE
-            int titlePropertytIndex = vIntArry.FirstOrDefault(p => p == MetadataMain.TitleIDDesc);
+            int titlePropertyId = vIntArry.FirstOrDefault(p => p == MetadataMain.TitleIDDesc);
             PropertyItem titleProp = null;
 
             // FirstOrDefault returns the id itself, not its index, and 0 when it is absent.
-            if (titlePropertytIndex > 0 || (titlePropertytIndex == 0 && vIntArry.Length > 0 && img.PropertyIdList[titlePropertytIndex] == TitleIDDesc))
+            if (titlePropertyId > 0 || (titlePropertyId == 0 && vIntArry.Length > 0 && img.PropertyIdList[titlePropertyId] == TitleIDDesc))
             {
                 titleProp = img.GetPropertyItem(TitleIDDesc);
             }
@@ -915,7 +913,7 @@ namespace FastPhotoRenamer.Objects
                 {
                     // Artist is an ASCII tag with a trailing zero.
                     pItem.Value = System.Text.Encoding.ASCII.GetBytes(vMeta.Author + '\0');
-                    pItem.Type = (short)2;
+                    pItem.Type = (short)Exif.ExifPropertyDataTypes.String;
                     pItem.Len = pItem.Value.Length;
                     img.SetPropertyItem(pItem);
                     authorFound = true;
@@ -969,7 +967,7 @@ namespace FastPhotoRenamer.Objects
             {
                 PropertyItem vPropertyItem = (PropertyItem)FormatterServices.GetUninitializedObject(typeof(PropertyItem));
                 vPropertyItem.Id = AuthorIDArtist;
-                vPropertyItem.Type = (short)2;
+                vPropertyItem.Type = (short)Exif.ExifPropertyDataTypes.String;
                 vPropertyItem.Value = System.Text.Encoding.ASCII.GetBytes(vMeta.Author + '\0');
                 vPropertyItem.Len = vPropertyItem.Value.Length;
                 img.SetPropertyItem(vPropertyItem);
