@@ -31,12 +31,12 @@ namespace SimpleContextMenu
                         key.CreateSubKey("Icon").Close();
                         // The shell shows the icon named by the verb key's "Icon" value and runs the
                         // default value of its "command" subkey.
-                        key.SetValue("Icon", Application.ExecutablePath.ToString());
+                        key.SetValue("Icon", Application.ExecutablePath);
                         // The %V placeholder is replaced by the shell with the folder that was
                         // clicked. The quotes keep a path that contains spaces together as one
                         // argument.
                         using (var command = key.CreateSubKey("command"))
-                            command.SetValue(null, @"""" + Application.ExecutablePath.ToString() + @""" " + @"""%V""");
+                            command.SetValue(null, @"""" + Application.ExecutablePath + @""" " + @"""%V""");
                         key.Close();
                     }
                 }
@@ -116,7 +116,7 @@ namespace SimpleContextMenu
             string shortcutAddress = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + @"\Microsoft\Windows\SendTo\" + Process.GetCurrentProcess().ProcessName + ".lnk";
             IWshRuntimeLibrary.IWshShortcut shortcut = (IWshRuntimeLibrary.IWshShortcut)shell.CreateShortcut(shortcutAddress);
             shortcut.Description = "Open with Fast Photo Renamer";
-            shortcut.TargetPath = Application.ExecutablePath.ToString();
+            shortcut.TargetPath = Application.ExecutablePath;
             shortcut.Save();
 
         }
