@@ -32,8 +32,7 @@ namespace FastPhotoRenamer.Common
         {
             using (RegistryKey vRegistryKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion"))
             {
-                string vProductName = (string)vRegistryKey.GetValue("ProductName");
-                return vProductName;
+                return (string)vRegistryKey.GetValue("ProductName");
             }
         }
 
