@@ -47,8 +47,7 @@ namespace FastPhotoRenamer.Common
         /// </summary>
         internal static MagickImage LoadImage(string vPath)
         {
-            MagickImage vNewImage = new MagickImage(vPath);
-            return vNewImage;
+            return new MagickImage(vPath);
         }
 
         /// <summary>
@@ -60,8 +59,7 @@ namespace FastPhotoRenamer.Common
             // the image is returned.
             using (MemoryStream stream = LoadMemoryStreamImage(vPath))
             {
-                MagickImage vNewImage = new MagickImage(stream);
-                return vNewImage;
+                return new MagickImage(stream);
             }
         }
 
@@ -70,8 +68,7 @@ namespace FastPhotoRenamer.Common
         /// </summary>
         internal static MagickImageCollection LoadImageWithLayers(string vPath)
         {
-            MagickImageCollection vNewImage = new MagickImageCollection(vPath);
-            return vNewImage;
+            return new MagickImageCollection(vPath);
         }
 
         /// <summary>
@@ -118,9 +115,7 @@ namespace FastPhotoRenamer.Common
         internal static IExifProfile ReadExif(MagickImage vImage)
         {
             // May return null when the image has no EXIF data.
-            IExifProfile profile = vImage.GetExifProfile();
-
-            return profile;
+            return vImage.GetExifProfile();
         }
 
         /// <summary>
@@ -157,8 +152,7 @@ namespace FastPhotoRenamer.Common
 
         internal static MagickImage CreateExifThumb(string vPath)
         {
-            MagickImage vThumbImage = new MagickImage(vPath);
-            return vThumbImage;
+            return new MagickImage(vPath);
         }
 
         /// <summary>
