@@ -590,13 +590,13 @@ namespace FastPhotoRenamer.Common
 
             vThumbnailBitmap.Dispose();
 
-            PropertyItem[] getPropertyIds = vImage.PropertyItems;
+            PropertyItem[] vPropItems = vImage.PropertyItems;
             PropertyItem vProp = null;
             PropertyItem propOrientation = null;
 
             // An existing tag object is reused when present. SetPropertyItem replaces an item with
             // the same Id, so the file keeps one thumbnail rather than gaining a second.
-            foreach (PropertyItem propertyItem in getPropertyIds)
+            foreach (PropertyItem propertyItem in vPropItems)
             {
                 if (propertyItem.Id == 0x501B)
                 {
@@ -621,7 +621,7 @@ namespace FastPhotoRenamer.Common
             vProp.Value = (byte[])imageBytes.Clone();
             // Refreshed because PropertyItems returns a copy taken at the time of the call.
             vImage.SetPropertyItem(vProp);
-            getPropertyIds = vImage.PropertyItems;
+            vPropItems = vImage.PropertyItems;
 
             //Create normalized thumbnail orientation tag
             propOrientation.Id = 0x5023;
