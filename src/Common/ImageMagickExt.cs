@@ -399,7 +399,7 @@ namespace FastPhotoRenamer.Common
             vThumbnailBitmap = (Bitmap)vImage.Clone();
             vImage.Dispose();
 
-            PropertyItem vPropx = null;
+            PropertyItem vPropThumbnail = null;
             PropertyItem vPropOrientation = null;
             PropertyItem vPropDate = null;
 
@@ -407,17 +407,17 @@ namespace FastPhotoRenamer.Common
 
             // PropertyItem has no public constructor, so an uninitialized instance is the only way
             // to create one.
-            if (vPropx == null) vPropx = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(System.Drawing.Imaging.PropertyItem));
+            if (vPropThumbnail == null) vPropThumbnail = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(System.Drawing.Imaging.PropertyItem));
             if (vPropOrientation == null) vPropOrientation = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(System.Drawing.Imaging.PropertyItem));
             if (vPropDate == null) vPropDate = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(System.Drawing.Imaging.PropertyItem));
 
             //Create EXIF thumbnail
-            vPropx.Id = 0x501B;
+            vPropThumbnail.Id = 0x501B;
             // Type 1 is BYTE, so Len is the JPEG byte count.
-            vPropx.Type = 1;
-            vPropx.Len = b.Length;
-            vPropx.Value = (byte[])b.Clone();
-            vThumbnailBitmap.SetPropertyItem(vPropx);
+            vPropThumbnail.Type = 1;
+            vPropThumbnail.Len = b.Length;
+            vPropThumbnail.Value = (byte[])b.Clone();
+            vThumbnailBitmap.SetPropertyItem(vPropThumbnail);
 
             //Create thumbnail orientation property
             vPropOrientation.Id = 0x5023;
