@@ -99,14 +99,14 @@ namespace FastPhotoRenamer.Common
         internal static List<string> WrapText(string text, double pixels, string fontFamily, float emSize, double vPixelsPerDip)
         {
             // Splits on single spaces, so double spaces produce empty words whose width is 0.
-            string[] originalLines = text.Split(new string[] { " " }, StringSplitOptions.None);
+            string[] originalWords = text.Split(new string[] { " " }, StringSplitOptions.None);
 
             List<string> wrappedLines = new List<string>();
 
             StringBuilder actualLine = new StringBuilder();
             double actualWidth = 0;
 
-            foreach (var item in originalLines)
+            foreach (var item in originalWords)
             {
                 FormattedText formatted = new FormattedText(item, System.Globalization.CultureInfo.CurrentCulture, System.Windows.FlowDirection.LeftToRight, new Typeface(fontFamily), emSize, System.Windows.Media.Brushes.Black, vPixelsPerDip);
 
