@@ -47,8 +47,7 @@ namespace FastPhotoRenamer.Common
         /// </summary>
         internal static MagickImage LoadImage(string vPath)
         {
-            MagickImage vNewImage = new MagickImage(vPath);
-            return vNewImage;
+            return new MagickImage(vPath);
         }
 
         /// <summary>
@@ -60,8 +59,7 @@ namespace FastPhotoRenamer.Common
             // the image is returned.
             using (MemoryStream stream = LoadMemoryStreamImage(vPath))
             {
-                MagickImage vNewImage = new MagickImage(stream);
-                return vNewImage;
+                return new MagickImage(stream);
             }
         }
 
@@ -70,8 +68,7 @@ namespace FastPhotoRenamer.Common
         /// </summary>
         internal static MagickImageCollection LoadImageWithLayers(string vPath)
         {
-            MagickImageCollection vNewImage = new MagickImageCollection(vPath);
-            return vNewImage;
+            return new MagickImageCollection(vPath);
         }
 
         /// <summary>
@@ -118,9 +115,7 @@ namespace FastPhotoRenamer.Common
         internal static IExifProfile ReadExif(MagickImage vImage)
         {
             // May return null when the image has no EXIF data.
-            IExifProfile profile = vImage.GetExifProfile();
-
-            return profile;
+            return vImage.GetExifProfile();
         }
 
         /// <summary>
@@ -157,8 +152,7 @@ namespace FastPhotoRenamer.Common
 
         internal static MagickImage CreateExifThumb(string vPath)
         {
-            MagickImage vThumbImage = new MagickImage(vPath);
-            return vThumbImage;
+            return new MagickImage(vPath);
         }
 
         /// <summary>
@@ -405,7 +399,7 @@ namespace FastPhotoRenamer.Common
             vThumbnailBitmap = (Bitmap)vImage.Clone();
             vImage.Dispose();
 
-            PropertyItem vPropx = null;
+            PropertyItem vPropThumbnail = null;
             PropertyItem vPropOrientation = null;
             PropertyItem vPropDate = null;
 
@@ -413,17 +407,17 @@ namespace FastPhotoRenamer.Common
 
             // PropertyItem has no public constructor, so an uninitialized instance is the only way
             // to create one.
-            if (vPropx == null) vPropx = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(System.Drawing.Imaging.PropertyItem));
+            if (vPropThumbnail == null) vPropThumbnail = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(System.Drawing.Imaging.PropertyItem));
             if (vPropOrientation == null) vPropOrientation = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(System.Drawing.Imaging.PropertyItem));
             if (vPropDate == null) vPropDate = (PropertyItem)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(System.Drawing.Imaging.PropertyItem));
 
             //Create EXIF thumbnail
-            vPropx.Id = 0x501B;
+            vPropThumbnail.Id = 0x501B;
             // Type 1 is BYTE, so Len is the JPEG byte count.
-            vPropx.Type = 1;
-            vPropx.Len = b.Length;
-            vPropx.Value = (byte[])b.Clone();
-            vThumbnailBitmap.SetPropertyItem(vPropx);
+            vPropThumbnail.Type = 1;
+            vPropThumbnail.Len = b.Length;
+            vPropThumbnail.Value = (byte[])b.Clone();
+            vThumbnailBitmap.SetPropertyItem(vPropThumbnail);
 
             //Create thumbnail orientation property
             vPropOrientation.Id = 0x5023;
@@ -596,13 +590,13 @@ namespace FastPhotoRenamer.Common
 
             vThumbnailBitmap.Dispose();
 
-            PropertyItem[] getPropertyIds = vImage.PropertyItems;
+            PropertyItem[] vPropItems = vImage.PropertyItems;
             PropertyItem vProp = null;
             PropertyItem propOrientation = null;
 
             // An existing tag object is reused when present. SetPropertyItem replaces an item with
             // the same Id, so the file keeps one thumbnail rather than gaining a second.
-            foreach (PropertyItem propertyItem in getPropertyIds)
+            foreach (PropertyItem propertyItem in vPropItems)
             {
                 if (propertyItem.Id == 0x501B)
                 {
@@ -627,7 +621,7 @@ namespace FastPhotoRenamer.Common
             vProp.Value = (byte[])imageBytes.Clone();
             // Refreshed because PropertyItems returns a copy taken at the time of the call.
             vImage.SetPropertyItem(vProp);
-            getPropertyIds = vImage.PropertyItems;
+            vPropItems = vImage.PropertyItems;
 
             //Create normalized thumbnail orientation tag
             propOrientation.Id = 0x5023;
