@@ -695,8 +695,7 @@ namespace FastPhotoRenamer
                 tslWorking.Text = "Creating Thumbnail for " + FileFunctions.getFilename(completeFilePath, true);
                 statusStrip1.Refresh();
                 fileSize = new System.IO.FileInfo(completeFilePath).Length;
-                // The value is in kilobytes, and it is compared with a setting
-                // given in KB.
+                // The value is in kilobytes, and it is compared with a setting given in KB.
                 KB =  FileFunctions.ConvertBytesToKilobytes(fileSize);
                 if (KB >= Settings.Default.MinSizeFileKBForThumbnail)
                 {
